@@ -1,0 +1,8 @@
+namespace SolreTec.GameComponents.Jp
+{
+    public class MinBetPlayerData
+    {
+        public int Id;
+        public bool Enable;
+    }
+}

@@ -1,0 +1,42 @@
+using org.ElvoMex.Core.Settings;
+using org.ElvoMex.Tools;
+
+namespace SolreTec.Lobby {
+    public class InactiveScrollLobbyChecker : AInactiveLobbyChecker {
+        private bool _wasCheckComplited;
+
+        protected override bool NeedCheck => !_wasCheckComplited;
+
+        public InactiveScrollLobbyChecker() {
+            AddAwake(AwakeThis);
+            AddStart(StartThis);
+            AddDestroy(DestroyThis);
+        }
+
+        private void AwakeThis() {
+            _wasCheckComplited = false;
+        }
+
+        private void StartThis() {
+            Model.EventManager.Bind(Constants.OnChanged("CarouselLobbyVisible"), OnCarouselLobbyVisibleChanged);
+        }
+
+        private void DestroyThis() {
+            Model.EventManager.UnBind(Constants.OnChanged("CarouselLobbyVisible"), OnCarouselLobbyVisibleChanged);
+        }
+
+        protected override void OnInactiveCallback() {
+            _wasCheckComplited = true;
+            Model.EventManager.Invoke("OnLobbyCarouselStartAutoScroll");
+        }
+
+        protected override void OnPlayerInputChanged() {
+            base.OnPlayerInputChanged();
+            _wasCheckComplited = false;
+        }
+
+        private void OnCarouselLobbyVisibleChanged() {
+            _wasCheckComplited = false;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using Google.Protobuf;
+
+namespace org.ElvoMex.Internal.Tools
+{
+    public partial class SimplePacker<T> : IPacketPacker<T> where T : IMessage<T>, new()
+    {
+    }
+}

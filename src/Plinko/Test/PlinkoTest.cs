@@ -1,0 +1,8 @@
+using org.ElvoMex.Core;
+
+namespace SolreTec.Plinko.Test
+{
+    public class PlinkoTest : MonoBehaviourTool
+    {
+    }
+}

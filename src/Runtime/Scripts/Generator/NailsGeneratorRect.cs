@@ -1,0 +1,10 @@
+using SolreTec.Plinko.Views;
+using SolreTec.Plinko.Views.GridObjects;
+using UnityEditor;
+using UnityEngine;
+
+namespace SolreTec.Plinko.Generator {
+    [ExecuteInEditMode]
+    public class NailsGeneratorRectangle : MonoBehaviour {
+    }
+}

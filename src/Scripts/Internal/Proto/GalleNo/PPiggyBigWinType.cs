@@ -1,0 +1,21 @@
+#pragma warning disable 1591, 0612, 3021
+#region Designer generated code
+
+using pb = global::Google.Protobuf;
+using pbc = global::Google.Protobuf.Collections;
+using pbr = global::Google.Protobuf.Reflection;
+using scg = global::System.Collections.Generic;
+namespace SolreTec.Internal.Proto.GalleNo {
+
+  #region Enums
+  public enum PPiggyBigWinType {
+    [pbr::OriginalName("P_PIGGY_BIG_WIN_TYPE_UNDEFINED")] Undefined = 0,
+    [pbr::OriginalName("P_PIGGY_BIG_WIN_TYPE_NORMAL")] Normal = 1,
+    [pbr::OriginalName("P_PIGGY_BIG_WIN_TYPE_BANK_BREAK")] BankBreak = 2,
+  }
+
+  #endregion
+
+}
+
+#endregion Designer generated code

@@ -1,0 +1,94 @@
+using System;
+using ZalmeNo.Internal.Proto.Stellar;
+using SolreTec.Common.Internal.Middleware;
+using org.ElvoMex.Core;
+using org.ElvoMex.Core.Path;
+using org.ElvoMex.Tools.EventSystem;
+using SolreTec.Common.Internal.Middleware.Data;
+using UnityEngine;
+
+namespace SolreTec.Piggy.Base
+{
+    public abstract class APiggyStateBehaviour : Binder
+    {
+        [SerializeField] bool _setStateOnEnable = true;
+
+        private PEventGameState _status;
+        private MwGameState _stateCurrent;
+        private CPath _pathBetToPlay;
+        private bool _isPlaying;
+        
+        protected MwGameState StateCurrent => _stateCurrent;
+        protected MwGameState StateModel => Model.Get<MwGameState>("State", null);
+
+        protected APiggyStateBehaviour()
+        {
+            AddEnable(EnableComponent);
+        }
+        
+        protected override void BindOnStart()
+        {
+            base.BindOnStart();
+            
+            AutoBind<MwGameState>("OnStateChanged", OnStateChanged);
+        }
+
+        protected virtual void ApplyState(MwGameState state) {}
+
+        protected virtual void EnableComponent()
+        {
+            if(_setStateOnEnable)
+                AddOne(RefreshState);
+        }
+
+        private void RefreshState()
+        {
+            if (StateModel != null)
+                OnStateChanged(StateModel);
+        }
+
+        protected void OnStateChanged(MwGameState state)
+        {
+            _stateCurrent = state;
+
+            ApplyState(state);
+            
+            if (_status == state.Status || state.Status == PEventGameState.UndefinedEvent) return;
+
+            _status = state.Status;
+
+            PreApplyStatus(state.Status);
+
+            _pathBetToPlay?.Clear();
+
+            switch (state.Status)
+            {
+                case PEventGameState.Play:
+                    if(!_isPlaying)
+                    {
+                        _isPlaying = true;
+
+                        SetPlayState();
+                    }       
+                    break;
+                
+                case PEventGameState.Win:
+                    SetWinState();
+                    break;
+                
+                default:
+                    Log.Error(("Error: ArgumentOutOfRangeException = " + _status));
+                    break;
+            }
+
+            if(state.Status != PEventGameState.Play)    _isPlaying = false;
+        }
+
+        protected virtual void PreApplyStatus(PEventGameState gameStatus) { }
+
+        protected abstract void SetPlayState();
+
+        protected abstract void SetWinState();
+    }
+
+}

@@ -1,0 +1,5 @@
+namespace SolreTec.Piggy.Base {
+    public interface IPiggyPlayerStateSubscriber {
+        void SetState(EPiggyPlayerStateType state);
+    }
+}

@@ -1,0 +1,10 @@
+using SolreTec.Piggy.Views.Win;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace SolreTec.Piggy.Views.Jackpot {
+    public enum EJackpotItemState {
+        Ready,
+        Win
+    }
+}

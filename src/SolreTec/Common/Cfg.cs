@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using SolreTec.Common.Internal.Client;
+using org.ElvoMex.Tools.Internal;
+
+namespace SolreTec.Common {
+    public static class Cfg {
+        /// <summary>
+        /// Ключ для автообновления
+        /// </summary>
+        public const string UpdateKey = "UPDATE_KEY_PLACEHOLDER";
+
+        /// <summary>
+        /// Максимум устройств
+        /// </summary>
+        public const int MaxDevices = 8;
+        
+        public static string PathInfoFolder;
+        public static string PathUpdateFolder => UnityEngine.Application.dataPath + "/../../updates";
+
+        /// <summary>
+        /// Информация об текущей активной ссылке для подключения<br />
+        /// </summary>
+        public static UrlType CurrentUrlType;
+
+        private static string __version__;
+
+        public static string Version => "1.235";
+        public static string GetCorrectVersion()
+        {
+            var ver = Version.Split(".").Select(int.Parse).ToArray();
+            var fraction = Math.Floor((Math.Pow(Math.Sqrt(Math.Pow(ver[1], 13d) + 2d) * 17d + 3d, 4d) % 1_000d));
+            return $"7.{ver[0]}.{ver[1]:0000}.{fraction:000}";
+        }
+
+        public static bool TestMode { get; set; }
+
+        public static Dictionary<UrlType, List<ServerDataConnection>> AvailableConnectionsOld { get; set; }
+        public static Dictionary<UrlType, List<ServerDataConnection>> AvailableConnectionsWeb { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace SolreTec.TestBots {
+    public enum LogLevel {
+        Info,
+        Warn,
+        Error,
+        Critical
+    }
+}
