@@ -50,7 +50,7 @@ namespace SolreTec.Plinko.Base
 			_stateCurrent = state;
 			ApplyState(state);
 
-			if (_status == state.Status || state.Status == PEventGameState.Null)
+			if (_status == state.Status || state.Status == PEventGameState.Unknown)
 				return;
 
 			_status = state.Status;

@@ -53,7 +53,7 @@ namespace SolreTec.Piggy.Base
 
             ApplyState(state);
             
-            if (_status == state.Status || state.Status == PEventGameState.UndefinedEvent) return;
+            if (_status == state.Status || state.Status == PEventGameState.Unknown) return;
 
             _status = state.Status;
 

@@ -13,6 +13,7 @@ namespace SolreTec.Internal.Proto.GalleNo {
   /// </summary>
   public enum PFruitSlotPlacePhases {
     [pbr::OriginalName("P_FruitSlot_PLACE_PHASES_UNDEFINED")] Undefined = 0,
+    [pbr::OriginalName("P_FruitSlot_PLACE_PHASE_UNDEFINED", PreferredAlias = false)] PFruitSlotPlacePhaseUndefined = 0,
     [pbr::OriginalName("P_FruitSlot_PLACE_PHASES_BET")] Bet = 2,
     [pbr::OriginalName("P_FruitSlot_PLACE_PHASES_WIN")] Win = 3,
     [pbr::OriginalName("P_FruitSlot_PLACE_PHASES_LOSE")] Lose = 4,

@@ -10,6 +10,7 @@ namespace SolreTec.Internal.Proto.GalleNo {
   #region Enums
   public enum PPiggyPlaceStatus {
     [pbr::OriginalName("P_PIGGY_PLACE_STATUS_UNDEFINED")] Undefined = 0,
+    [pbr::OriginalName("PIGGY_PLACE_STATUS_UNSPECIFIED", PreferredAlias = false)] PIGGY_PLACE_STATUS_UNSPECIFIED = 0,
     [pbr::OriginalName("P_PIGGY_PLACE_STATUS_INCOMPLETE")] Incomplete = 1,
     [pbr::OriginalName("P_PIGGY_PLACE_STATUS_COMPLETE")] Complete = 2,
   }

@@ -13,6 +13,7 @@ namespace SolreTec.Internal.Proto.GalleNo {
   /// </summary>
   public enum PRocketGeneratorPhase {
     [pbr::OriginalName("P_ROCKET_PHASE_UNDEFINED")] PRocketPhaseUndefined = 0,
+    [pbr::OriginalName("UNKNOWN", PreferredAlias = false)] Unknown = 0,
     [pbr::OriginalName("P_ROCKET_PHASE_BET")] PRocketPhaseBet = 1,
     [pbr::OriginalName("P_ROCKET_PHASE_PLAY")] PRocketPhasePlay = 2,
     [pbr::OriginalName("P_ROCKET_PHASE_WIN")] PRocketPhaseWin = 3,
