@@ -23,7 +23,6 @@ namespace org.ElvoMex.Tools.TextLang {
                 GlobalModel.Set("Language", DefaultLang);
             }
             Text.Init(GetTranslatesArray(language));
-            Smart.Default.GetFormatterExtension<PluralLocalizationFormatter>().DefaultTwoLetterISOLanguageName = "en";
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
 

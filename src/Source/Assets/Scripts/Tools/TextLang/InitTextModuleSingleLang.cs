@@ -24,8 +24,6 @@ namespace org.ElvoMex.Tools.TextLang
             SmartFormat.Smart.Default.AddExtensions(new TemplateFormater());
             GlobalModel.Set("Language", _langCode);
             Text.Init(GetTranslatesArray(_langCode));
-            SmartFormat.Smart.Default
-                .GetFormatterExtension<PluralLocalizationFormatter>().DefaultTwoLetterISOLanguageName = "en";
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
             Log.Debug($"Set Language {_langCode}");

@@ -1,0 +1,52 @@
+// Stand-in for UnityEngine.InputSystem.Key: the keys a host maps typed characters to, with the
+// Input System's numbers.
+namespace UnityEngine.InputSystem
+{
+    public enum Key
+    {
+        None = 0,
+        Space = 1,
+        Enter = 2,
+        A = 15,
+        B,
+        C,
+        D,
+        E,
+        F,
+        G,
+        H,
+        I,
+        J,
+        K,
+        L,
+        M,
+        N,
+        O,
+        P,
+        Q,
+        R,
+        S,
+        T,
+        U,
+        V,
+        W,
+        X,
+        Y,
+        Z,
+        Digit1 = 41,
+        Digit2,
+        Digit3,
+        Digit4,
+        Digit5,
+        Digit6,
+        Digit7,
+        Digit8,
+        Digit9,
+        Digit0,
+        Escape = 60,
+        LeftArrow = 61,
+        RightArrow,
+        UpArrow,
+        DownArrow
+    }
+}
