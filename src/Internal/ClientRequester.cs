@@ -4,7 +4,7 @@ using Google.Protobuf;
 using log4net;
 using log4net.Repository.Hierarchy;
 using org.ElvoMex.Core;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Internal.Tools;
 using org.ElvoMex.Internal.Transports;
 using org.ElvoMex.Tools;

@@ -1,5 +1,4 @@
 using org.ElvoMex.Core.FiniteStateMachine;
-using org.ElvoMex.Tools.Extensions;
 using SolreTec.Common.SingleGames;
 using SolreTec.Common.Utils;
 using SolreTec.SingleGameCommon.Players;

@@ -1,6 +1,5 @@
 using System;
 using org.ElvoMex.Core.FiniteStateMachine;
-using org.ElvoMex.Core.Loader;
 using org.ElvoMex.Core.Model;
 using org.ElvoMex.Core.Path;
 using UnityEngine;

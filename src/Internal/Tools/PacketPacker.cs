@@ -1,7 +1,7 @@
 using System;
 using Google.Protobuf;
 using Google.Protobuf.WellKnownTypes;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Tools.Internal;
 using org.ElvoMex.Tools.Internal.Proto.PHttp;
 

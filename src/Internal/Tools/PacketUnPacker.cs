@@ -1,6 +1,6 @@
 using System;
 using Google.Protobuf;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Tools.Internal;
 using org.ElvoMex.Tools.Internal.Proto.PHttp;
 

@@ -1,6 +1,6 @@
 using JetBrains.Annotations;
 using org.ElvoMex.Core.Model;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Core.Translation;
 using org.ElvoMex.Tools;
 using ZalmeNo.Internal.Proto;

@@ -1,7 +1,7 @@
 using System.Globalization;
 using System.Threading;
 using org.ElvoMex.Core;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Core.SmartFormat;
 using org.ElvoMex.Core.Translation;
 using SmartFormat;

@@ -1,6 +1,6 @@
 using org.ElvoMex.Core;
 using org.ElvoMex.Core.Games;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.ToolsWebGL;
 using org.ElvoMex.Tools.Internal;
 using org.ElvoMex.Tools.TextLang;

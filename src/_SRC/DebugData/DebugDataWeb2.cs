@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System;
 using org.ElvoMex.Core;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Tools;
 using SolreTec.Common;
 using TMPro;
@@ -335,7 +335,7 @@ namespace SolreTec.RocketGameWL._SRC.DebugData
         private static string StreamingUrl(string relativePath)
         {
             string rel = relativePath.Replace("\\", "/");
-            string combined = Path.Combine(Application.streamingAssetsPath, rel);
+            string combined = System.IO.Path.Combine(Application.streamingAssetsPath, rel);
             return new Uri(combined).AbsoluteUri;
         }
 

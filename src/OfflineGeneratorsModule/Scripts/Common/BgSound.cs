@@ -1,5 +1,5 @@
 using org.ElvoMex.Core;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Tools;
 using UnityEngine;
 

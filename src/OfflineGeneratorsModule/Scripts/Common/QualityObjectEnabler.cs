@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using org.ElvoMex.Core;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using UnityEngine;
 
 namespace SolreTec.Common.Tools

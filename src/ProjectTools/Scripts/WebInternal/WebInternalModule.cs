@@ -1,6 +1,6 @@
 using org.ElvoMex.Core;
 using org.ElvoMex.Core.Model;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Tools;
 using org.ElvoMex.Internal.Http;
 using UnityEngine;

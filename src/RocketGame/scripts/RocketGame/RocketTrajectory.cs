@@ -1,12 +1,10 @@
 using System;
 using org.ElvoMex.Core;
-using org.ElvoMex.Core.Math;
 using org.ElvoMex.Core.Path;
 using org.ElvoMex.Core.Utils;
 using org.ElvoMex.Tools.Anims.AnimCore;
 using RocketGame.UI.State;
 using ZalmeNo.Internal.Proto.Stellar;
-using SolreTec.RocketGame.Enums;
 using UnityEngine;
 
 namespace RocketGame.Trajectory

@@ -1,5 +1,4 @@
 using System;
-using SolreTec.Plinko.Extension;
 using SolreTec.Plinko.Gameplay;
 using SolreTec.Plinko.Views.GridObjects;
 using SolreTec.Plinko.Views.GridObjects.Cups;

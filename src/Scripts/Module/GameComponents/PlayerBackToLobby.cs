@@ -1,5 +1,5 @@
 using System;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Tools.GlobalModelFields.Services;
 using SolreTec.Common.Device;
 using SolreTec.Common.SingleGames;

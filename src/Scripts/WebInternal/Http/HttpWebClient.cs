@@ -2,7 +2,6 @@ using SolreTec.Internal.Proto.GalleNo;
 using log4net;
 using org.ElvoMex.Internal.Http;
 using org.ElvoMex.Internal.Tools;
-using SolreTec.WebInternal.Model;
 
 namespace SolreTec.WebInternal
 {

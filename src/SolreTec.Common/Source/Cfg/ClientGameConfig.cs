@@ -1,5 +1,5 @@
 using System.IO;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Core.Utils;
 using org.ElvoMex.Tools.Internal;
 using org.ElvoMex.Tools.Internal.Misc;

@@ -3,7 +3,7 @@ using System.Linq;
 using org.ElvoMex.Core;
 using org.ElvoMex.Core.Games.Common;
 using org.ElvoMex.Core.Model;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using SolreTec.Common.Internal.Middleware;
 using SolreTec.Common.SingleGames;
 using SolreTec.RocketGame.AutoSettings;

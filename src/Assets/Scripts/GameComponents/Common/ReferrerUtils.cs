@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Internal.Transports;
 using org.ElvoMex.Tools;
 using org.ElvoMex.Tools.Internal;

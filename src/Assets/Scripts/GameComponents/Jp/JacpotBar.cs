@@ -13,6 +13,7 @@ using SolreTec.Common;
 using SolreTec.Common.Internal.Middleware;
 
 using ZalmeNo.Internal.Proto;
+using Stellar = ZalmeNo.Internal.Proto.Stellar;
 
 namespace SolreTec.GameComponents.Jp {
 	

@@ -11,6 +11,7 @@ using org.ElvoMex.Core;
 using org.ElvoMex.Core.Path;
 using org.ElvoMex.Tools;
 using org.ElvoMex.Tools.Models.Serializable;
+using Stellar = ZalmeNo.Internal.Proto.Stellar;
 
 
 namespace SolreTec.GameComponents.PlayerIcons {

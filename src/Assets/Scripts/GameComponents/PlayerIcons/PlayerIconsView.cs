@@ -13,6 +13,7 @@ using org.ElvoMex.Core.Path;
 using org.ElvoMex.Tools;
 using org.ElvoMex.Tools.Lists;
 using org.ElvoMex.Tools.Models.Serializable;
+using Stellar = ZalmeNo.Internal.Proto.Stellar;
 
 
 namespace SolreTec.GameComponents.PlayerIcons {

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using SolreTec.Common.Internal.LocalServer;
 using ZalmeNo.Internal.Proto.Stellar;
 using UnityEngine;

@@ -10,7 +10,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using org.ElvoMex.Core;
 using org.ElvoMex.Core.Path;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Core.Utils;
 using Random = UnityEngine.Random;
 

@@ -1,4 +1,4 @@
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using UnityEngine;
 
 namespace SolreTec.Piggy.Views.PiggyBank

@@ -3,6 +3,7 @@ using SolreTec.Common.GameComponents.BalanceOffsetLogic;
 using SolreTec.Common.Tools.Indexing;
 using SolreTec.Piggy.Tools.Anims;
 using SolreTec.Piggy.Views.Overlays;
+using org.ElvoMex.Core.Path;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -107,13 +108,13 @@ namespace SolreTec.Piggy.Views.Hammers {
       
       if (!_isActive) {
         _startShowActive = true;
-        Path.EasingPath.EasingLinear(Path, _changeActiveTime, 0f, 1f, SetActiveValue)
+        EasingPath.EasingLinear(Path, _changeActiveTime, 0f, 1f, SetActiveValue)
           .Action(() => {
             _isActive = true;
             _startShowActive = false;  
           });
       }
-      Path.EasingPath.EasingLinear(Path.Wait(_activeTime).Action(() => {
+      EasingPath.EasingLinear(Path.Wait(_activeTime).Action(() => {
           _isActive = false;
         }), _changeActiveTime, 1f, 0f, SetActiveValue);
     }

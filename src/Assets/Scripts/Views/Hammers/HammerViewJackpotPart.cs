@@ -4,6 +4,7 @@ using SolreTec.Common;
 using SolreTec.Common.Internal.Middleware;
 using SolreTec.Piggy.Views.PlayerPanel;
 using TMPro;
+using org.ElvoMex.Core.Path;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -90,7 +91,7 @@ namespace SolreTec.Piggy.Views.Hammers {
     }
 
     private void ShowJackpot() {
-      Path.EasingPath.EasingLinear(Path.Action(() => {
+      EasingPath.EasingLinear(Path.Action(() => {
           _jackpotText.gameObject.SetActive(true);
           _jackpotText.color = _jackpotText.color.SetA(0f);
           _hammerBackGlow.transform.localScale = Vector3.zero;
@@ -111,7 +112,7 @@ namespace SolreTec.Piggy.Views.Hammers {
 
     private void HideJackpot() {
       var needShadowAnimation = false;
-      Path.EasingPath.EasingLinear(Path.Action(() => {
+      EasingPath.EasingLinear(Path.Action(() => {
         if (_hammerShadow.transform.localScale.x != 1f) {
           _hammerShadow.transform.localScale = Vector3.zero;
           needShadowAnimation = true;

@@ -144,7 +144,7 @@ namespace SolreTec.Piggy.Views.Jackpot {
       _lastJackpotTargetValue = count;
       _addCountAnim.Play();
       
-      Path.EasingPath.EasingLinear(Path, animDuration, valueStart, count, progress => {
+      EasingPath.EasingLinear(Path, animDuration, valueStart, count, progress => {
         var value = (long)progress;
         ShowCount(value);
       }).Stop(() => {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using org.ElvoMex.Core;
-using SolreTec.Piggy.Views.Admin.JackpotOverlay;
 using ZalmeNo.Internal.Proto.Stellar;
 using UnityEngine;
 

@@ -6,7 +6,7 @@ using FruitSlots._SRC.FSM_PlayerFruit.MiniGame;
 using org.ElvoMex.Core;
 using org.ElvoMex.Core.Dissolves;
 using org.ElvoMex.Core.FiniteStateMachine;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Tools;
 using SolreTec.Common.Animations;
 using SolreTec.Common.Device;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Tools;
 using org.ElvoMex.Tools.Anims.AnimCore;
 using org.ElvoMex.Tools.Carousel;

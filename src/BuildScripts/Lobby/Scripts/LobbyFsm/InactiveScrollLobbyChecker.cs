@@ -1,4 +1,4 @@
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Tools;
 
 namespace SolreTec.Lobby {

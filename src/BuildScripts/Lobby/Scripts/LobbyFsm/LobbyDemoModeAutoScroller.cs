@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using org.ElvoMex.Core;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Core.Translation;
 using org.ElvoMex.Core.Utils.Paths;
 using org.ElvoMex.Tools;

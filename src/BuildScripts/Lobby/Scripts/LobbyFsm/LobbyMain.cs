@@ -2,7 +2,7 @@ using org.ElvoMex.Core;
 using org.ElvoMex.Core.Device;
 using org.ElvoMex.Core.FiniteStateMachine;
 using org.ElvoMex.Core.Model;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Core.SimpleFSM;
 using org.ElvoMex.Tools;
 using org.ElvoMex.Tools.GlobalModelFields;

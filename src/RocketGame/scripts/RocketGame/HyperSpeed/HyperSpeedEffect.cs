@@ -1,9 +1,7 @@
 using org.ElvoMex.Core;
-using org.ElvoMex.Core.Math;
 using org.ElvoMex.Core.Path;
 using org.ElvoMex.Core.Utils;
 using SolreTec.RocketGame.Skin;
-using MelsaTra.Core;
 using UnityEngine;
 using UnityEngine.Serialization;
 

@@ -1,5 +1,4 @@
 using org.ElvoMex.Core;
-using MelsaTra.Core;
 using UnityEngine;
 
 

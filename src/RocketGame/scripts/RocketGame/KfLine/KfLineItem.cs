@@ -1,7 +1,5 @@
 using org.ElvoMex.Core.Utils;
 using SolreTec;
-using MelsaTra.Core;
-using MelsaTra.Logic;
 using TMPro;
 using UnityEngine;
 

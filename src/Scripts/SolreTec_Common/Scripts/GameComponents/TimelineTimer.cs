@@ -3,6 +3,7 @@ using org.ElvoMex.Core;
 using org.ElvoMex.Tools.Texts;
 using TMPro;
 using UnityEngine;
+using Translation = org.ElvoMex.Core.Translation;
 
 namespace SolreTec.Common.GameComponents
 {

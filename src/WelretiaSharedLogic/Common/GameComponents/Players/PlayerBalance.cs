@@ -4,7 +4,6 @@ using org.ElvoMex.Core;
 using org.ElvoMex.Core.Path;
 using org.ElvoMex.Core.Utils;
 using org.ElvoMex.Tools.Anims.AnimCore;
-using org.ElvoMex.Tools.Utils;
 using SolreTec.Common.GameComponents.BalanceOffsetLogic;
 using SolreTec.Common.Tools;
 using UnityEngine;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using org.ElvoMex.Core;
-using org.ElvoMex.Core.Extensions;
 using org.ElvoMex.Core.Utils;
 using UnityEngine;
 

@@ -1,10 +1,8 @@
 using org.ElvoMex.Core;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Core.Translation;
 using org.ElvoMex.Tools;
-using org.ElvoMex.Tools.Sounds;
 using SolreTec.Common.Displays;
-using SolreTec.Common.Server;
 
 namespace SolreTec.Common.SystemSrc.CommonScenes.ScreenSettings
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using SolreTec.Common.Device;
 using SolreTec.Piggy.Base;
 using SolreTec.SingleGameCommon.Players;

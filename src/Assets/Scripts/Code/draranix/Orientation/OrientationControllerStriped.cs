@@ -1,5 +1,5 @@
 using log4net;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using UnityEngine;
 
 namespace SolreTec.Orientation {

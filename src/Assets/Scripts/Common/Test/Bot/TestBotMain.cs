@@ -165,7 +165,7 @@ namespace SolreTec.TestBots
 
         public static List<TestDeviceInfo> LoadAllOnlyTokens()
         {
-            string path = Path.Combine(TestCfg.Path, "devices");
+            string path = System.IO.Path.Combine(TestCfg.Path, "devices");
             var result = new List<TestDeviceInfo>();
 
             if (!Directory.Exists(path))
@@ -173,7 +173,7 @@ namespace SolreTec.TestBots
                 return result;
             }
 
-            path = Path.Combine(path, "tokens.txt");
+            path = System.IO.Path.Combine(path, "tokens.txt");
 
             foreach (string line in File.ReadAllLines(path))
             {
@@ -200,7 +200,7 @@ namespace SolreTec.TestBots
             PlayerPrefs.SetInt("TestEnableCount", countTest);
             PlayerPrefs.Save();
 
-            TestCfg.PathResult = Path.Combine(TestCfg.Path, "result",
+            TestCfg.PathResult = System.IO.Path.Combine(TestCfg.Path, "result",
                 $"test_{countTest}_{DateTime.UtcNow:yyyy-MM-dd-HH-mm-ss}_{TestCfg.Settings.SkipDevices}_{TestCfg.Settings.SkipDevices + TestCfg.Settings.MaxDevices}");
 
             if (!Directory.Exists(TestCfg.PathResult))
@@ -284,7 +284,7 @@ namespace SolreTec.TestBots
             string content = $"Not registered = " + _notRegisteredDevices.Count +
                              "\n" + string.Join("\n", _notRegisteredDevices);
 
-            File.WriteAllText(Path.Combine(TestCfg.PathResult, "not_register.txt"), content.Replace('\u00A0', ' '));
+            File.WriteAllText(System.IO.Path.Combine(TestCfg.PathResult, "not_register.txt"), content.Replace('\u00A0', ' '));
         }
 
         private void SaveDataFile(StringBuilder sbResult)
@@ -294,7 +294,7 @@ namespace SolreTec.TestBots
 
             // number of output files
             int maxFileCountLimit = 6_000;
-            var pathDirResult = Path.Combine(TestCfg.PathResult, "ResultLogs");
+            var pathDirResult = System.IO.Path.Combine(TestCfg.PathResult, "ResultLogs");
             var resultFileName = "result";
 
             if (!Directory.Exists(pathDirResult))
@@ -304,7 +304,7 @@ namespace SolreTec.TestBots
 
             var dateFormatted = DateTime.UtcNow.ToString("yyyy-MM-dd-HH-mm-ss");
             var fileName = $"{resultFileName}_{dateFormatted}_{DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()}.txt";
-            File.WriteAllText(Path.Combine(pathDirResult, fileName), sbResult.ToString().Replace('\u00A0', ' '));
+            File.WriteAllText(System.IO.Path.Combine(pathDirResult, fileName), sbResult.ToString().Replace('\u00A0', ' '));
 
             // List all files in the directory
             List<FileInfo> files =

@@ -8,6 +8,7 @@ using ZalmeNo.Internal.Proto.Stellar;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using AnimCore = org.ElvoMex.Tools.Anims.AnimCore;
 
 namespace SolreTec.GameComponents.Jp
 {

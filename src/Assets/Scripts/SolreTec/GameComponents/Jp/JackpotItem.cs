@@ -8,6 +8,7 @@ using org.ElvoMex.Core.Translation;
 using SolreTec.Common.ScriptableObjects;
 using UnityEngine;
 using UnityEngine.UI;
+using AnimCore = org.ElvoMex.Tools.Anims.AnimCore;
 using Object = UnityEngine.Object;
 
 namespace SolreTec.GameComponents.Jp

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using TMPro;
 using UnityEngine;
+using AnimCore = org.ElvoMex.Tools.Anims.AnimCore;
 
 namespace SolreTec.GameComponents.Jp
 {

@@ -1,8 +1,6 @@
 using org.ElvoMex.Core;
 using org.ElvoMex.Tools.Lists;
 using SolreTec.Common.GameComponents.Colors;
-using SolreTec.Common.ScriptableObjects;
-using SolreTec.Consts;
 using UnityEngine;
 using UnityEngine.UI;
 

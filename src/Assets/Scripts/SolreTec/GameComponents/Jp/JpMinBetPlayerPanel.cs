@@ -2,7 +2,6 @@ using System.Linq;
 using System.Collections.Generic;
 using org.ElvoMex.Core.Translation;
 using org.ElvoMex.Tools.Lists;
-using SolreTec.Consts;
 using UnityEngine;
 
 namespace SolreTec.GameComponents.Jp

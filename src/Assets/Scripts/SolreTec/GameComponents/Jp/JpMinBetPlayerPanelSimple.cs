@@ -2,7 +2,6 @@ using System.Linq;
 using JetBrains.Annotations;
 using org.ElvoMex.Core;
 using org.ElvoMex.Core.Translation;
-using SolreTec.Consts;
 using TMPro;
 using UnityEngine;
 

@@ -12,6 +12,7 @@ using org.ElvoMex.Tools.Anims.AnimCore;
 using TMPro;
 using org.ElvoMex.Core;
 using RocketGame.UI.State;
+using Translation = org.ElvoMex.Core.Translation;
 
 namespace RocketGame.UI.State
 {

@@ -13,6 +13,7 @@ using TMPro;
 using System.Collections.Generic;
 using System.Linq;
 using SolreTec;
+using Translation = org.ElvoMex.Core.Translation;
 
 namespace RocketGame.UI.State
 {

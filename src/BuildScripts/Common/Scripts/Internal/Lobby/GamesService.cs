@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using org.ElvoMex.Core;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Core.Utils;
 using org.ElvoMex.Tools;
 using org.ElvoMex.Tools.GlobalModelFields;

@@ -1,10 +1,9 @@
 using System;
 using org.ElvoMex.Core;
 using org.ElvoMex.Core.Path;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Core.Translation;
 using org.ElvoMex.Tools;
-using org.ElvoMex.Tools.Internal.Misc;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Text.RegularExpressions;

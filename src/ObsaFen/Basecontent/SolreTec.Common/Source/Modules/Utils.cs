@@ -3,7 +3,7 @@ using org.ElvoMex.Core;
 using org.ElvoMex.Core.FiniteStateMachine;
 using org.ElvoMex.Core.Model;
 using org.ElvoMex.Core.Path;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Core.Translation;
 using org.ElvoMex.Tools;
 using org.ElvoMex.Tools.Internal.Misc;

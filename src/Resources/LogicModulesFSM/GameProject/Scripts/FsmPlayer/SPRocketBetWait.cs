@@ -10,6 +10,7 @@ using SolreTec.SingleGameCommon.Client;
 using System;
 using UniRx;
 using UnityEngine;
+using Translation = org.ElvoMex.Core.Translation;
 
 namespace RocketGame.FsmPlayer
 {

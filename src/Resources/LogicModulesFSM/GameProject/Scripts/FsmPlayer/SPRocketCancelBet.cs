@@ -10,6 +10,7 @@ using SolreTec.RocketGame.Menu;
 using SolreTec.SingleGameCommon.Client;
 using System;
 using UniRx;
+using Translation = org.ElvoMex.Core.Translation;
 
 namespace RocketGame.FsmPlayer
 {

@@ -1,7 +1,6 @@
 using System;
 using org.ElvoMex.Core;
 using org.ElvoMex.Core.Path;
-using SolreTec.IMO.Utils;
 using UnityEngine;
 
 namespace SolreTec.Common.Tools

@@ -1,4 +1,3 @@
-using SolreTec.Piggy.Views.Win;
 using UnityEngine;
 using UnityEngine.UI;
 

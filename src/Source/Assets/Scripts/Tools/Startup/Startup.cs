@@ -5,7 +5,7 @@ using org.ElvoMex.Tools.CustomPlatform.Helpers;
 using org.ElvoMex.Tools.Internal;
 using Novel.Rocket.Client.Core.Model;
 using org.ElvoMex.Core;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Tools;
 using org.ElvoMex.Tools.CustomPlatform;
 using org.ElvoMex.Tools.Internal.Misc;

@@ -2,9 +2,8 @@ using System.Threading;
 using System.Globalization;
 using org.ElvoMex.Core;
 using org.ElvoMex.Core.SmartFormat;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Core.Translation;
-using org.ElvoMex.Tools.Internal.TranslationsSourceData;
 using SmartFormat;
 using SmartFormat.Extensions;
 

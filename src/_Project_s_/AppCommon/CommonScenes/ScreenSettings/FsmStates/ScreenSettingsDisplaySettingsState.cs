@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using org.ElvoMex.Core;
 using org.ElvoMex.Core.FiniteStateMachine;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Tools;
 using SolreTec.Common.Displays;
 using UnityEngine;

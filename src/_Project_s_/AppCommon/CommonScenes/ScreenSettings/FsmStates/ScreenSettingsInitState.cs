@@ -5,7 +5,6 @@ using org.ElvoMex.Core;
 using org.ElvoMex.Core.FiniteStateMachine;
 using org.ElvoMex.Core.Translation;
 using org.ElvoMex.Tools;
-using org.ElvoMex.Tools.Sounds;
 using UnityEngine;
 using UnityEngine.Rendering;
 using UnityEngine.Rendering.Universal;

@@ -1,6 +1,6 @@
 using org.ElvoMex.Core;
 using org.ElvoMex.Core.Model;
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Tools.Inner.Balance;
 using SolreTec.Common.Internal.Client;
 using SolreTec.Common.Internal.Middleware;

@@ -1,4 +1,4 @@
-using org.ElvoMex.Core.Settings;
+using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Tools.Internal;
 using UnityEngine;
 using UnityEngine.UI;

@@ -4,6 +4,7 @@ using org.ElvoMex.Core.FiniteStateMachine;
 using org.ElvoMex.Tools;
 using UniRx;
 using UnityEngine;
+using Translation = org.ElvoMex.Core.Translation;
 
 namespace SolreTec.Common.SystemSrc.CommonScenes.NetConnector.States
 {

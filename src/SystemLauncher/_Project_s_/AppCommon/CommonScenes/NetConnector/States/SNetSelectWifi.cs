@@ -4,6 +4,7 @@ using org.ElvoMex.Core;
 using org.ElvoMex.Core.FiniteStateMachine;
 using org.ElvoMex.Tools.Lists;
 using UniRx;
+using Translation = org.ElvoMex.Core.Translation;
 
 namespace SolreTec.Common.SystemSrc.CommonScenes.NetConnector.States
 {

@@ -1,0 +1,9 @@
+using System;
+
+namespace org.ElvoMex.Internal.Tools
+{
+    public interface IPacketPacker<T>
+    {
+        ArraySegment<byte> Pack(T request);
+    }
+}

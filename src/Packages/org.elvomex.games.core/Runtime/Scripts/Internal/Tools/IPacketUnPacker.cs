@@ -1,0 +1,9 @@
+using System;
+
+namespace org.ElvoMex.Internal.Tools
+{
+    public interface IPacketUnPacker<T>
+    {
+        T Unpack(ArraySegment<byte> data);
+    }
+}
