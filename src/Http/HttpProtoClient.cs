@@ -78,6 +78,39 @@ namespace org.ElvoMex.Internal.Http
         {
             return Request(request, _cancelOnSceneChanged, path);
         }
+
+        public IObservable<RS> Request(RQ request, IObservable<Unit> cancel, string path)
+        {
+            return Observable.Create<RS>(observer =>
+            {
+                var prepared = Prepare(request);
+                if (_config.Debug)
+                {
+                    _logger.Debug($"REQUEST {path} {prepared}");
+                }
+
+                var post = _restService.PostAndGetBytes(path, _packetPacker.Pack(prepared))
+                    .Select(data =>
+                    {
+                        var response = Prepare(_packetUnPacker.Unpack(new ArraySegment<byte>(data)));
+                        if (_config.Debug)
+                        {
+                            _logger.Debug($"RESPONSE {path} {response}");
+                        }
+
+                        return response;
+                    })
+                    .Subscribe(observer);
+
+                var canceled = cancel.Subscribe(_ =>
+                {
+                    post.Dispose();
+                    observer.OnError(new HttpProtoException("Canceled"));
+                });
+
+                return new CompositeDisposable { post, canceled };
+            });
+        }
     }
 
     public class HttpProtoException : Exception

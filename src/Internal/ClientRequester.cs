@@ -53,6 +53,8 @@ namespace org.ElvoMex.Internal
         private int _backoffMs;
         private DateTime? _nextReconnectAt;
         private DateTime _lastRequestSend;
+        private int _transportConnected;
+        private int _transportDisconnected;
 
         protected abstract ByteString GetTrx(RQ request);
         protected abstract ByteString GetTrx(RS response);
@@ -249,6 +251,70 @@ namespace org.ElvoMex.Internal
             catch (Exception ex)
             {
                 Log.Warn($"Receive error: {ex.Message}\n{ex.StackTrace}");
+            }
+        }
+
+        public void Update(float time)
+        {
+            DoUpdate(time);
+            _transport.Update(time);
+            ReconnectProcess();
+            SendRequestsQueue();
+
+            TcpStats.TransportConnected += _transport.TransportConnected - _transportConnected;
+            TcpStats.TransportDisconnected += _transport.TransportDisconnect - _transportDisconnected;
+            _transportConnected = _transport.TransportConnected;
+            _transportDisconnected = _transport.TransportDisconnect;
+        }
+
+        // The request waits for its response (matched by trx) from the moment of subscribing,
+        // queued until it can be sent; the response is delivered on the main thread.
+        protected IObservable<RS> ObservableSend(RQ request)
+        {
+            return Observable.Create<RS>(observer =>
+                {
+                    var prepared = Prepare(request);
+                    var holder = new ResponseHolder<RS>(observer);
+                    _responseProcessor.AddRequest(prepared, holder);
+                    _requestsQueue.Enqueue(new SecureOrderSendData<RQ, RS>(prepared, holder));
+                    SendRequestsQueue();
+                    return Disposable.Empty;
+                })
+                .ObserveOnMainThread();
+        }
+
+        // Sends in the order asked while connected; requests already expired or cancelled are dropped.
+        private void SendRequestsQueue()
+        {
+            while (_requestsQueue.Count > 0 && IsConnected())
+            {
+                var data = _requestsQueue.Dequeue();
+                if (data.Holder.IsDone)
+                    continue;
+
+                var packet = _packetPacker.Pack(data.Request);
+                if (_config.DebugMode)
+                {
+                    Log.Debug($"REQUEST: {data.Request}");
+                }
+
+                TcpStats.RequestSizeHandler.AddSize(packet.Count);
+                TcpStats.SentTraffic.AddBytes(packet.Count);
+                data.Holder.SendTime = _lastRequestSend = DateTime.UtcNow;
+                _transport.Send(packet);
+            }
+        }
+
+        private void LogResponse(RS response, string color, bool withTrx)
+        {
+            var size = response.CalculateSize();
+            (withTrx ? TcpStats.ResponseSizeHandler : TcpStats.ResponseSizeNoTrxHandler).AddSize(size);
+            TcpStats.ReceivedTraffic.AddBytes(size);
+            TcpStats.LastResponseTime = DateTime.UtcNow;
+
+            if (_config.DebugMode)
+            {
+                Log.Debug($"<color={color}>RESPONSE: {response}</color>");
             }
         }
 

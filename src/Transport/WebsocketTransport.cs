@@ -120,6 +120,11 @@ namespace org.ElvoMex.Internal.Transports
             return _ws?.State == WebSocketState.Connected;
         }
 
+        public override bool IsDisconnected()
+        {
+            return _ws == null || _ws.State == WebSocketState.Disconnected || _ws.State == WebSocketState.Invalid;
+        }
+
         public override void Update(float time)
         {
         }

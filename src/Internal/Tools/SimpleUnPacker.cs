@@ -11,7 +11,7 @@ namespace org.ElvoMex.Internal.Tools
 
             result.MergeFrom(
                 data.Array,
-                0,
+                data.Offset,
                 data.Count
             );
 

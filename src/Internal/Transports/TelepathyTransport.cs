@@ -1,4 +1,5 @@
 using System;
+using org.ElvoMex.Tools.Internal;
 using Telepathy;
 using UnityEngine;
 
@@ -170,6 +171,20 @@ namespace org.ElvoMex.Internal.Transports
     {
         private Client _telepathyClient;
         private float _transportUpdateTimer;
+
+        public override void Init(TcpConfig config, Action connect, Action disconnect, Action<ArraySegment<byte>> receive)
+        {
+            base.Init(config, connect, disconnect, receive);
+
+            DisposeTransport();
+            _telepathyClient = new Client(16 * 1024)
+            {
+                OnConnected = OnConnected,
+                OnData = OnReceiveTelepathy,
+                OnDisconnected = OnDisconnected
+            };
+            Connect();
+        }
 
         public override void Connect()
         {

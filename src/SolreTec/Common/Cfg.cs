@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using org.ElvoMex.Core;
+using org.ElvoMex.Core.Model;
 using SolreTec.Common.Internal.Client;
 using org.ElvoMex.Tools.Internal;
 
@@ -35,6 +37,10 @@ namespace SolreTec.Common {
         }
 
         public static bool TestMode { get; set; }
+
+        public static DynamicModel Model => Settings.Model;
+        public static DynamicModel GlobalModel => Settings.GlobalModel;
+        public static void Invoke(string eventName) => Settings.Invoke(eventName);
 
         public static Dictionary<UrlType, List<ServerDataConnection>> AvailableConnectionsOld { get; set; }
         public static Dictionary<UrlType, List<ServerDataConnection>> AvailableConnectionsWeb { get; set; }

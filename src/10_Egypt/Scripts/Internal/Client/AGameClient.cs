@@ -1,7 +1,6 @@
 using System;
 using log4net;
 using org.ElvoMex.Core.Model;
-using org.ElvoMex.Tools.Bindings;
 using SolreTec.Common.Internal.Middleware;
 using ZalmeNo.Internal.Proto.Stellar;
 using Google.Protobuf;

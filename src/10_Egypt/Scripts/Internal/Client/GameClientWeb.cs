@@ -3,7 +3,6 @@ using Google.Protobuf;
 using org.ElvoMex.Core.Model;
 using org.ElvoMex.Core.Path;
 using org.ElvoMex.Tools.Internal;
-using org.ElvoMex.Tools.Bindings;
 using SolreTec.Common.Internal.Middleware;
 using SolreTec.Common.Internal.LocalServer;
 using SolreTec.WebInternal;
@@ -14,7 +13,6 @@ using UniRx;
 using UnityEngine;
 using Object = System.Object;
 using org.ElvoMex.Tools;
-using org.ElvoMex.Tools.Reactor;
 
 namespace SolreTec.Common.Internal.Client
 {
@@ -120,30 +118,4 @@ namespace SolreTec.Common.Internal.Client
         }
     }
     
-    [Serializable]
-    public class GameInternalData
-    {
-        [SerializeField]
-        private string _webGameModule;
-        [SerializeField]
-        private string _webGameSlug;
-        [SerializeField]
-        private bool _isOldClient;
-
-        public string WebGameModule => _webGameModule;
-        public string WebGameSlug => _webGameSlug;
-        public bool IsOldClient => _isOldClient;
-
-        public GameInternalData()
-        {
-            
-        }
-
-        public GameInternalData(string webGameModule, string webGameSlug, bool isOldClient)
-        {
-            _webGameModule = webGameModule;
-            _webGameSlug = webGameSlug;
-            _isOldClient = isOldClient;
-        }
-    }
 }

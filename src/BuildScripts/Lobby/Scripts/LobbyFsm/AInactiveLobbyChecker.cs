@@ -1,7 +1,7 @@
 using System;
 using org.ElvoMex.Core;
 using org.ElvoMex.Tools;
-using org.ElvoMex.Tools.GlobalModelFields;
+using static org.ElvoMex.Tools.GlobalModelFields;
 using SolreTec.Common.GameComponents.GameEvent;
 using SolreTec.Common.Internal.Middleware;
 using UnityEngine;

@@ -1,7 +1,7 @@
 using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Tools;
 using org.ElvoMex.Tools.Carousel;
-using org.ElvoMex.Tools.GlobalModelFields;
+using static org.ElvoMex.Tools.GlobalModelFields;
 
 namespace SolreTec.Lobby {
     public class CarouselItemLobby : CarouselItem {

@@ -3,7 +3,7 @@ using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Tools;
 using org.ElvoMex.Tools.Anims.AnimCore;
 using org.ElvoMex.Tools.Carousel;
-using org.ElvoMex.Tools.GlobalModelFields;
+using static org.ElvoMex.Tools.GlobalModelFields;
 using UnityEngine;
 
 namespace SolreTec.Lobby {

@@ -1,7 +1,7 @@
 using org.ElvoMex.Core;
 using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Tools;
-using org.ElvoMex.Tools.GlobalModelFields;
+using static org.ElvoMex.Tools.GlobalModelFields;
 using UnityEngine;
 
 namespace SolreTec.Lobby {

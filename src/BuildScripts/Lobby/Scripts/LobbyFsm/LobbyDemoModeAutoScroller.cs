@@ -5,7 +5,7 @@ using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Core.Translation;
 using org.ElvoMex.Core.Utils.Paths;
 using org.ElvoMex.Tools;
-using org.ElvoMex.Tools.GlobalModelFields;
+using static org.ElvoMex.Tools.GlobalModelFields;
 using UnityEngine;
 
 namespace SolreTec.Lobby {

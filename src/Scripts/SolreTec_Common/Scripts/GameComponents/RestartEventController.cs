@@ -1,10 +1,10 @@
 using org.ElvoMex.Core;
 using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Tools;
-using org.ElvoMex.Tools.GlobalModelFields;
+using static org.ElvoMex.Tools.GlobalModelFields;
 using SolreTec.Common.Internal.Middleware;
 using UnityEngine.SceneManagement;
-using static SolreTec.Common.GameComponents.GameEvent;
+using SolreTec.Common.GameComponents.GameEvent;
 
 namespace SolreTec.Common.GameComponents
 {

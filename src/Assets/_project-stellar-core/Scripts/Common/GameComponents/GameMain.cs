@@ -8,7 +8,7 @@ using SolreTec.Common.Tools.CacheDeviceNames;
 
 using ZalmeNo.Internal.Proto.Stellar;
 
-using org.ElvoMex.Tools.GlobalModelFields;
+using static org.ElvoMex.Tools.GlobalModelFields;
 
 using UnityEngine;
 

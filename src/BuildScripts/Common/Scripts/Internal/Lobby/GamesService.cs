@@ -5,7 +5,7 @@ using org.ElvoMex.Core;
 using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Core.Utils;
 using org.ElvoMex.Tools;
-using org.ElvoMex.Tools.GlobalModelFields;
+using static org.ElvoMex.Tools.GlobalModelFields;
 using SolreTec.Common;
 using SolreTec.Common.Device;
 using SolreTec.Common.DynamicConfig;

@@ -1,4 +1,4 @@
-using org.ElvoMex.Tools.GlobalModelFields;
+using static org.ElvoMex.Tools.GlobalModelFields;
 using org.ElvoMex.Core.Model;
 using System;
 using SolreTec.Common;

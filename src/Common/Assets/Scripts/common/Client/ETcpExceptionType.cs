@@ -1,0 +1,8 @@
+namespace SolreTec.Common.Internal.Client
+{
+    public enum ETcpExceptionType
+    {
+        RequestIsNull,
+        ResponseIsNull
+    }
+}

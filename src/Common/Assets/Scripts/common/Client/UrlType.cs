@@ -1,0 +1,9 @@
+namespace SolreTec.Common.Internal.Client
+{
+    public enum UrlType
+    {
+        Production,
+        Tcp,
+        Http
+    }
+}

@@ -1,0 +1,6 @@
+namespace org.ElvoMex.ToolsWebGL
+{
+    public class WebPlatformService
+    {
+    }
+}

@@ -1,0 +1,18 @@
+namespace SolreTec.Common.GameComponents.GameEvent
+{
+    public enum EGameEventType
+    {
+        Unspecified,
+        CashIn,
+        CashOut,
+        Jackpot,
+        GlobalJackpot,
+        CommunityJackpot,
+        FinalBonus,
+        Restart,
+        ReferrerChanged,
+        TakeEvent,
+        LuckyBet,
+        Action
+    }
+}

@@ -1,0 +1,6 @@
+namespace SolreTec.Common.Services
+{
+    public class QRScannerWrapper
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace SolreTec.Common.Internal.Middleware
+{
+    public class MwBankBreak
+    {
+        public long TotalWin { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace SolreTec.Common.Internal.Middleware
+{
+    public enum MwBetStatus
+    {
+        Unspecified,
+        Accept,
+        Cancel,
+        Win,
+        Lose
+    }
+}

@@ -1,0 +1,8 @@
+namespace SolreTec.Common.Internal.Middleware
+{
+    public enum MwPiggyBetStatus
+    {
+        Unspecified,
+        NeedTake
+    }
+}

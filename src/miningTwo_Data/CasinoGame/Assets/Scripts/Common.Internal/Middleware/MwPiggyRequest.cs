@@ -1,0 +1,22 @@
+using Google.Protobuf;
+using ZalmeNo.Internal.Proto.Stellar;
+
+namespace SolreTec.Common.Internal.Middleware
+{
+    public class MwPiggyRequest
+    {
+        public ByteString Trx { get; set; }
+
+        public ByteString Token { get; set; }
+
+        public PPing GamePing { get; set; }
+
+        public MwPiggyBetPlace HitBet { get; set; }
+
+        public bool RequestState { get; set; }
+
+        public bool RequestCurrentBets { get; set; }
+
+        public bool RequestJackpotsInfo { get; set; }
+    }
+}
