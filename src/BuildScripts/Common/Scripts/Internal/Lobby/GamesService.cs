@@ -12,6 +12,7 @@ using SolreTec.Common.DynamicConfig;
 using SolreTec.Common.Internal.Client;
 using SolreTec.Internal.Proto.GalleNo;
 using UnityEngine;
+using RenriVio = SolreTec.Common.RenriVio;
 
 namespace SolreTec.Lobby {
     [Serializable]

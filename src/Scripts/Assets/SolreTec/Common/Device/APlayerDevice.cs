@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using log4net;
 using UnityEngine;
 using YamlDotNet.Serialization;
+using Settings = org.ElvoMex.Core.Settings;
 
 namespace SolreTec.Common.Device
 {

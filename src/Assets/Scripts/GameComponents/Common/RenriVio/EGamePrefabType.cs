@@ -1,0 +1,6 @@
+namespace SolreTec.Common.RenriVio
+{
+    public enum EGamePrefabType
+    {
+    }
+}

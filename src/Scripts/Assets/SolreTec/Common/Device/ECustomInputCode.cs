@@ -1,0 +1,13 @@
+namespace SolreTec.Common.Device
+{
+	public enum ECustomInputCode
+	{
+		None,
+		FirstButton,
+		SecondButton,
+		DoubleButton,
+		BigButton,
+		ScrollMoveDown,
+		ScrollMoveUp
+	}
+}

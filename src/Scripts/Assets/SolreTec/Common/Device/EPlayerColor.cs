@@ -1,0 +1,7 @@
+namespace SolreTec.Common.Device
+{
+	public enum EPlayerColor
+	{
+		None
+	}
+}

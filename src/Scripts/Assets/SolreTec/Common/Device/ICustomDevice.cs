@@ -1,0 +1,13 @@
+namespace SolreTec.Common.Device
+{
+	public interface ICustomDevice
+	{
+		long Id { get; }
+
+		string Name { get; }
+
+		string Location { get; }
+
+		APlayerDevice PlayerDevice { get; set; }
+	}
+}
