@@ -40,6 +40,8 @@ namespace UnityEngine.InputSystem
         public static Mouse current { get; private set; }
 
         public ButtonControl leftButton { get; } = new ButtonControl();
+
+        public ButtonControl rightButton { get; } = new ButtonControl();
     }
 
     public class Touchscreen : Pointer

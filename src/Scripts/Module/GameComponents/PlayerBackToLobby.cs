@@ -1,6 +1,6 @@
 using System;
 using static org.ElvoMex.Core.Settings;
-using org.ElvoMex.Tools.GlobalModelFields.Services;
+using static org.ElvoMex.Tools.GlobalModelFields.Services;
 using SolreTec.Common.Device;
 using SolreTec.Common.SingleGames;
 using SolreTec.Common.Tools.Indexing;

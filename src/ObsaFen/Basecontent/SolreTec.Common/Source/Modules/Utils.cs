@@ -24,7 +24,7 @@ namespace SolreTec
 {
     public static class CommonUtils
     {
-        public static void AddServiceStates(FSM fsm, DynamicModel model, IGameClient client)
+        public static void AddServiceStates(this FSM fsm, DynamicModel model, IGameClient client)
         {
             fsm.Add(new SUpdate(), "");
             fsm.Add(new SGameBlocked(), "");
@@ -99,7 +99,7 @@ namespace SolreTec
             };
         }
 
-        public static void ApplyInfo(DynamicModel model, MwGameInfo info)
+        public static void ApplyInfo(this DynamicModel model, MwGameInfo info)
         {
             Log.Debug($"<color=yellow>Info</color> {info}");
             model.Set("BetDefault", info.DefaultBet);

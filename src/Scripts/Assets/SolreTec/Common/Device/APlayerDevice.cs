@@ -147,7 +147,7 @@ namespace SolreTec.Common.Device
 			Settings.GlobalModel.Set("LastPlayerInput", DateTime.UtcNow);
 		}
 
-		public void HardSetBtnValue(ECustomInputCode btn, bool value)
+		public void HardSetBtnValue(ECustomInputCode btn, bool value = false)
 		{
 			_btns.TryAdd(btn, false);
 			_btns[btn] = value;

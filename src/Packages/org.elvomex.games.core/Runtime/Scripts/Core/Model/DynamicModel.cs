@@ -23,7 +23,7 @@ namespace org.ElvoMex.Core.Model
 
         public bool ContainsKey(string name) => _fields.ContainsKey(name);
 
-        public bool Set(string name, object value)
+        public bool Set(string name, object value = null)
         {
             if (_fields.TryGetValue(name, out var old) && Equals(old, value))
                 return false;

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace org.ElvoMex.Core.Utils
@@ -17,5 +19,13 @@ namespace org.ElvoMex.Core.Utils
         public static Vector3 SetZ(this Vector3 vector, float z) => new Vector3(vector.x, vector.y, z);
 
         public static Color SetA(this Color color, float a) => new Color(color.r, color.g, color.b, a);
+
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+        {
+            foreach (var item in source)
+            {
+                action(item);
+            }
+        }
     }
 }

@@ -1,0 +1,9 @@
+namespace SolreTec.Common.Tools
+{
+    public enum EQualityType
+    {
+        Low,
+        Medium,
+        High
+    }
+}

@@ -1,0 +1,10 @@
+namespace SolreTec.Common.Device
+{
+	public enum EInputManagerType
+	{
+		Mouse,
+		Keyboard,
+		Multi,
+		Fake
+	}
+}

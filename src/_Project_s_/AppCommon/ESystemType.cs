@@ -1,0 +1,11 @@
+namespace SolreTec.Common.SystemSrc
+{
+    public enum ESystemType
+    {
+        Undefined,
+        Win,
+        N200,
+        Mac,
+        Lin
+    }
+}
