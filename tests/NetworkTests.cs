@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using Google.Protobuf;
 using org.ElvoMex.Core;
+using org.ElvoMex.Core.Model;
 using org.ElvoMex.Internal;
 using org.ElvoMex.Internal.Tools;
 using org.ElvoMex.Internal.Transports;
@@ -187,6 +188,11 @@ namespace Tests
             Assert.Equal(MwResponseGameStatus.Ok, response.Status);
             Assert.Equal("4711", response.Pin);
             Assert.Equal(2500ul, response.Balances.Single().Value);
+            var model = new SimpleModel();
+            new ResponseHandler(model, true).ResponseHandle(response);
+            Assert.Equal(2500, model.GetLong("P1BalanceReal"));
+            Assert.Equal(2500, model.GetLong("P1Balance"));
+            Assert.Equal("FUN", model.GetString("P1Currency"));
         }
 
         [Fact]
