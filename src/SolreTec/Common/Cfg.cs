@@ -44,5 +44,16 @@ namespace SolreTec.Common {
 
         public static Dictionary<UrlType, List<ServerDataConnection>> AvailableConnectionsOld { get; set; }
         public static Dictionary<UrlType, List<ServerDataConnection>> AvailableConnectionsWeb { get; set; }
+
+        // The servers of every url type are on this machine: TCP on 127.0.0.1:8077, web at
+        // http://localhost:8076/ (Startup and DebugDataWeb2 replace it with -base_url).
+        static Cfg() {
+            AvailableConnectionsOld = new Dictionary<UrlType, List<ServerDataConnection>>();
+            AvailableConnectionsWeb = new Dictionary<UrlType, List<ServerDataConnection>>();
+            foreach (UrlType type in Enum.GetValues(typeof(UrlType))) {
+                AvailableConnectionsOld[type] = new List<ServerDataConnection> { new ServerDataConnection("127.0.0.1", "127.0.0.1", 8077) };
+                AvailableConnectionsWeb[type] = new List<ServerDataConnection> { new ServerDataConnection("http://localhost:8076/", "http://localhost:8076/", 0) };
+            }
+        }
     }
 }

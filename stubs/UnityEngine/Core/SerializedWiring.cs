@@ -1,8 +1,10 @@
 // Part of the headless engine stand-in, in place of the editor's scene and prefab data (there are
 // none): when a component or ScriptableObject is created, each null serialized field whose type is
 // a concrete UnityEngine.Object type gets a blank object of that type (components and GameObjects
-// on a child GameObject named after the field), recursively, with a guard against cycles. Value
-// fields keep their initialisers; arrays and lists stay as declared.
+// on a child GameObject named after the field), recursively, with a guard against cycles. As Unity's
+// serializer never leaves a field of a [Serializable] class null, such a field gets a new instance,
+// whose fields are wired the same way. Value fields keep their initialisers; arrays and lists stay
+// as declared.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,7 +31,9 @@ namespace UnityEngine
             }
         }
 
-        internal static void Wire(Object target)
+        internal static void Wire(Object target) => Wire(target, target);
+
+        private static void Wire(object target, Object owner)
         {
             var type = target.GetType();
             var outermost = _wiring == null;
@@ -40,8 +44,15 @@ namespace UnityEngine
             {
                 foreach (var field in SerializedFields(type))
                 {
-                    if (field.GetValue(target) == null && Wireable(field.FieldType))
-                        field.SetValue(target, Blank(field.FieldType, field.Name, target));
+                    var value = field.GetValue(target);
+                    if (value == null && Wireable(field.FieldType))
+                        field.SetValue(target, Blank(field.FieldType, field.Name, owner));
+                    else if (Nested(field.FieldType))
+                    {
+                        value ??= Activator.CreateInstance(field.FieldType, true);
+                        field.SetValue(target, value);
+                        Wire(value, owner);
+                    }
                 }
             }
             finally
@@ -56,6 +67,14 @@ namespace UnityEngine
         {
             return typeof(Object).IsAssignableFrom(type) && !type.IsAbstract && !type.ContainsGenericParameters
                 && type != typeof(Object) && type != typeof(Component) && type != typeof(Behaviour) && type != typeof(MonoBehaviour)
+                && !_wiring.Contains(type);
+        }
+
+        private static bool Nested(Type type)
+        {
+            return type.IsClass && !type.IsAbstract && !type.ContainsGenericParameters && !typeof(Object).IsAssignableFrom(type)
+                && type.IsDefined(typeof(SerializableAttribute), false) && type.Namespace?.StartsWith("System") != true
+                && type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
                 && !_wiring.Contains(type);
         }
 

@@ -1,8 +1,10 @@
-// Stand-in for Unity's UnityWebRequest: real HTTP through one shared HttpClient. SendWebRequest
-// starts the request on a task; result, responseCode, error and the download handler's data are
-// set when it ends, and then the returned operation's isDone.
+// Stand-in for Unity's UnityWebRequest: real HTTP through one shared HttpClient, and a file:// URL
+// (StreamingAssets) read from disk as the player does. SendWebRequest starts the request on a
+// task; result, responseCode, error and the download handler's data are set when it ends, and then
+// the returned operation's isDone.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
@@ -62,7 +64,7 @@ namespace UnityEngine.Networking
             var operation = new UnityWebRequestAsyncOperation();
             if (timeout > 0)
                 _cancel.CancelAfter(TimeSpan.FromSeconds(timeout));
-            Task.Run(() => Run(operation));
+            Task.Run(() => Uri.TryCreate(_url, UriKind.Absolute, out var uri) && uri.IsFile ? ReadFile(uri, operation) : Run(operation));
             return operation;
         }
 
@@ -75,6 +77,23 @@ namespace UnityEngine.Networking
         public void Dispose()
         {
             Abort();
+        }
+
+        private async Task ReadFile(Uri uri, UnityWebRequestAsyncOperation operation)
+        {
+            try
+            {
+                var data = await File.ReadAllBytesAsync(uri.LocalPath, _cancel.Token);
+                if (downloadHandler != null)
+                    downloadHandler.Data = data;
+                result = Result.Success;
+            }
+            catch (Exception e)
+            {
+                error = e.Message;
+                result = Result.ConnectionError;
+            }
+            operation.isDone = true;
         }
 
         private async Task Run(UnityWebRequestAsyncOperation operation)

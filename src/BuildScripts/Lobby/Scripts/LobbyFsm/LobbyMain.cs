@@ -16,7 +16,7 @@ using UnityEngine;
 
 namespace SolreTec.Lobby {
     public class LobbyMain : Binder {
-        [SerializeField] private GameInternalData _internalData;
+        [SerializeField] private GameInternalData _internalData = new GameInternalData("default", "lobby");
 
         private GameUpdater _gameUpdater = null;
         

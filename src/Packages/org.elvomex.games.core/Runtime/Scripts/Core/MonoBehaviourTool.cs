@@ -27,11 +27,20 @@ namespace org.ElvoMex.Core
             set => _path = value;
         }
 
-        protected virtual DynamicModel Model => Settings.Model;
+        // The scene's model and FSM; a scene main sets them.
+        protected virtual DynamicModel Model
+        {
+            get => Settings.Model;
+            set => Settings.Model = value;
+        }
 
         protected DynamicModel GlobalModel => Settings.GlobalModel;
 
-        protected virtual FSM Fsm => Settings.Fsm;
+        protected virtual FSM Fsm
+        {
+            get => Settings.Fsm;
+            set => Settings.Fsm = value;
+        }
 
         protected void AddAwake(params Action[] actions) => _awake.AddRange(actions);
 

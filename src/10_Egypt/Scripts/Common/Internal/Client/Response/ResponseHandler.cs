@@ -10,7 +10,8 @@ namespace SolreTec.Common.Internal.Client
         private readonly DynamicModel _model;
         private readonly List<AResponseHandlerModule> _modules = new List<AResponseHandlerModule>();
 
-        // withCommonModules: also handle balances, game events and the lobby's games config.
+        // The lobby's games config is always handled (the launcher picks the lobby or a game from it);
+        // withCommonModules adds balances and game events.
         public ResponseHandler(DynamicModel model, bool withCommonModules = false, List<AResponseHandlerModule> modules = null)
         {
             _model = model;
@@ -19,8 +20,9 @@ namespace SolreTec.Common.Internal.Client
             {
                 _modules.Add(new BalanceResponseHandlerModule(model, 0));
                 _modules.Add(new EventResponseHandlerModule(model, 1));
-                _modules.Add(new GamesConfigResponseHandlerModule(model, 2));
             }
+
+            _modules.Add(new GamesConfigResponseHandlerModule(model, 2));
 
             if (modules != null)
             {

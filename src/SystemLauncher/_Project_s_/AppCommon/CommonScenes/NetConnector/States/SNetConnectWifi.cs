@@ -1,6 +1,8 @@
+using System;
 using org.ElvoMex.Core;
 using org.ElvoMex.Core.FiniteStateMachine;
 using UniRx;
+using Translation = org.ElvoMex.Core.Translation;
 
 namespace SolreTec.Common.SystemSrc.CommonScenes.NetConnector.States
 {

@@ -1,3 +1,4 @@
+using System;
 using org.ElvoMex.Core;
 using org.ElvoMex.Core.FiniteStateMachine;
 using org.ElvoMex.Tools;

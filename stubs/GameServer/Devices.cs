@@ -1,0 +1,95 @@
+// The game-server stand-in: the devices it knows by token, their PINs, pairing and balances.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+namespace GameServer
+{
+    public class Devices
+    {
+        public const string Currency = "FUN";
+        private const long StartCredits = 100000;
+
+        private readonly object _lock = new object();
+        private readonly Dictionary<string, string> _pins = new Dictionary<string, string>();
+        private readonly HashSet<string> _paired = new HashSet<string>();
+        private readonly Dictionary<(string, uint), long> _credits = new Dictionary<(string, uint), long>();
+
+        public void Pair(string token)
+        {
+            lock (_lock)
+            {
+                _paired.Add(token);
+            }
+        }
+
+        // Pairs the device that was shown this PIN; its token, or null when no device has it.
+        public string PairByPin(string pin)
+        {
+            lock (_lock)
+            {
+                var token = _pins.Where(p => p.Value == pin && !_paired.Contains(p.Key)).Select(p => p.Key).FirstOrDefault();
+                if (token != null)
+                {
+                    _paired.Add(token);
+                }
+
+                return token;
+            }
+        }
+
+        // The PIN of a device that is not paired (printed when it is first given), else null.
+        public string PinOf(string token)
+        {
+            lock (_lock)
+            {
+                if (_paired.Contains(token))
+                {
+                    return null;
+                }
+
+                if (!_pins.TryGetValue(token, out var pin))
+                {
+                    pin = NewPin(token);
+                    _pins[token] = pin;
+                    Console.WriteLine($"{token} -> {pin}   (type: pair {pin})");
+                }
+
+                return pin;
+            }
+        }
+
+        public long Credits(string token, uint place)
+        {
+            lock (_lock)
+            {
+                if (!_credits.TryGetValue((token, place), out var credits))
+                {
+                    credits = StartCredits;
+                    _credits[(token, place)] = credits;
+                }
+
+                return credits;
+            }
+        }
+
+        // Six digits from the token, so a device keeps its PIN across restarts; the next free one on a clash.
+        private string NewPin(string token)
+        {
+            uint hash = 2166136261;
+            foreach (var b in Encoding.UTF8.GetBytes(token))
+            {
+                hash = (hash ^ b) * 16777619;
+            }
+
+            var pin = hash % 900000 + 100000;
+            while (_pins.ContainsValue(pin.ToString()))
+            {
+                pin = pin == 999999 ? 100000 : pin + 1;
+            }
+
+            return pin.ToString();
+        }
+    }
+}

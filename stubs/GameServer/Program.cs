@@ -1,0 +1,63 @@
+// The game-server stand-in: a console program; see Usage.
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace GameServer
+{
+    public static class Program
+    {
+        private const string Usage = "GameServer [--port <n>] [--paired <token>]...\n"
+            + "  --port    the web port on 127.0.0.1 (default 8076, the client's base_url http://localhost:8076/)\n"
+            + "  --paired  a device token that is paired from the start\n"
+            + "A device that is not paired is shown a PIN; type \"pair <PIN>\" here to pair it.";
+
+        public static async Task<int> Main(string[] args)
+        {
+            var port = 8076;
+            var devices = new Devices();
+            for (var i = 0; i < args.Length; i++)
+            {
+                if (args[i] == "--port" && i + 1 < args.Length && int.TryParse(args[i + 1], out port))
+                {
+                    i++;
+                }
+                else if (args[i] == "--paired" && i + 1 < args.Length)
+                {
+                    devices.Pair(args[++i]);
+                }
+                else
+                {
+                    Console.Error.WriteLine(Usage);
+                    return 2;
+                }
+            }
+
+            var web = new WebServer(devices, port);
+            await web.StartAsync();
+            Console.WriteLine($"Game-server stand-in: web on http://127.0.0.1:{port}/");
+            new Thread(() => ReadCommands(devices)) { IsBackground = true }.Start();
+            await web.WaitForShutdownAsync();
+            return 0;
+        }
+
+        // Lines typed on stdin; at its end the server goes on until Ctrl+C or SIGTERM.
+        private static void ReadCommands(Devices devices)
+        {
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length == 2 && words[0] == "pair")
+                {
+                    var token = devices.PairByPin(words[1]);
+                    Console.WriteLine(token != null ? $"paired {token}" : $"no unpaired device has PIN {words[1]}");
+                }
+                else if (words.Length > 0)
+                {
+                    Console.WriteLine("commands: pair <PIN>");
+                }
+            }
+        }
+    }
+}
