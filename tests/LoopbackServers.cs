@@ -24,13 +24,13 @@ namespace Tests
         }
 
         // Steps the frame loop (and the client's own update) until the condition holds.
-        public static bool Until(Func<bool> condition, Action<float> update = null, double seconds = 10)
+        public static bool Until(Func<bool> condition, Action<float> update = null, double seconds = 10, float frame = 0.016f)
         {
             var end = DateTime.UtcNow.AddSeconds(seconds);
             while (DateTime.UtcNow < end)
             {
-                update?.Invoke(0.016f);
-                EngineLoop.Step(0.016f);
+                update?.Invoke(frame);
+                EngineLoop.Step(frame);
                 if (condition())
                     return true;
                 Thread.Sleep(5);
