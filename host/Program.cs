@@ -5,13 +5,20 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
+using FruitSlots._SRC.Field;
+using FruitSlots._SRC.FSM_Fruit;
 using org.ElvoMex.Tools;
+using RocketGame.FsmMain;
 using SolreTec;
 using SolreTec.Common.Displays;
 using SolreTec.Common.SystemSrc.CommonScenes;
 using SolreTec.Common.SystemSrc.CommonScenes.NetConnector;
 using SolreTec.Common.SystemSrc.CommonScenes.ScreenSettings;
 using SolreTec.Lobby;
+using SolreTec.Piggy.FsmMain;
+using SolreTec.Piggy.Test;
+using SolreTec.Plinko.FsmMain;
+using SolreTec.Plinko.Test;
 using SolreTec.RocketGameWL._SRC.DebugData;
 using UnityEngine;
 using UnityEngine.InputSystem;
@@ -36,6 +43,14 @@ namespace Host
             SceneManager.RegisterScene("Lobby", typeof(LobbyMain));
             SceneManager.RegisterScene("ExternalApp", typeof(ExternalAppMain));
             SceneManager.RegisterScene("Disconnect", typeof(DisconnectMain));
+            SceneManager.RegisterScene("GAME_Rocket", typeof(RocketGameMain), typeof(RocketStateUpdater));
+            SceneManager.RegisterScene("GAME_FruitSlot", typeof(FruitSlotMain), typeof(Reels));
+            SceneManager.RegisterScene("GAME_Piggy", typeof(PiggyGameMain), typeof(LocalWebServerPiggy), typeof(LocalServerPiggy));
+            SceneManager.RegisterScene("GAME_Plinko", typeof(PlinkoGameMain), typeof(LocalWebServerPlinko));
+
+            // Piggy and Plinko play against the code's own local servers, which their scenes hold.
+            SceneManager.sceneLoaded += (scene, mode) =>
+                GlobalModelFields.LocalServerEnable = scene.name == "GAME_Piggy" || scene.name == "GAME_Plinko";
 
             var firstScene = CommandLineArgs.GetFlagString("scene");
             SceneManager.LoadScene(string.IsNullOrEmpty(firstScene) ? "ScreenSelector" : firstScene);

@@ -22,6 +22,7 @@ namespace Tests
         [Fact]
         public void TestObjectPanelTogglesEachTestObjectWithItsButton()
         {
+            World.Reset();
             var service = new GameObject("TestPanel").AddComponent<TestActiveObjectsService>();
             var prototype = service.GetComponentInChildren<Button>(true);
             new GameObject("Label").AddComponent<TMP_Text>().transform.SetParent(prototype.transform, false);

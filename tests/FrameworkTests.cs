@@ -114,6 +114,7 @@ namespace Tests
         [Fact]
         public void AutoDisableWaitsItsTimeOnTheFrameLoopThenHidesTheObject()
         {
+            World.Reset();
             var popup = new GameObject("Popup");
             popup.SetActive(false);
             popup.AddComponent<AutoDisable>().time = 0.5f;

@@ -98,6 +98,7 @@ namespace Tests
         [Fact]
         public void KeyOnTheKeyboardDeviceReachesThePlayerFsmAndRaisesTheBet()
         {
+            World.Reset();
             Cfg.PathInfoFolder = TempFolder();
             Settings.Model = new GameModel(new Dictionary<string, object> { { "MaxPlayerCount", 2 }, { "BetDefault", 5 } });
             Settings.Fsm = null;
@@ -123,6 +124,7 @@ namespace Tests
         [Fact]
         public void DisconnectOpensAfterSilenceAndReturnsWhenTheServerAnswers()
         {
+            World.Reset();
             Settings.Model = new SimpleModel();
             var server = new Server();
             Settings.Fsm = new FSM();

@@ -160,3 +160,22 @@ namespace Tests
         }
     }
 }
+
+namespace Tests
+{
+    // A fresh world for a test: no objects left by another test, fresh scene and global models.
+    internal static class World
+    {
+        public static void Reset()
+        {
+            foreach (var root in UnityEngine.Object.FindObjectsOfType<UnityEngine.Transform>(true))
+            {
+                if (root != null && root.parent == null)
+                    UnityEngine.Object.DestroyImmediate(root.gameObject);
+            }
+            org.ElvoMex.Core.Settings.Model = null;
+            org.ElvoMex.Core.Settings.Fsm = null;
+            org.ElvoMex.Core.Settings.GlobalModel = new org.ElvoMex.Core.Model.SimpleModel();
+        }
+    }
+}

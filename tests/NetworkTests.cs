@@ -93,6 +93,7 @@ namespace Tests
         [Fact]
         public void GameTcpClientMatchesAnswersByTrxAndHandsPushesOn()
         {
+            World.Reset();
             using var stop = new CancellationTokenSource(TimeSpan.FromSeconds(30));
             var port = LoopbackServers.FreePort();
             LoopbackServers.Framed(port, true, AnswerInPairs(FromEnvelope, ToEnvelope), stop.Token);
@@ -160,6 +161,7 @@ namespace Tests
         [Fact]
         public void WebClientPostsTheModuleRequestAndConvertsTheAnswer()
         {
+            World.Reset();
             using var stop = new CancellationTokenSource(TimeSpan.FromSeconds(30));
             var port = LoopbackServers.FreePort();
             string path = null;
@@ -213,6 +215,7 @@ namespace Tests
         [Fact]
         public void LocalPlinkoServerAnswersTheWebClientInProcess()
         {
+            World.Reset();
             var server = new GameObject("LocalServer").AddComponent<LocalWebServerPlinko>();
             var client = new WebGameClientLocaleModule("token-1", _ => { }, "session-1");
 

@@ -17,6 +17,7 @@ namespace Tests
         [Fact]
         public void LauncherShowsAPinUntilTheDeviceIsPairedThenOpensTheLobby()
         {
+            World.Reset();
             var port = LoopbackServers.FreePort();
             var devices = new Devices();
             var server = new WebServer(devices, port);

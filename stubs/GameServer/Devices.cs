@@ -74,6 +74,22 @@ namespace GameServer
             }
         }
 
+        // Adds the amount (negative: takes it) to the place's credits unless they would fall below zero.
+        public bool AddCredits(string token, uint place, long amount)
+        {
+            lock (_lock)
+            {
+                var credits = Credits(token, place) + amount;
+                if (credits < 0)
+                {
+                    return false;
+                }
+
+                _credits[(token, place)] = credits;
+                return true;
+            }
+        }
+
         // Six digits from the token, so a device keeps its PIN across restarts; the next free one on a clash.
         private string NewPin(string token)
         {

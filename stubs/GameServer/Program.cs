@@ -7,18 +7,24 @@ namespace GameServer
 {
     public static class Program
     {
-        private const string Usage = "GameServer [--port <n>] [--paired <token>]...\n"
-            + "  --port    the web port on 127.0.0.1 (default 8076, the client's base_url http://localhost:8076/)\n"
-            + "  --paired  a device token that is paired from the start\n"
+        private const string Usage = "GameServer [--port <n>] [--tcp-port <n>] [--paired <token>]...\n"
+            + "  --port      the web port on 127.0.0.1 (default 8076, the client's base_url http://localhost:8076/)\n"
+            + "  --tcp-port  the TCP game port on 127.0.0.1 (default 8077, the client's TCP server)\n"
+            + "  --paired    a device token that is paired from the start\n"
             + "A device that is not paired is shown a PIN; type \"pair <PIN>\" here to pair it.";
 
         public static async Task<int> Main(string[] args)
         {
             var port = 8076;
+            var tcpPort = 8077;
             var devices = new Devices();
             for (var i = 0; i < args.Length; i++)
             {
                 if (args[i] == "--port" && i + 1 < args.Length && int.TryParse(args[i + 1], out port))
+                {
+                    i++;
+                }
+                else if (args[i] == "--tcp-port" && i + 1 < args.Length && int.TryParse(args[i + 1], out tcpPort))
                 {
                     i++;
                 }
@@ -33,11 +39,17 @@ namespace GameServer
                 }
             }
 
-            var web = new WebServer(devices, port);
+            // One Rocket round loop for both sides.
+            var rocket = new RocketGame(devices);
+            var web = new WebServer(devices, port, rocket);
             await web.StartAsync();
-            Console.WriteLine($"Game-server stand-in: web on http://127.0.0.1:{port}/");
+            var tcp = new TcpServer(devices, rocket, tcpPort);
+            tcp.Start();
+            Console.WriteLine($"Game-server stand-in: web on http://127.0.0.1:{port}/, TCP on 127.0.0.1:{tcpPort}");
             new Thread(() => ReadCommands(devices)) { IsBackground = true }.Start();
             await web.WaitForShutdownAsync();
+            tcp.Dispose();
+            rocket.Dispose();
             return 0;
         }
 

@@ -16,7 +16,7 @@ using System.Linq;
 using System.Collections.Generic;
 using org.ElvoMex.Core.Utils;
 using SolreTec.RocketGame.AutoSettings;
-using static SolreTec.RocketGame.PilotCommon.Data;
+using SolreTec.RocketGame.PilotCommon.Data;
 
 namespace RocketGame.FsmPlayer
 {

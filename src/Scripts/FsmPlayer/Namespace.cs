@@ -1,4 +1,8 @@
-// A namespace that SPRocketReady and SPRocketTakeWait import without using any type of it.
+// Namespaces that SPRocketReady and SPRocketTakeWait import without using any type of them.
 namespace Stats
+{
+}
+
+namespace Plugins.log4uni.Scripts
 {
 }

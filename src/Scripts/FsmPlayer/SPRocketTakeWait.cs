@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using JetBrains.Annotations;
-using org.ElvoMex.Core.Log;
+using static org.ElvoMex.Core.Log;
 using org.ElvoMex.Core.Model;
 using org.ElvoMex.Tools;
 using org.ElvoMex.Tools.Internal;

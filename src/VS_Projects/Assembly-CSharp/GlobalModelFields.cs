@@ -60,6 +60,8 @@ namespace org.ElvoMex.Tools
             set => GlobalModel.Set("LocalServerEnable", value);
         }
 
+        public static string ValueFormat => Model.GetString("ValueFormat");
+
         public static bool DeviceInputAvailable
         {
             get => GlobalModel.GetBool("DeviceInputAvailable", false);

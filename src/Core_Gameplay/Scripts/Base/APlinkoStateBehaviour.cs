@@ -1,3 +1,4 @@
+using org.ElvoMex.Core;
 using org.ElvoMex.Core.Path;
 using SolreTec.Common.Internal.Middleware;
 using ZalmeNo.Internal.Proto.Stellar;

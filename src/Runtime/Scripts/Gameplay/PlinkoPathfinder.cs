@@ -16,6 +16,7 @@ namespace SolreTec.Plinko.Gameplay {
             Left,
             TopLeft,
             TopRight,
+            Up,
         }
 
         public enum Types {

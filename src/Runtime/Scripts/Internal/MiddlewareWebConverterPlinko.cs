@@ -39,6 +39,9 @@ namespace SolreTec.Plinko.Internal {
             if (response.PlinkoModuleState != null) {
                 res.ResponsePlinko.GameSettings = ConvertSettings(response.PlinkoModuleState);
                 res.ResponsePlinko.Bet = ConvertBet(response.PlinkoModuleState);
+                res.ResponsePlinko.TopWins = response.PlinkoModuleState.TopWins
+                    .Select(w => new MwPlinkoTopWinData { Guid = Guid.NewGuid(), Value = (long)w.Pay, CreatedAt = w.CreatedAt })
+                    .ToList();
             }
 
             return res;

@@ -13,6 +13,7 @@ namespace SolreTec.Common.SingleGames
         {
             Bind("OnBackToLobby", OnBackToLobby);
             Bind("OnOpenDisconnectWindow", OnOpenDisconnectWindow);
+            Bind("OnStateChanged", () => InvokeAllPlayers("OnStateChanged"));
         }
 
         protected void InvokeAllPlayers(string eventName, params object[] args)

@@ -13,11 +13,19 @@ namespace SolreTec.Common.SingleGames
             _cash = cash;
         }
 
-        // The highest bet not above the game's default bet.
+        // The highest bet not above the game's default bet; the bet follows the index even when the
+        // index stays (the bets may have just come).
         public void SetFirstBet()
         {
             var betDefault = Model.GetInt("BetDefault");
-            _cash.BetIndex = Math.Max(0, Array.FindLastIndex(_cash.BetArray, bet => bet <= betDefault));
+            var index = Math.Max(0, Array.FindLastIndex(_cash.BetArray, bet => bet <= betDefault));
+            if (_cash.BetIndex == index)
+            {
+                Model.Refresh(Field("BetIndex"));
+                return;
+            }
+
+            _cash.BetIndex = index;
         }
 
         public void OnBetDefaultChanged()

@@ -1,6 +1,3 @@
-using StdSlots.Lib.Model.Internal.States.BaseStates.Player;
-using StdSlots.Lib.Model.Internal.States.BaseStates.Player.MiniGame;
-using StdSlots.ModelUtils.Stuffs;
 using FruitSlots._SRC.Data;
 
 namespace FruitSlots._SRC.FSM_PlayerFruit.MiniGame

@@ -1,5 +1,5 @@
 using org.ElvoMex.Core.Utils;
-using org.ElvoMex.Tools.GlobalModelFields.Services;
+using static org.ElvoMex.Tools.GlobalModelFields.Services;
 using SolreTec.Common;
 using SolreTec.Common.Internal.Middleware;
 using SolreTec.Piggy.Views.PlayerPanel;

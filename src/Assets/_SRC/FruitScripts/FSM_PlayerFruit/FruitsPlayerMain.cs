@@ -10,7 +10,7 @@ using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Tools;
 using SolreTec.Common.Animations;
 using SolreTec.Common.Device;
-using SolreTec.CommonUtils;
+using SolreTec;
 using SolreTec.SingleGameCommon.Players;
 using TMPro;
 using UnityEngine;

@@ -19,7 +19,7 @@ namespace SolreTec.Plinko.Views.LastBets {
       _timeText.text = Data.Time.ToString( "hh:mm:ss" );
 
       switch(data.Type) {
-        case ELastBetDataType.Bet: {
+        case ELastBetDataType.BET: {
           _typeText.gameObject.SetActive( false );
           _betText.gameObject.SetActive( true );
           _payKfText.gameObject.SetActive( true );

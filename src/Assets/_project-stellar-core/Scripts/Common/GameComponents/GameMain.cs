@@ -16,6 +16,8 @@ using IGameClient = SolreTec.Common.Internal.Client.IGameClient;
 
 namespace SolreTec.Common.GameComponents 
 {
+    using Services = org.ElvoMex.Tools.GlobalModelFields.Services;
+
     public abstract class GameMain : Binder
     {
         private GameUpdater       _gameUpdater;

@@ -13,7 +13,6 @@ using SolreTec.Common.Internal.Middleware;
 using SolreTec.Common.SingleGames;
 using SolreTec.FsmPlayer;
 using SolreTec.GameStats;
-using SolreTec.Log;
 using SolreTec.RocketGame.AutoSettings;
 using SolreTec.RocketGame.Menu;
 using SolreTec.RocketGame.Stake;

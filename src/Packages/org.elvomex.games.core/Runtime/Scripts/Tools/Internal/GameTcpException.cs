@@ -12,7 +12,8 @@ namespace org.ElvoMex.Tools.Internal
         {
         }
 
-        public GameTcpException(T status, string message, int code = 0) : base(message)
+        // An empty message says the status, as the one-argument form does (LocalWebServerPiggy).
+        public GameTcpException(T status, string message, int code = 0) : base(string.IsNullOrEmpty(message) ? status.ToString() : message)
         {
             Status = status;
             Code = code;

@@ -13,6 +13,9 @@ namespace SolreTec.Common.Internal.Middleware
 
         public MwPiggyBetPlace HitBet { get; set; }
 
+        // The place whose share of the broken bank is taken (SPPiggyRequestTakeBankBreak).
+        public MwPiggyBetPlace TakeBankBreak { get; set; }
+
         public bool RequestState { get; set; }
 
         public bool RequestCurrentBets { get; set; }

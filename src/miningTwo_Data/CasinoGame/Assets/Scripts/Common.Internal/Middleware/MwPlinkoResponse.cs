@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ZalmeNo.Internal.Proto.Stellar;
 
 namespace SolreTec.Common.Internal.Middleware
@@ -11,5 +12,7 @@ namespace SolreTec.Common.Internal.Middleware
         public MwGamePlinkoSettings GameSettings { get; set; }
 
         public MwPlinkoBet Bet { get; set; }
+
+        public List<MwPlinkoTopWinData> TopWins { get; set; }
     }
 }

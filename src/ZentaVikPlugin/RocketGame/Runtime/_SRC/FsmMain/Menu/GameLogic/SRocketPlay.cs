@@ -1,3 +1,4 @@
+using System;
 using UniRx;
 using org.ElvoMex.Core;
 using org.ElvoMex.Core.Games.Common;

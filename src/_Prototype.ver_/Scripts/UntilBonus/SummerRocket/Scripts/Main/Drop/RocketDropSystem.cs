@@ -8,6 +8,7 @@ using SolreTec.ObjectPool;
 using org.ElvoMex.Core;
 using org.ElvoMex.Tools;
 using UnityEngine;
+using CacheDeviceNames = SolreTec.Common.Tools.CacheDeviceNames;
 
 namespace RocketGame.Drop
 {

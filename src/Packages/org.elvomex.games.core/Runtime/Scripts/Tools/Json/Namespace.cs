@@ -1,0 +1,4 @@
+// A namespace that PiggyTest imports without using any type of it.
+namespace org.ElvoMex.Tools.Json
+{
+}

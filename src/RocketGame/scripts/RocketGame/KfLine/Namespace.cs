@@ -1,0 +1,4 @@
+// A namespace that KfLineController imports without using any type of it.
+namespace MelsaTra.Core
+{
+}

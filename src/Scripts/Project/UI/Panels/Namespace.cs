@@ -1,0 +1,4 @@
+// A namespace that BotListPool imports without using any type of it.
+namespace SolreTec.Common.GameComponents.Direction
+{
+}

@@ -1,0 +1,10 @@
+namespace FruitSlots._SRC.Data
+{
+    public enum EFruitPlayerStatus
+    {
+        Unknown,
+        Ready,
+        Win,
+        Lose
+    }
+}

@@ -1,0 +1,4 @@
+// A namespace that FruitResponseHandlerModule imports without using any type of it.
+namespace org.ElvoMex.Tools.Inner.Balance
+{
+}

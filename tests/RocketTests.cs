@@ -1,0 +1,241 @@
+using System;
+using System.Collections.Generic;
+using GameServer;
+using Google.Protobuf;
+using org.ElvoMex.Core;
+using org.ElvoMex.Core.FiniteStateMachine;
+using org.ElvoMex.Tools;
+using org.ElvoMex.Tools.Internal;
+using RocketGame.FsmMain;
+using RocketGame.FsmPlayer;
+using SolreTec;
+using SolreTec.Common;
+using SolreTec.Common.CustomPlatform;
+using SolreTec.Common.Device;
+using SolreTec.Common.Internal.Client;
+using SolreTec.Common.Internal.Middleware;
+using SolreTec.Common.RocketGameWL._SRC;
+using SolreTec.RocketGame.AutoSettings;
+using SolreTec.RocketGame.RocketInternal;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Tests
+{
+    // Rocket rounds played by RocketGameMain's FSM and a player's FSM against the game-server
+    // stand-in, over TCP (as from the lobby) and web (as a direct start).
+    public class RocketTests : IDisposable
+    {
+        private const long StartCredits = 100000;
+        // Every round crashes at 1.30 (some 3.5 s into the flight).
+        private const long CrashKf = 130;
+        private static readonly byte[] Key = { 0x52, 0x4f, 0x43, 0x4b, 0x45, 0x54, 0x01, 0x02 };
+
+        private readonly string _token = Convert.ToHexString(Key);
+        private readonly Devices _devices = new Devices();
+        private readonly GameServer.RocketGame _rocket;
+        private readonly List<GameObject> _objects = new List<GameObject>();
+        private TcpServer _tcp;
+        private WebServer _web;
+
+        public RocketTests()
+        {
+            _devices.Pair(_token);
+            _rocket = new GameServer.RocketGame(_devices, betMs: 2500, crashMs: 300, nextCrash: () => CrashKf);
+        }
+
+        private FSM Player => Settings.Model.Get<FSM>("P1PlayerFsm");
+
+        private string PlayerState => Player?.CurrentStateName;
+
+        private long Bet => Settings.Model.GetInt("P1Bet");
+
+        private MwBet PilotBet => Settings.Model.Get<MwBet>("P1PilotBet");
+
+        [Fact]
+        public void BetInTheBetPhaseIsAcceptedAndTheBalanceFalls()
+        {
+            StartGame<RocketPlayerMain>(web: false);
+
+            PressInNextBetPhase();
+
+            Assert.True(Until(() => PlayerState == "Bet"));
+            Assert.Equal(StartCredits - Bet, _devices.Credits(_token, 1));
+            Assert.True(Until(() => Settings.Model.GetLong("P1BalanceReal") == StartCredits - Bet));
+        }
+
+        [Fact]
+        public void BetCancelledBeforeTheRoundGivesTheBetBack()
+        {
+            StartGame<RocketPlayerMain>(web: false);
+            PressInNextBetPhase();
+            Assert.True(Until(() => PlayerState == "Bet"));
+
+            Press();
+
+            Assert.True(Until(() => PlayerState == "Ready"));
+            Assert.Equal(RocketPhase.Bet, _rocket.State.Phase);
+            Assert.Equal(StartCredits, _devices.Credits(_token, 1));
+            Assert.Empty(_rocket.BetsOf(_token));
+        }
+
+        [Fact]
+        public void TakeDuringTheRoundWinsTheBetTimesTheMultiplier()
+        {
+            StartGame<RocketPlayerMain>(web: false);
+            PressInNextBetPhase();
+            Assert.True(Until(() => PlayerState == "Play" && _rocket.State.Kf >= 103));
+
+            Press();
+
+            Assert.True(Until(() => PlayerState == "Take"));
+            Assert.True(PilotBet.Kf > 100);
+            Assert.Equal(Bet * PilotBet.Kf / 100, PilotBet.Win);
+            Assert.Equal(StartCredits - Bet + PilotBet.Win, _devices.Credits(_token, 1));
+        }
+
+        [Fact]
+        public void BetKeptThroughTheCrashIsLost()
+        {
+            StartGame<RocketPlayerMain>(web: false);
+            PressInNextBetPhase();
+
+            Assert.True(Until(() => PlayerState == "Lose"));
+            Assert.Equal(RocketBetStatus.Lose, Assert.Single(_rocket.BetsOf(_token)).Status);
+            Assert.Equal(StartCredits - Bet, _devices.Credits(_token, 1));
+            Assert.Equal(CrashKf, _rocket.History[0]);
+        }
+
+        [Fact]
+        public void BetAfterTheBetPhaseIsRefused()
+        {
+            StartGame<RocketPlayerMain>(web: false);
+            Assert.True(Until(() => _rocket.State.Phase == RocketPhase.Play && PlayerState == "Wait", seconds: 15));
+
+            Exception error = null;
+            Settings.Model.Get<RocketGameClientRequester>("RocketGameClient")
+                .Request(new MwRocketRequest { PlaceBet = new MwBet { Place = 1, Bet = 100 } })
+                .Subscribe(_ => { }, e => error = e);
+
+            Assert.True(Until(() => error != null));
+            Assert.Equal(MwResponseGameStatus.ErrorWrongState, Assert.IsType<GameTcpException<MwResponseGameStatus>>(error).Status);
+            Assert.Equal(StartCredits, _devices.Credits(_token, 1));
+        }
+
+        [Fact]
+        public void AutoTakeTakesAtTheSetMultiplierWithoutAKey()
+        {
+            StartGame<RocketPlayerMain>(web: false);
+            Assert.True(Until(() => _rocket.State.Phase == RocketPhase.Play, seconds: 15));
+
+            Settings.Model.Set("P1AutoPlayData", new AutoPlayData { DurationRounds = 1, AutoGrabRate = 108 });
+
+            Assert.True(Until(() => PlayerState == "Take", seconds: 20));
+            Assert.Equal(108, PilotBet.Kf);
+            Assert.Equal(Bet * 108 / 100, PilotBet.Win);
+            Assert.Equal(StartCredits - Bet + PilotBet.Win, _devices.Credits(_token, 1));
+        }
+
+        [Fact]
+        public void WebPlayerBetsAndTakesWithTheMainButton()
+        {
+            StartGame<RocketPlayerMainWeb>(web: true);
+            Assert.True(Until(() => InBetPhase() && PlayerState == "Ready", seconds: 15));
+
+            Player.Invoke("OnBtn", "MainButton");
+
+            Assert.True(Until(() => PlayerState == "Bet"));
+            Assert.Equal(StartCredits - Bet, _devices.Credits(_token, 1));
+            Assert.True(Until(() => PlayerState == "Play" && _rocket.State.Kf >= 103, seconds: 15));
+
+            Player.Invoke("OnBtn", "MainButton");
+
+            Assert.True(Until(() => PlayerState == "Take"));
+            Assert.True(PilotBet.Kf > 100);
+            Assert.Equal(Bet * PilotBet.Kf / 100, PilotBet.Win);
+            Assert.Equal(StartCredits - Bet + PilotBet.Win, _devices.Credits(_token, 1));
+        }
+
+        // The client as the host has it in the game scene: the main, the state updater and one player.
+        private void StartGame<T>(bool web) where T : RocketPlayerMain
+        {
+            var port = LoopbackServers.FreePort();
+            if (web)
+            {
+                _web = new WebServer(_devices, port, _rocket);
+                _web.StartAsync().Wait();
+                var url = $"http://127.0.0.1:{port}/";
+                Cfg.AvailableConnectionsWeb[Cfg.CurrentUrlType] = new List<ServerDataConnection> { new ServerDataConnection(url, url, 0) };
+            }
+            else
+            {
+                _tcp = new TcpServer(_devices, _rocket, port);
+                _tcp.Start();
+                Cfg.AvailableConnectionsOld[Cfg.CurrentUrlType] = new List<ServerDataConnection> { new ServerDataConnection("127.0.0.1", "127.0.0.1", port) };
+            }
+
+            GlobalModelFields.Internal.CurrentInternalData = new GameInternalData("crash", "default", !web);
+            GlobalModelFields.Services.TokenService = new TokenService(ByteString.CopyFrom(Key));
+            GlobalModelFields.Services.MacAddressChecker = new MacAddressChecker();
+            if (GlobalModelFields.Services.GameClientService != null)
+            {
+                Object.DestroyImmediate(GlobalModelFields.Services.GameClientService.gameObject);
+            }
+
+            GlobalModelFields.Services.GameClientService = Add<GameClientService>("--GameClientService");
+            Cfg.PathInfoFolder = System.IO.Directory.CreateTempSubdirectory("tests-").FullName;
+            Startup.IsInitializedAll = true;
+            Add<RocketGameMain>("RocketGameMain");
+            var player = Add<T>("Player1");
+            Assert.True(Until(() => Settings.Fsm != null));
+            Add<RocketStateUpdater>("RocketStateUpdater");
+            player.UpdateDeviceData(1);
+            Assert.True(Until(() => PlayerState == "Ready" || PlayerState == "Wait", seconds: 15));
+            // A key that comes sooner after the panel's first state is taken for a bounce (SPRocketReady).
+            Until(() => false, seconds: 0.5);
+        }
+
+        private T Add<T>(string name) where T : Component
+        {
+            var obj = new GameObject(name);
+            _objects.Add(obj);
+            return obj.AddComponent<T>();
+        }
+
+        private bool InBetPhase()
+        {
+            var state = _rocket.State;
+            return state.Phase == RocketPhase.Bet && state.EndTime - state.CurrentTime > 1200;
+        }
+
+        private void PressInNextBetPhase()
+        {
+            Assert.True(Until(() => InBetPhase() && PlayerState == "Ready", seconds: 15));
+            Press();
+        }
+
+        // The player's first button, as the device sends it.
+        private void Press()
+        {
+            Settings.Model.EventManager.Invoke("OnP1DeviceBtn", ECustomInputCode.FirstButton, false);
+        }
+
+        private static bool Until(Func<bool> condition, double seconds = 10)
+        {
+            return LoopbackServers.Until(condition, seconds: seconds, frame: 0.02f);
+        }
+
+        public void Dispose()
+        {
+            _objects.ForEach(Object.DestroyImmediate);
+            GlobalModelFields.Services.GameClientService = null;
+            GlobalModelFields.Internal.CurrentInternalData = null;
+            Startup.IsInitializedAll = false;
+            Settings.Fsm = null;
+            _tcp?.Dispose();
+            _web?.StopAsync().Wait();
+            _rocket.Dispose();
+        }
+    }
+}
