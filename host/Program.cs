@@ -20,6 +20,7 @@ using SolreTec.Piggy.Test;
 using SolreTec.Plinko.FsmMain;
 using SolreTec.Plinko.Test;
 using SolreTec.RocketGameWL._SRC.DebugData;
+using SolreTec.RocketGameWL._SRC.TestBots;
 using UnityEngine;
 using UnityEngine.InputSystem;
 using UnityEngine.SceneManagement;
@@ -47,6 +48,7 @@ namespace Host
             SceneManager.RegisterScene("GAME_FruitSlot", typeof(FruitSlotMain), typeof(Reels));
             SceneManager.RegisterScene("GAME_Piggy", typeof(PiggyGameMain), typeof(LocalWebServerPiggy), typeof(LocalServerPiggy));
             SceneManager.RegisterScene("GAME_Plinko", typeof(PlinkoGameMain), typeof(LocalWebServerPlinko));
+            SceneManager.RegisterScene("TestBots", typeof(Startup), typeof(TestBotMainRocketWeb));
 
             // Piggy and Plinko play against the code's own local servers, which their scenes hold.
             SceneManager.sceneLoaded += (scene, mode) =>

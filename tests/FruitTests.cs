@@ -217,7 +217,7 @@ namespace Tests
                 sector.transform.position = new Vector3(i, 0f, 0f);
                 return sector.AddComponent<ReelSector>();
             }).ToArray();
-            SetField(reels, "_sectors", _sectors);
+            SerializedFields.Set(reels, "_sectors", _sectors);
             Root("Devices").AddComponent<KeyboardDeviceManager>();
             EngineLoop.Step(0.02f);
             _device = Settings.GlobalModel.GetList<APlayerDevice>("PlayersDevices").First(d => d.PlayerIndex == 1);
@@ -283,14 +283,14 @@ namespace Tests
 
         // The reel sectors that show the win effect.
         private int[] WinSectors() => Enumerable.Range(0, _sectors.Length)
-            .Where(i => ((GameObject)FindField(typeof(ReelSector), "_winEffect").GetValue(_sectors[i])).activeSelf)
+            .Where(i => ((GameObject)SerializedFields.Find(typeof(ReelSector), "_winEffect").GetValue(_sectors[i])).activeSelf)
             .ToArray();
 
         private TMPro.TMP_Text Tooltip()
         {
             var player = _roots.Single(r => r.name == "Player1");
             var tooltip = player.GetComponentsInChildren<WinTooltip>().Single();
-            return (TMPro.TMP_Text)FindField(typeof(WinTooltip), "_text").GetValue(tooltip);
+            return (TMPro.TMP_Text)SerializedFields.Find(typeof(WinTooltip), "_text").GetValue(tooltip);
         }
 
         private static FSM PlayerFsm() => Settings.Model.Get<FSM>("P1PlayerFsm");
@@ -301,18 +301,5 @@ namespace Tests
             _roots.Add(go);
             return go;
         }
-
-        private static FieldInfo FindField(Type type, string name)
-        {
-            for (var t = type; t != null; t = t.BaseType)
-            {
-                var field = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (field != null)
-                    return field;
-            }
-            throw new MissingFieldException(type.Name, name);
-        }
-
-        private static void SetField(object target, string name, object value) => FindField(target.GetType(), name).SetValue(target, value);
     }
 }

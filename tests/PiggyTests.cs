@@ -30,15 +30,10 @@ namespace Tests
     // Piggy played by the players of the keyboard devices against LocalWebServerPiggy in process:
     // the game main, the server and the web players, with the server's settings the editor would
     // hold set here.
-    public class PiggyTests : IDisposable
+    public class PiggyTests : LocalServerGame
     {
         private static readonly Key[] HitKeys = { Key.Digit1, Key.Digit2, Key.Digit3 };
 
-        private readonly List<GameObject> _roots = new List<GameObject>();
-        private readonly bool _localServerWas = GlobalModelFields.LocalServerEnable;
-        private readonly bool _initializedWas = Startup.IsInitializedAll;
-        private readonly GameInternalData _internalDataWas = GlobalModelFields.Internal.CurrentInternalData;
-        private readonly GameObject _clientService;
         private Server _server;
 
         // The local server, keeping its answers; it can add the energy and the stars that a game
@@ -67,29 +62,8 @@ namespace Tests
             }
         }
 
-        public PiggyTests()
+        public PiggyTests() : base("piggy", "piggy_1")
         {
-            Cfg.PathInfoFolder ??= Path.Combine(Path.GetTempPath(), "tests-" + Guid.NewGuid().ToString("N"));
-            GlobalModelFields.LocalServerEnable = true;
-            Startup.IsInitializedAll = true;
-            GlobalModelFields.Internal.CurrentInternalData = new GameInternalData("piggy", "piggy_1", false);
-            GlobalModelFields.Services.TokenService ??= new TokenService(ByteString.CopyFrom(Guid.NewGuid().ToByteArray()));
-            if (GlobalModelFields.Services.GameClientService == null)
-            {
-                _clientService = new GameObject("--GameClientService");
-                GlobalModelFields.Services.GameClientService = _clientService.AddComponent<GameClientService>();
-            }
-        }
-
-        public void Dispose()
-        {
-            foreach (var root in _roots)
-                Object.DestroyImmediate(root);
-            if (_clientService != null)
-                Object.DestroyImmediate(_clientService);
-            GlobalModelFields.LocalServerEnable = _localServerWas;
-            Startup.IsInitializedAll = _initializedWas;
-            GlobalModelFields.Internal.CurrentInternalData = _internalDataWas;
         }
 
         [Fact]
@@ -199,7 +173,7 @@ namespace Tests
         private void StartGame(int players, int life)
         {
             _server = Root("LocalServer").AddComponent<Server>();
-            SetField(_server, "_piggyMinMaxLife", new Vector2Int(life, life + 1));
+            SerializedFields.Set(_server, "_piggyMinMaxLife", new Vector2Int(life, life + 1));
             Root("Piggy").AddComponent<PiggyGameMain>();
             var devices = Root("Devices").AddComponent<KeyboardDeviceManager>();
             EngineLoop.Step(0.02f);
@@ -232,7 +206,7 @@ namespace Tests
             EngineLoop.Step(0.02f);
         }
 
-        private void SetChance(int percent) => SetField(_server, "_betChanse", percent);
+        private void SetChance(int percent) => SerializedFields.Set(_server, "_betChanse", percent);
 
         // Key presses count once the player's last click is 150 ms old.
         private static void Press(Key key)
@@ -244,26 +218,5 @@ namespace Tests
         private static FSM PlayerFsm(int player) => Settings.Model.Get<FSM>($"P{player}PlayerFsm");
 
         private ulong ServerBalance(uint place) => _server.Accounts.Balances.LoadData(place).Value;
-
-        private GameObject Root(string name)
-        {
-            var go = new GameObject(name);
-            _roots.Add(go);
-            return go;
-        }
-
-        private static void SetField(object target, string name, object value)
-        {
-            for (var t = target.GetType(); t != null; t = t.BaseType)
-            {
-                var field = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (field != null)
-                {
-                    field.SetValue(target, value);
-                    return;
-                }
-            }
-            throw new MissingFieldException(target.GetType().Name, name);
-        }
     }
 }

@@ -40,43 +40,17 @@ namespace Tests
     // Plinko played by player 1 against LocalWebServerPlinko in process: the game main, the server,
     // a board of nails and cups, the ball controller and the player, with the scene data the editor
     // would hold set here.
-    public class PlinkoTests : IDisposable
+    public class PlinkoTests : LocalServerGame
     {
         private const int Rows = 12;
         private const int TopRowNails = 3;
         private const float Step = 10f;
 
-        private readonly List<GameObject> _roots = new List<GameObject>();
-        private readonly bool _localServerWas = GlobalModelFields.LocalServerEnable;
-        private readonly bool _initializedWas = Startup.IsInitializedAll;
-        private readonly GameInternalData _internalDataWas = GlobalModelFields.Internal.CurrentInternalData;
-        private readonly GameObject _clientService;
         private LocalWebServerPlinko _server;
         private GridCup[] _cups;
 
-        public PlinkoTests()
+        public PlinkoTests() : base("plinko", "plinko_x2")
         {
-            Cfg.PathInfoFolder ??= Path.Combine(Path.GetTempPath(), "tests-" + Guid.NewGuid().ToString("N"));
-            GlobalModelFields.LocalServerEnable = true;
-            Startup.IsInitializedAll = true;
-            GlobalModelFields.Internal.CurrentInternalData = new GameInternalData("plinko", "plinko_x2", false);
-            GlobalModelFields.Services.TokenService ??= new TokenService(ByteString.CopyFrom(Guid.NewGuid().ToByteArray()));
-            if (GlobalModelFields.Services.GameClientService == null)
-            {
-                _clientService = new GameObject("--GameClientService");
-                GlobalModelFields.Services.GameClientService = _clientService.AddComponent<GameClientService>();
-            }
-        }
-
-        public void Dispose()
-        {
-            foreach (var root in _roots)
-                Object.DestroyImmediate(root);
-            if (_clientService != null)
-                Object.DestroyImmediate(_clientService);
-            GlobalModelFields.LocalServerEnable = _localServerWas;
-            Startup.IsInitializedAll = _initializedWas;
-            GlobalModelFields.Internal.CurrentInternalData = _internalDataWas;
         }
 
         [Fact]
@@ -164,8 +138,8 @@ namespace Tests
         private void StartGame(ulong kf, ulong x2Count)
         {
             _server = Root("LocalServer").AddComponent<LocalWebServerPlinko>();
-            SetField(_server, "_kfProbability", Probabilities(kf));
-            SetField(_server, "_multsProbability", Probabilities(x2Count));
+            SerializedFields.Set(_server, "_kfProbability", Probabilities(kf));
+            SerializedFields.Set(_server, "_multsProbability", Probabilities(x2Count));
             Root("Plinko").AddComponent<PlinkoGameMain>();
             var pathfinder = BuildBoard();
             BuildBallController(pathfinder);
@@ -209,7 +183,7 @@ namespace Tests
 
         private static FSM PlayerFsm() => Settings.Model.Get<FSM>("P1PlayerFsm");
 
-        private LocalBalances Balances() => (LocalBalances)FindField(typeof(AWebGameLocalServer), "Balances").GetValue(_server);
+        private LocalBalances Balances() => (LocalBalances)SerializedFields.Find(typeof(AWebGameLocalServer), "Balances").GetValue(_server);
 
         private ulong ServerBalance() => Balances().Balances.LoadData(1).Value;
 
@@ -220,7 +194,7 @@ namespace Tests
             var board = Root("Board");
             board.SetActive(false);
             var pathfinder = board.AddComponent<PlinkoPathfinder>();
-            SetField(pathfinder, "_2xNailsCoords", new[] { new Vector2Int(2, 3), new Vector2Int(4, 6), new Vector2Int(6, 9), new Vector2Int(9, 8) });
+            SerializedFields.Set(pathfinder, "_2xNailsCoords", new[] { new Vector2Int(2, 3), new Vector2Int(4, 6), new Vector2Int(6, 9), new Vector2Int(9, 8) });
             var nails = new Dictionary<Vector2Int, GridNail>();
             for (var y = 0; y < Rows; y++)
             {
@@ -230,12 +204,12 @@ namespace Tests
 
             _cups = Enumerable.Range(0, TopRowNails + Rows - 2).Select(i => GridObject<GridCup>(board, i, Rows, (i - (TopRowNails + Rows - 3) * 0.5f) * Step)).ToArray();
             foreach (var cup in _cups)
-                SetField(cup, "NearArray", new PathfinderItem[0]);
+                SerializedFields.Set(cup, "NearArray", new PathfinderItem[0]);
             foreach (var pair in nails)
             {
                 var (x, y) = (pair.Key.x, pair.Key.y);
                 AGridObject At(int nx, int ny) => ny == Rows ? (nx >= 0 && nx < _cups.Length ? _cups[nx] : null) : nails.GetValueOrDefault(new Vector2Int(nx, ny));
-                SetField(pair.Value, "NearArray", new[]
+                SerializedFields.Set(pair.Value, "NearArray", new[]
                 {
                     Near(PathfinderItem.Directions.Right, At(x + 1, y)),
                     Near(PathfinderItem.Directions.Left, At(x - 1, y)),
@@ -248,11 +222,11 @@ namespace Tests
 
             var cupTopView = Field<GridCupTopView>(Field<GridCupsTopContainer>(pathfinder, "_cupsTopContainer"), "_cupTopView");
             var cupImage = cupTopView.gameObject.AddComponent<CupImageSpriteSkinned>();
-            SetField(cupImage, "_items", new List<CupColorData<Sprite>>());
-            SetField(cupTopView, "_topView", cupImage);
+            SerializedFields.Set(cupImage, "_items", new List<CupColorData<Sprite>>());
+            SerializedFields.Set(cupTopView, "_topView", cupImage);
             var doubleEffects = Field<GridNailsDoubleEffectContainer>(pathfinder, "_doubleEffectsContainer");
             foreach (var effect in new[] { "_nailDoubleEffect", "_nailDoubleText" })
-                SetField(Field<GridNailDoubleEffect>(doubleEffects, effect), "_playEffect", Anim(doubleEffects.gameObject));
+                SerializedFields.Set(Field<GridNailDoubleEffect>(doubleEffects, effect), "_playEffect", Anim(doubleEffects.gameObject));
             board.SetActive(true);
             return pathfinder;
         }
@@ -260,7 +234,7 @@ namespace Tests
         private static AxAnim Anim(GameObject go)
         {
             var anim = go.AddComponent<AxAnimGroup>();
-            SetField(anim, "_anims", new List<AxAnim>());
+            SerializedFields.Set(anim, "_anims", new List<AxAnim>());
             return anim;
         }
 
@@ -270,9 +244,9 @@ namespace Tests
             go.transform.SetParent(board.transform, false);
             go.transform.position = new Vector3(posX, -y * Step, 0f);
             var gridObject = go.AddComponent<T>();
-            SetField(gridObject, "_position", new Vector2Int(x, y));
+            SerializedFields.Set(gridObject, "_position", new Vector2Int(x, y));
             if (gridObject is GridNail)
-                SetField(gridObject, "_hitAnim", Anim(go));
+                SerializedFields.Set(gridObject, "_hitAnim", Anim(go));
             return gridObject;
         }
 
@@ -290,15 +264,15 @@ namespace Tests
             go.SetActive(false);
             var controller = go.AddComponent<GameBallController>();
             Object.DestroyImmediate(Field<PlinkoPathfinder>(controller, "_pathfinder").gameObject);
-            SetField(controller, "_pathfinder", pathfinder);
-            SetField(controller, "_cups", _cups);
+            SerializedFields.Set(controller, "_pathfinder", pathfinder);
+            SerializedFields.Set(controller, "_cups", _cups);
             var ball = Field<PlinkoBall>(controller, "_ballWebPrefab");
             var move = new BallAnimationOptions { Duration = 0.1f, MidpointYMin = 2f, MidpointYMax = 3f, MidpointX_NormalizedMin = 0.4f, MidpointX_NormalizedMax = 0.6f };
-            SetField(ball, "_ballShineScaleStages", new[] { Vector3.one, Vector3.one * 1.2f, Vector3.one * 1.4f });
-            SetField(ball, "_downAnimationOptions", new[] { move });
-            SetField(ball, "_sideAnimationOptions", new[] { move });
-            SetField(ball, "_bounceAnimationOptions", move);
-            SetField(ball, "_startAnimationOptions", move);
+            SerializedFields.Set(ball, "_ballShineScaleStages", new[] { Vector3.one, Vector3.one * 1.2f, Vector3.one * 1.4f });
+            SerializedFields.Set(ball, "_downAnimationOptions", new[] { move });
+            SerializedFields.Set(ball, "_sideAnimationOptions", new[] { move });
+            SerializedFields.Set(ball, "_bounceAnimationOptions", move);
+            SerializedFields.Set(ball, "_startAnimationOptions", move);
             go.SetActive(true);
         }
 
@@ -313,26 +287,6 @@ namespace Tests
             return array;
         }
 
-        private GameObject Root(string name)
-        {
-            var go = new GameObject(name);
-            _roots.Add(go);
-            return go;
-        }
-
-        private static FieldInfo FindField(Type type, string name)
-        {
-            for (var t = type; t != null; t = t.BaseType)
-            {
-                var field = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (field != null)
-                    return field;
-            }
-            throw new MissingFieldException(type.Name, name);
-        }
-
-        private static T Field<T>(object target, string name) => (T)FindField(target.GetType(), name).GetValue(target);
-
-        private static void SetField(object target, string name, object value) => FindField(target.GetType(), name).SetValue(target, value);
+        private static T Field<T>(object target, string name) => (T)SerializedFields.Find(target.GetType(), name).GetValue(target);
     }
 }

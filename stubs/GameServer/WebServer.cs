@@ -6,6 +6,7 @@ using System.Linq;
 using System.IO;
 using System.Net;
 using System.Net.WebSockets;
+using System.Text.Json.Nodes;
 using System.Threading;
 using System.Threading.Tasks;
 using Google.Protobuf;
@@ -29,6 +30,7 @@ namespace GameServer
         private readonly RocketGame _rocket;
         private readonly WebApplication _app;
         private readonly List<EventSocket> _eventSockets = new List<EventSocket>();
+        private readonly SignIn _signIn = new SignIn();
 
         public WebServer(Devices devices, int port, RocketGame rocket = null)
         {
@@ -69,7 +71,8 @@ namespace GameServer
         }
 
         // POST {base}/{ApiPath}/{BillingName}/{module}: every module is answered alike;
-        // a websocket request is the events client at /v1/events/{BillingName}/{token}.
+        // a websocket request is the events client at /v1/events/{BillingName}/{token};
+        // POST /auth/otp/{otp,login,register} is the sign-in, in JSON.
         private async Task Handle(HttpContext context)
         {
             if (context.WebSockets.IsWebSocketRequest)
@@ -86,9 +89,35 @@ namespace GameServer
 
             var body = new MemoryStream();
             await context.Request.Body.CopyToAsync(body);
+            if (context.Request.Path.StartsWithSegments("/auth/otp"))
+            {
+                context.Response.ContentType = "application/json";
+                await context.Response.WriteAsync(AnswerSignIn(context.Request.Path.Value, body.ToArray()).ToJsonString());
+                return;
+            }
+
             var response = Answer(PWebModuleRequest.Parser.ParseFrom(body.ToArray()), context.Request.Path.Value ?? "");
             context.Response.ContentType = "application/octet-stream";
             await context.Response.Body.WriteAsync(response.ToByteArray());
+        }
+
+        // {phone} → {success, debug: the OTP}; {phone, otp[, token]} → {success, token}.
+        private JsonObject AnswerSignIn(string path, byte[] body)
+        {
+            var request = JsonNode.Parse(body) as JsonObject;
+            var phone = (string)request?["phone"];
+            if (string.IsNullOrEmpty(phone))
+            {
+                return new JsonObject { ["success"] = false };
+            }
+
+            if (path.EndsWith("/otp"))
+            {
+                return new JsonObject { ["success"] = true, ["debug"] = _signIn.IssueOtp(phone) };
+            }
+
+            var token = _signIn.TokenFor(phone, (string)request["otp"]);
+            return new JsonObject { ["success"] = token != null, ["token"] = token };
         }
 
         private PWebModuleResponse Answer(PWebModuleRequest request, string path)

@@ -14,10 +14,11 @@ namespace org.ElvoMex.Core
         private CPath _path = CPath.Create();
         private PathCollection _pathCollection = new();
 
+        // A cleared path is an empty one (TestBotPlayerRocketWeb clears it, TestBotPlayer then stops it).
         public CPath Path
         {
             get => _path;
-            set => _path = value;
+            set => _path = value ?? CPath.Create();
         }
 
         #endregion

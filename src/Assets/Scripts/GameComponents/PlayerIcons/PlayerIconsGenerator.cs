@@ -89,7 +89,7 @@ namespace SolreTec.GameComponents.PlayerIcons {
 				return;
 			}
 
-			if (_status == state.Status || state.Status == Stellar.PEventGameState.None) return;
+			if (_status == state.Status || state.Status == Stellar.PEventGameState.Unknown) return;
 
 			_status = state.Status;
 			_pathBetToPlay?.Clear();

@@ -9,7 +9,6 @@ using org.ElvoMex.Core;
 using SolreTec.Common;
 using SolreTec.GameStats;
 using Google.Protobuf;
-using SolreTec.Common.Model;
 using org.ElvoMex.Core.Model;
 using org.ElvoMex.Core.Serialization;
 using org.ElvoMex.Tools;
