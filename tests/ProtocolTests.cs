@@ -33,6 +33,21 @@ namespace Tests
         }
 
         [Fact]
+        public void KenoStateWithItsHistoryParses()
+        {
+            var state = new PStateKenoHistoryResponse { CurrentState = new PKenoState(), StartStateAt = 10, FinishStateAt = 70, CurrentTime = 40, HistoryCount = 2, Module = "keno" };
+            state.History.Add(new PKenoStateResponse { Round = 7, Timestamp = 5, Result = { 3, 14, 15 } });
+            state.History.Add(new PKenoStateResponse { Round = 8, Timestamp = 65, Result = { 9, 26 } });
+            state.Numbers.Add(14, 2);
+
+            var parsed = PStateKenoHistoryResponse.Parser.ParseFrom(state.ToByteArray());
+
+            Assert.Equal(state, parsed);
+            Assert.Equal(new[] { 9, 26 }, parsed.History[1].Result);
+            Assert.Equal(2u, parsed.Numbers[14]);
+        }
+
+        [Fact]
         public void EveryFileDescriptorLoadsAndLinksItsImports()
         {
             var assembly = typeof(PWebModuleResponse).Assembly;
