@@ -168,6 +168,8 @@ namespace Tests
             PWebModuleRequest posted = null;
             LoopbackServers.Http(port, (p, body) =>
             {
+                if (p.StartsWith("/v1/events/"))
+                    return new byte[0];
                 path = p;
                 posted = PWebModuleRequest.Parser.ParseFrom(body);
                 var answer = new PWebModuleResponse { Trx = posted.Trx, Code = 200, Pin = "4711" };
