@@ -1,11 +1,8 @@
-using System;
-using org.ElvoMex.Core;
 using org.ElvoMex.Core.Model;
 using SolreTec.Common.Internal.Middleware;
 using SolreTec.Common.SingleGames;
 using SolreTec.Plinko._SRC.Internal;
 using SolreTec.Plinko.Utils;
-using UniRx;
 
 namespace SolreTec.Plinko.FsmMain
 {
@@ -19,30 +16,11 @@ namespace SolreTec.Plinko.FsmMain
 
         public override void RequestGameInfo()
         {
-            Client.Request(new MwPlinkoRequest(), new MwRequest { SkipFormats = true })
-                .Select(res =>
-                {
-                    if (res.GameInfo == null)
-                    {
-                        throw new NullReferenceException("Info is NULL");
-                    }
-
-                    return res;
-                })
-                .ObserveOnMainThread()
-                .Subscribe(res =>
-                {
-                    Model.ApplyInfo(res.GameInfo);
-                    Model.Set("Currency", res.Currency);
-                    PlinkoUtils.ApplySettings(Model, res.ResponsePlinko.GameSettings);
-                    Model.Set("TopWins", res.ResponsePlinko.TopWins);
-                    Model.Set("InfoApplied", true);
-                    InfoApplied = true;
-                }, error =>
-                {
-                    InfoRequested = false;
-                    Log.Error(error);
-                });
+            RequestInfo(Client.Request(new MwPlinkoRequest(), new MwRequest { SkipFormats = true }), res =>
+            {
+                PlinkoUtils.ApplySettings(Model, res.ResponsePlinko.GameSettings);
+                Model.Set("TopWins", res.ResponsePlinko.TopWins);
+            });
         }
 
         // Plinko has no rounds: the balls drop as soon as the info is applied.

@@ -1,5 +1,9 @@
+using System;
+using org.ElvoMex.Core;
 using org.ElvoMex.Core.FiniteStateMachine;
 using org.ElvoMex.Core.Model;
+using SolreTec.Common.Internal.Middleware;
+using UniRx;
 
 namespace SolreTec.Common.SingleGames
 {
@@ -27,6 +31,35 @@ namespace SolreTec.Common.SingleGames
         public abstract void RequestGameInfo();
 
         public abstract bool CheckGameReady();
+
+        // Sends the info request; an answer with the game info is applied (the info, the currency,
+        // then the game's own part), anything else asks again at the next check.
+        protected void RequestInfo(IObservable<MwResponse> request, Action<MwResponse> applyGamePart = null)
+        {
+            request
+                .Select(res =>
+                {
+                    if (res.GameInfo == null)
+                    {
+                        throw new NullReferenceException("Info is NULL");
+                    }
+
+                    return res;
+                })
+                .ObserveOnMainThread()
+                .Subscribe(res =>
+                {
+                    Model.ApplyInfo(res.GameInfo);
+                    Model.Set("Currency", res.Currency);
+                    applyGamePart?.Invoke(res);
+                    Model.Set("InfoApplied", true);
+                    InfoApplied = true;
+                }, error =>
+                {
+                    InfoRequested = false;
+                    Log.Error(error);
+                });
+        }
 
         private void EnterThis()
         {

@@ -1,11 +1,8 @@
-using System;
-using org.ElvoMex.Core;
 using org.ElvoMex.Core.Model;
 using SolreTec.Common.Internal.Middleware;
 using SolreTec.Common.SingleGames;
 using SolreTec.Piggy.Internal;
 using ZalmeNo.Internal.Proto.Stellar;
-using UniRx;
 
 namespace SolreTec.Piggy.FsmMain
 {
@@ -20,28 +17,7 @@ namespace SolreTec.Piggy.FsmMain
         // The state request carries the game's bets and formats (as the updater's poll).
         public override void RequestGameInfo()
         {
-            Client.Request(new MwPiggyRequest { RequestState = true }, new MwRequest { SkipFormats = true })
-                .Select(res =>
-                {
-                    if (res.GameInfo == null)
-                    {
-                        throw new NullReferenceException("Info is NULL");
-                    }
-
-                    return res;
-                })
-                .ObserveOnMainThread()
-                .Subscribe(res =>
-                {
-                    Model.ApplyInfo(res.GameInfo);
-                    Model.Set("Currency", res.Currency);
-                    Model.Set("InfoApplied", true);
-                    InfoApplied = true;
-                }, error =>
-                {
-                    InfoRequested = false;
-                    Log.Error(error);
-                });
+            RequestInfo(Client.Request(new MwPiggyRequest { RequestState = true }, new MwRequest { SkipFormats = true }));
         }
 
         public override bool CheckGameReady()

@@ -1,15 +1,9 @@
-using System;
 using SolreTec.Internal.Proto.GalleNo;
-using UnityEngine;
 
 namespace SolreTec.Common.Internal.LocalServer
 {
-    public abstract class AWebGameLocalServer : MonoBehaviour
+    public abstract class AWebGameLocalServer : ALocalServer<PWebModuleEvent>
     {
-        public Action<PWebModuleEvent> OnReceiveEvent = delegate { };
-
-        protected readonly LocalBalances Balances = new LocalBalances();
-
         protected virtual void Awake()
         {
         }

@@ -12,7 +12,7 @@ namespace SolreTec.Common.Internal.LocalServer
     public class GameTcpClientLocal : IGameTcpClient<MwRequest, MwResponse>
     {
         private readonly Func<MiddlewareConverter> _converterFunc;
-        private AGameLocalServer _server;
+        private readonly LocalServerLink<AGameLocalServer, PClientResponse> _server;
 
         public bool IsFirstRequestAfterConnect { get; set; } = true;
         public Action<MwResponse> OnReceiveResponse { private get; set; }
@@ -22,6 +22,7 @@ namespace SolreTec.Common.Internal.LocalServer
         public GameTcpClientLocal(Func<MiddlewareConverter> converterFunc)
         {
             _converterFunc = converterFunc;
+            _server = new LocalServerLink<AGameLocalServer, PClientResponse>(OnReceiveEvent);
         }
 
         public void Init(TcpConfig config, ILog logger)
@@ -31,7 +32,7 @@ namespace SolreTec.Common.Internal.LocalServer
 
         public bool IsConnected()
         {
-            return FindServer() != null;
+            return _server.Find() != null;
         }
 
         public IObservable<MwResponse> Send(MwRequest request)
@@ -45,12 +46,12 @@ namespace SolreTec.Common.Internal.LocalServer
 
         public void Dispose()
         {
-            SetServer(null);
+            _server.Release();
         }
 
         private MwResponse Handle(MwRequest request)
         {
-            var server = FindServer();
+            var server = _server.Find();
 
             if (server == null)
             {
@@ -63,32 +64,6 @@ namespace SolreTec.Common.Internal.LocalServer
             response.Trx = serverRequest.Trx;
 
             return converter.ToResponse(response);
-        }
-
-        private AGameLocalServer FindServer()
-        {
-            SetServer(UnityEngine.Object.FindObjectOfType<AGameLocalServer>());
-            return _server;
-        }
-
-        private void SetServer(AGameLocalServer server)
-        {
-            if (server == _server)
-            {
-                return;
-            }
-
-            if (_server != null)
-            {
-                _server.OnReceiveEvent -= OnReceiveEvent;
-            }
-
-            _server = server;
-
-            if (_server != null)
-            {
-                _server.OnReceiveEvent += OnReceiveEvent;
-            }
         }
 
         private void OnReceiveEvent(PClientResponse response)

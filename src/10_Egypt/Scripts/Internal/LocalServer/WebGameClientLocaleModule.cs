@@ -11,13 +11,14 @@ namespace SolreTec.Common.Internal.LocalServer
         private readonly string _token;
         private readonly string _session;
         private readonly Action<PWebModuleEvent> _onReceiveCallback;
-        private AWebGameLocalServer _server;
+        private readonly LocalServerLink<AWebGameLocalServer, PWebModuleEvent> _server;
 
         public WebGameClientLocaleModule(string token, Action<PWebModuleEvent> onReceiveCallback, string session)
         {
             _token = token;
             _onReceiveCallback = onReceiveCallback;
             _session = session;
+            _server = new LocalServerLink<AWebGameLocalServer, PWebModuleEvent>(OnReceiveEvent);
         }
 
         public IObservable<PWebModuleResponse> Request(PWebModuleRequest gameRequest, string gameModule, string gameSlug)
@@ -31,7 +32,7 @@ namespace SolreTec.Common.Internal.LocalServer
 
         public void Dispose()
         {
-            SetServer(null);
+            _server.Release();
         }
 
         public void ResetConnect()
@@ -64,8 +65,7 @@ namespace SolreTec.Common.Internal.LocalServer
                 request.Game = gameSlug;
             }
 
-            var server = UnityEngine.Object.FindObjectOfType<AWebGameLocalServer>();
-            SetServer(server);
+            var server = _server.Find();
 
             if (server == null)
             {
@@ -80,26 +80,6 @@ namespace SolreTec.Common.Internal.LocalServer
             {
                 // As the web server does: the error text goes back in the response for the converters to map.
                 return new PWebModuleResponse { Trx = request.Trx, Code = 400, Error = e.Message };
-            }
-        }
-
-        private void SetServer(AWebGameLocalServer server)
-        {
-            if (server == _server)
-            {
-                return;
-            }
-
-            if (_server != null)
-            {
-                _server.OnReceiveEvent -= OnReceiveEvent;
-            }
-
-            _server = server;
-
-            if (_server != null)
-            {
-                _server.OnReceiveEvent += OnReceiveEvent;
             }
         }
 
