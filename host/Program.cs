@@ -1,26 +1,11 @@
-// The Unity player's part for the scripts of src/: it registers the root components of each
-// scene the code loads, hands the command-line flags to CommandLineArgs, loads the first scene
+// The Unity player's part for the scripts of src/: it registers the scenes the code loads
+// (Scenes.cs), hands the command-line flags to CommandLineArgs, loads the first scene
 // and runs the frame loop until Application.Quit; each line typed on stdin becomes key presses
 // (its characters pressed together: "1" or "q"; or a key name such as "enter" or "space").
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using FruitSlots._SRC.Field;
-using FruitSlots._SRC.FSM_Fruit;
 using org.ElvoMex.Tools;
-using RocketGame.FsmMain;
-using SolreTec;
-using SolreTec.Common.Displays;
-using SolreTec.Common.SystemSrc.CommonScenes;
-using SolreTec.Common.SystemSrc.CommonScenes.NetConnector;
-using SolreTec.Common.SystemSrc.CommonScenes.ScreenSettings;
-using SolreTec.Lobby;
-using SolreTec.Piggy.FsmMain;
-using SolreTec.Piggy.Test;
-using SolreTec.Plinko.FsmMain;
-using SolreTec.Plinko.Test;
-using SolreTec.RocketGameWL._SRC.DebugData;
-using SolreTec.RocketGameWL._SRC.TestBots;
 using UnityEngine;
 using UnityEngine.InputSystem;
 using UnityEngine.SceneManagement;
@@ -36,23 +21,7 @@ namespace Host
             log4net.Config.BasicConfigurator.Configure();
             CommandLineArgs.SetArgs(args);
 
-            SceneManager.RegisterScene("ScreenSelector", typeof(Startup), typeof(MainFsmScreenSettings), typeof(DisplayActivating));
-            SceneManager.RegisterScene("DebugData", typeof(Startup), typeof(DebugDataWeb2));
-            SceneManager.RegisterScene("WrongLauncher", typeof(WrongLauncherMain));
-            SceneManager.RegisterScene("NetConnector", typeof(NetConnectorMain), typeof(WifiList));
-            SceneManager.RegisterScene("LauncherPin", typeof(LauncherMain));
-            SceneManager.RegisterScene("Lobby", typeof(LobbyMain));
-            SceneManager.RegisterScene("ExternalApp", typeof(ExternalAppMain));
-            SceneManager.RegisterScene("Disconnect", typeof(DisconnectMain));
-            SceneManager.RegisterScene("GAME_Rocket", typeof(RocketGameMain), typeof(RocketStateUpdater));
-            SceneManager.RegisterScene("GAME_FruitSlot", typeof(FruitSlotMain), typeof(Reels));
-            SceneManager.RegisterScene("GAME_Piggy", typeof(PiggyGameMain), typeof(LocalWebServerPiggy), typeof(LocalServerPiggy));
-            SceneManager.RegisterScene("GAME_Plinko", typeof(PlinkoGameMain), typeof(LocalWebServerPlinko));
-            SceneManager.RegisterScene("TestBots", typeof(Startup), typeof(TestBotMainRocketWeb));
-
-            // Piggy and Plinko play against the code's own local servers, which their scenes hold.
-            SceneManager.sceneLoaded += (scene, mode) =>
-                GlobalModelFields.LocalServerEnable = scene.name == "GAME_Piggy" || scene.name == "GAME_Plinko";
+            Scenes.Register();
 
             var firstScene = CommandLineArgs.GetFlagString("scene");
             SceneManager.LoadScene(string.IsNullOrEmpty(firstScene) ? "ScreenSelector" : firstScene);

@@ -1,11 +1,10 @@
 using GameServer;
 using org.ElvoMex.Core;
 using org.ElvoMex.Tools;
-using SolreTec;
-using SolreTec.Common.Displays;
-using SolreTec.Common.SystemSrc.CommonScenes;
-using SolreTec.Common.SystemSrc.CommonScenes.ScreenSettings;
+using Host;
 using SolreTec.Lobby;
+using UnityEngine;
+using UnityEngine.InputSystem;
 using UnityEngine.SceneManagement;
 using Xunit;
 
@@ -23,9 +22,7 @@ namespace Tests
             var server = new WebServer(devices, port);
             server.StartAsync().Wait();
             CommandLineArgs.SetArgs(new[] { "-base_url", $"http://127.0.0.1:{port}/" });
-            SceneManager.RegisterScene("ScreenSelector", typeof(Startup), typeof(MainFsmScreenSettings), typeof(DisplayActivating));
-            SceneManager.RegisterScene("LauncherPin", typeof(LauncherMain));
-            SceneManager.RegisterScene("Lobby", typeof(LobbyMain));
+            Scenes.Register();
 
             SceneManager.LoadScene("ScreenSelector");
             Assert.True(LoopbackServers.Until(() => SceneManager.GetActiveScene().name == "LauncherPin", seconds: 30, frame: 0.1f));
@@ -35,6 +32,28 @@ namespace Tests
 
             Assert.True(LoopbackServers.Until(() => SceneManager.GetActiveScene().name == "Lobby", seconds: 30, frame: 0.1f));
             Assert.True(LoopbackServers.Until(() => Settings.Model.GetLong("P1BalanceReal") == 100000, seconds: 30, frame: 0.1f));
+
+            // The carousel holds the games GamesService offers; both buttons together pick the middle one.
+            var carousel = Object.FindObjectOfType<CarouselLobby>();
+            var games = GlobalModelFields.Services.GamesService.Games;
+            Assert.Equal(games.Count, carousel.ElementCount);
+            Assert.True(LoopbackServers.Until(() => GlobalModelFields.DeviceInputAvailable, seconds: 10, frame: 0.1f));
+            var middle = games[((CarouselItemLobby)carousel.Items[carousel.Count]).ElementIndex];
+            Keyboard.Press(Key.Digit1);
+            Keyboard.Press(Key.Q);
+            Assert.True(LoopbackServers.Until(() => SceneManager.GetActiveScene().name == middle.GameInfo.SceneName, seconds: 10, frame: 0.1f));
+            Assert.Same(middle.InternalData, GlobalModelFields.Internal.CurrentInternalData);
+        }
+
+        [Fact]
+        public void WrongLauncherQuitsTheProgram()
+        {
+            World.Reset();
+            Scenes.Register();
+
+            SceneManager.LoadScene("WrongLauncher");
+
+            Assert.True(LoopbackServers.Until(() => EngineLoop.QuitRequested, seconds: 5));
         }
     }
 }

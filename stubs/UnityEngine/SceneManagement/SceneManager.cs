@@ -1,5 +1,5 @@
 // Stand-in for Unity's UnityEngine.SceneManagement. There are no scene files: a host registers
-// the root components of each scene name (RegisterScene). LoadScene takes effect at the end of
+// the root components of each scene name, or the code that builds its content (RegisterScene). LoadScene takes effect at the end of
 // the frame: the objects not kept by DontDestroyOnLoad are destroyed, the new roots created, and
 // sceneLoaded and activeSceneChanged raised.
 using System;
@@ -38,7 +38,7 @@ namespace UnityEngine.SceneManagement
 
     public static class SceneManager
     {
-        private static readonly Dictionary<string, Type[]> _scenes = new Dictionary<string, Type[]>();
+        private static readonly Dictionary<string, Action> _scenes = new Dictionary<string, Action>();
         private static Scene _active = new Scene(string.Empty, 0);
         private static (string name, AsyncOperation operation)? _pending;
         private static int _handles;
@@ -48,7 +48,14 @@ namespace UnityEngine.SceneManagement
         public static event UnityAction<Scene, Scene> activeSceneChanged;
 
         /// <summary>Stand-in only: the roots of a scene, one GameObject per component type.</summary>
-        public static void RegisterScene(string name, params Type[] rootComponents) => _scenes[name] = rootComponents;
+        public static void RegisterScene(string name, params Type[] rootComponents) => RegisterScene(name, () =>
+        {
+            foreach (var type in rootComponents)
+                new GameObject(type.Name).AddComponent(type);
+        });
+
+        /// <summary>Stand-in only: a scene whose objects the content action creates.</summary>
+        public static void RegisterScene(string name, Action content) => _scenes[name] = content;
 
         public static Scene GetActiveScene() => _active;
 
@@ -75,8 +82,7 @@ namespace UnityEngine.SceneManagement
                 EngineLoop.DestroyNow(root);
             var previous = _active;
             _active = new Scene(name, ++_handles);
-            foreach (var type in _scenes[name])
-                new GameObject(type.Name).AddComponent(type);
+            _scenes[name]();
             operation.isDone = true;
             sceneLoaded?.Invoke(_active, LoadSceneMode.Single);
             activeSceneChanged?.Invoke(previous, _active);
