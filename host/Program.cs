@@ -59,6 +59,8 @@ namespace Host
                         Keyboard.Press(c == '0' ? Key.Digit0 : Key.Digit1 + (c - '1'));
                     else if (char.IsLetter(c) && c < 128)
                         Keyboard.Press(Key.A + (char.ToUpperInvariant(c) - 'A'));
+                    else if (c == ',')
+                        Keyboard.Press(Key.Comma);
                 }
             }
         }

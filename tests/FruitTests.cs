@@ -8,6 +8,7 @@ using FruitSlots._SRC.Field;
 using FruitSlots._SRC.FSM_Fruit;
 using FruitSlots._SRC.FSM_PlayerFruit;
 using GameServer;
+using Host;
 using Google.Protobuf;
 using org.ElvoMex.Core;
 using org.ElvoMex.Core.FiniteStateMachine;
@@ -18,15 +19,16 @@ using SolreTec.Common.CustomPlatform;
 using SolreTec.Common.Device;
 using SolreTec.Common.Internal.Client;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 using ZalmeNo.Internal.Proto.Stellar;
 using Object = UnityEngine.Object;
 
 namespace Tests
 {
-    // The Fruit slot played by player 1 over TCP against the game-server stand-in in process: the
-    // game main, the reels with their 24 sectors (the scene data the editor would hold, set here)
-    // and the player; the buttons go through the player's device. The server's draws are rigged.
+    // The Fruit slot played by player 1 over TCP against the game-server stand-in in process, in the
+    // game scene as the host builds it; the buttons go through the player's device. The server's
+    // draws are rigged.
     public class FruitTests : IDisposable
     {
         // Server sectors: 19 stops on a plain Apple sector (reel sector 4), 23 on a Mango one (reel sector 0).
@@ -206,22 +208,16 @@ namespace Tests
             Assert.Equal(15, _devices.Credits(_token, 1));
         }
 
+        // The game scene as the host builds it; its player list seats the keyboard devices.
         private void StartGame()
         {
-            Root("FruitSlot").AddComponent<FruitSlotMain>();
-            var reels = Root("Reels").AddComponent<Reels>();
-            _sectors = Enumerable.Range(0, 24).Select(i =>
-            {
-                var sector = new GameObject($"Sector{i}");
-                sector.transform.SetParent(reels.transform, false);
-                sector.transform.position = new Vector3(i, 0f, 0f);
-                return sector.AddComponent<ReelSector>();
-            }).ToArray();
-            SerializedFields.Set(reels, "_sectors", _sectors);
+            Scenes.Register();
+            SceneManager.LoadScene("GAME_FruitSlot");
+            EngineLoop.Step(0.02f);
+            _sectors = Scenes.Get<ReelSector[]>(Object.FindObjectOfType<Reels>(), "_sectors");
             Root("Devices").AddComponent<KeyboardDeviceManager>();
             EngineLoop.Step(0.02f);
             _device = Settings.GlobalModel.GetList<APlayerDevice>("PlayersDevices").First(d => d.PlayerIndex == 1);
-            Root("Player1").AddComponent<FruitsPlayerMain>().UpdateDeviceData(1, _device);
             Assert.True(Until(() => PlayerFsm()?.CurrentStateName == "Ready" && Settings.Model.GetLong("P1Balance") == 100000));
         }
 
@@ -283,14 +279,13 @@ namespace Tests
 
         // The reel sectors that show the win effect.
         private int[] WinSectors() => Enumerable.Range(0, _sectors.Length)
-            .Where(i => ((GameObject)SerializedFields.Find(typeof(ReelSector), "_winEffect").GetValue(_sectors[i])).activeSelf)
+            .Where(i => Scenes.Get<GameObject>(_sectors[i], "_winEffect").activeSelf)
             .ToArray();
 
         private TMPro.TMP_Text Tooltip()
         {
-            var player = _roots.Single(r => r.name == "Player1");
-            var tooltip = player.GetComponentsInChildren<WinTooltip>().Single();
-            return (TMPro.TMP_Text)SerializedFields.Find(typeof(WinTooltip), "_text").GetValue(tooltip);
+            var player = Object.FindObjectsOfType<FruitsPlayerMain>().Single(p => p.Index == 1);
+            return Scenes.Get<TMPro.TMP_Text>(player.GetComponentsInChildren<WinTooltip>().Single(), "_text");
         }
 
         private static FSM PlayerFsm() => Settings.Model.Get<FSM>("P1PlayerFsm");

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using Google.Protobuf;
 using org.ElvoMex.Tools;
 using SolreTec;
@@ -54,22 +53,5 @@ namespace Tests
             Startup.IsInitializedAll = _initializedWas;
             GlobalModelFields.Internal.CurrentInternalData = _internalDataWas;
         }
-    }
-
-    // The serialized fields that scene data fills in Unity, filled by the tests.
-    internal static class SerializedFields
-    {
-        public static FieldInfo Find(Type type, string name)
-        {
-            for (var t = type; t != null; t = t.BaseType)
-            {
-                var field = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (field != null)
-                    return field;
-            }
-            throw new MissingFieldException(type.Name, name);
-        }
-
-        public static void Set(object target, string name, object value) => Find(target.GetType(), name).SetValue(target, value);
     }
 }

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Google.Protobuf;
+using Host;
 using org.ElvoMex.Core;
 using org.ElvoMex.Core.FiniteStateMachine;
 using org.ElvoMex.Tools;
@@ -173,7 +174,7 @@ namespace Tests
         private void StartGame(int players, int life)
         {
             _server = Root("LocalServer").AddComponent<Server>();
-            SerializedFields.Set(_server, "_piggyMinMaxLife", new Vector2Int(life, life + 1));
+            Scenes.Set(_server, "_piggyMinMaxLife", new Vector2Int(life, life + 1));
             Root("Piggy").AddComponent<PiggyGameMain>();
             var devices = Root("Devices").AddComponent<KeyboardDeviceManager>();
             EngineLoop.Step(0.02f);
@@ -206,7 +207,7 @@ namespace Tests
             EngineLoop.Step(0.02f);
         }
 
-        private void SetChance(int percent) => SerializedFields.Set(_server, "_betChanse", percent);
+        private void SetChance(int percent) => Scenes.Set(_server, "_betChanse", percent);
 
         // Key presses count once the player's last click is 150 ms old.
         private static void Press(Key key)

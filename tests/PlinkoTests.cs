@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using Google.Protobuf;
+using Host;
 using org.ElvoMex.Core;
 using org.ElvoMex.Core.FiniteStateMachine;
 using org.ElvoMex.Tools;
-using org.ElvoMex.Tools.Anims.AnimCore;
-using org.ElvoMex.Tools.Anims.AnimCore.Group;
 using org.ElvoMex.Tools.Internal;
 using SolreTec;
 using SolreTec.Common;
@@ -26,26 +24,22 @@ using SolreTec.Plinko.Gameplay;
 using SolreTec.Plinko.Players;
 using SolreTec.Plinko.Test;
 using SolreTec.Plinko.Views.Balls;
-using SolreTec.Plinko.Views.GridObjects;
 using SolreTec.Plinko.Views.GridObjects.Cups;
 using SolreTec.Plinko.Views.GridObjects.Nails;
 using UniRx;
 using UnityEngine;
 using UnityEngine.InputSystem;
+using UnityEngine.SceneManagement;
 using Xunit;
 using Object = UnityEngine.Object;
 
 namespace Tests
 {
-    // Plinko played by player 1 against LocalWebServerPlinko in process: the game main, the server,
-    // a board of nails and cups, the ball controller and the player, with the scene data the editor
-    // would hold set here.
+    // Plinko played by player 1 against LocalWebServerPlinko in process, in the game scene as the
+    // host builds it: the game main, the server, the board of nails and cups, the ball controller
+    // and the player list.
     public class PlinkoTests : LocalServerGame
     {
-        private const int Rows = 12;
-        private const int TopRowNails = 3;
-        private const float Step = 10f;
-
         private LocalWebServerPlinko _server;
         private GridCup[] _cups;
 
@@ -134,19 +128,18 @@ namespace Tests
             public bool Landed;
         }
 
-        // The server picks the cup kf and the number of x2 events; the board has its x2 nails.
+        // The game scene as the host builds it (its board has its x2 nails); the server picks the
+        // cup kf and the number of x2 events.
         private void StartGame(ulong kf, ulong x2Count)
         {
-            _server = Root("LocalServer").AddComponent<LocalWebServerPlinko>();
-            SerializedFields.Set(_server, "_kfProbability", Probabilities(kf));
-            SerializedFields.Set(_server, "_multsProbability", Probabilities(x2Count));
-            Root("Plinko").AddComponent<PlinkoGameMain>();
-            var pathfinder = BuildBoard();
-            BuildBallController(pathfinder);
-            var devices = Root("Devices").AddComponent<KeyboardDeviceManager>();
+            Scenes.Register();
+            SceneManager.LoadScene("GAME_Plinko");
             EngineLoop.Step(0.02f);
-            var device = Settings.GlobalModel.GetList<APlayerDevice>("PlayersDevices").First(d => d.PlayerIndex == 1);
-            Root("Player1").AddComponent<PlinkoPlayerMain>().UpdateDeviceData(1, device);
+            _server = Object.FindObjectOfType<LocalWebServerPlinko>();
+            Scenes.Set(_server, "_kfProbability", Scenes.Probabilities((kf, 1f)));
+            Scenes.Set(_server, "_multsProbability", Scenes.Probabilities((x2Count, 1f)));
+            _cups = Scenes.Get<GridCup[]>(Object.FindObjectOfType<GameBallController>(), "_cups");
+            Root("Devices").AddComponent<KeyboardDeviceManager>();
             GlobalModelFields.DeviceInputAvailable = true;
             Assert.True(LoopbackServers.Until(() => PlayerFsm()?.CurrentStateName == "Play", frame: 0.05f));
             Press(Key.Q);
@@ -170,7 +163,7 @@ namespace Tests
         {
             Assert.True((_cups[cupIndex].transform.position - drop.Ball.transform.position).magnitude < 0.01f);
             var lastNail = drop.Nails.Last().Position;
-            Assert.Equal(Rows - 1, lastNail.y);
+            Assert.Equal(_cups[cupIndex].Position.y - 1, lastNail.y);
             Assert.Contains(lastNail.x, new[] { cupIndex, cupIndex + 1 });
         }
 
@@ -183,110 +176,8 @@ namespace Tests
 
         private static FSM PlayerFsm() => Settings.Model.Get<FSM>("P1PlayerFsm");
 
-        private LocalBalances Balances() => (LocalBalances)SerializedFields.Find(typeof(AWebGameLocalServer), "Balances").GetValue(_server);
+        private LocalBalances Balances() => Scenes.Get<LocalBalances>(_server, "Balances");
 
         private ulong ServerBalance() => Balances().Balances.LoadData(1).Value;
-
-        // A triangle of nails, three in the top row and one more in each row below, over 13 cups:
-        // as the editor's generator lays them out, each object knowing its neighbours.
-        private PlinkoPathfinder BuildBoard()
-        {
-            var board = Root("Board");
-            board.SetActive(false);
-            var pathfinder = board.AddComponent<PlinkoPathfinder>();
-            SerializedFields.Set(pathfinder, "_2xNailsCoords", new[] { new Vector2Int(2, 3), new Vector2Int(4, 6), new Vector2Int(6, 9), new Vector2Int(9, 8) });
-            var nails = new Dictionary<Vector2Int, GridNail>();
-            for (var y = 0; y < Rows; y++)
-            {
-                for (var x = 0; x < TopRowNails + y; x++)
-                    nails[new Vector2Int(x, y)] = GridObject<GridNail>(board, x, y, (x - (TopRowNails + y - 1) * 0.5f) * Step);
-            }
-
-            _cups = Enumerable.Range(0, TopRowNails + Rows - 2).Select(i => GridObject<GridCup>(board, i, Rows, (i - (TopRowNails + Rows - 3) * 0.5f) * Step)).ToArray();
-            foreach (var cup in _cups)
-                SerializedFields.Set(cup, "NearArray", new PathfinderItem[0]);
-            foreach (var pair in nails)
-            {
-                var (x, y) = (pair.Key.x, pair.Key.y);
-                AGridObject At(int nx, int ny) => ny == Rows ? (nx >= 0 && nx < _cups.Length ? _cups[nx] : null) : nails.GetValueOrDefault(new Vector2Int(nx, ny));
-                SerializedFields.Set(pair.Value, "NearArray", new[]
-                {
-                    Near(PathfinderItem.Directions.Right, At(x + 1, y)),
-                    Near(PathfinderItem.Directions.Left, At(x - 1, y)),
-                    Near(PathfinderItem.Directions.BottomLeft, y == Rows - 1 ? At(x - 1, Rows) : At(x, y + 1)),
-                    Near(PathfinderItem.Directions.BottomRight, y == Rows - 1 ? At(x, Rows) : At(x + 1, y + 1)),
-                    Near(PathfinderItem.Directions.TopLeft, At(x - 1, y - 1)),
-                    Near(PathfinderItem.Directions.TopRight, At(x, y - 1)),
-                });
-            }
-
-            var cupTopView = Field<GridCupTopView>(Field<GridCupsTopContainer>(pathfinder, "_cupsTopContainer"), "_cupTopView");
-            var cupImage = cupTopView.gameObject.AddComponent<CupImageSpriteSkinned>();
-            SerializedFields.Set(cupImage, "_items", new List<CupColorData<Sprite>>());
-            SerializedFields.Set(cupTopView, "_topView", cupImage);
-            var doubleEffects = Field<GridNailsDoubleEffectContainer>(pathfinder, "_doubleEffectsContainer");
-            foreach (var effect in new[] { "_nailDoubleEffect", "_nailDoubleText" })
-                SerializedFields.Set(Field<GridNailDoubleEffect>(doubleEffects, effect), "_playEffect", Anim(doubleEffects.gameObject));
-            board.SetActive(true);
-            return pathfinder;
-        }
-
-        private static AxAnim Anim(GameObject go)
-        {
-            var anim = go.AddComponent<AxAnimGroup>();
-            SerializedFields.Set(anim, "_anims", new List<AxAnim>());
-            return anim;
-        }
-
-        private static T GridObject<T>(GameObject board, int x, int y, float posX) where T : AGridObject
-        {
-            var go = new GameObject($"{typeof(T).Name}{x}_{y}");
-            go.transform.SetParent(board.transform, false);
-            go.transform.position = new Vector3(posX, -y * Step, 0f);
-            var gridObject = go.AddComponent<T>();
-            SerializedFields.Set(gridObject, "_position", new Vector2Int(x, y));
-            if (gridObject is GridNail)
-                SerializedFields.Set(gridObject, "_hitAnim", Anim(go));
-            return gridObject;
-        }
-
-        private static PathfinderItem Near(PathfinderItem.Directions direction, AGridObject target)
-        {
-            return target == null
-                ? new PathfinderItem { Direction = direction, Type = PathfinderItem.Types.Out, GridPos = new Vector2Int(-1, -1) }
-                : new PathfinderItem { Direction = direction, Type = target is GridCup ? PathfinderItem.Types.Win : PathfinderItem.Types.NextPin, GridPos = target.Position, GridObject = target };
-        }
-
-        // The ball prefab's animation options, and the controller's pathfinder and cups.
-        private void BuildBallController(PlinkoPathfinder pathfinder)
-        {
-            var go = Root("Balls");
-            go.SetActive(false);
-            var controller = go.AddComponent<GameBallController>();
-            Object.DestroyImmediate(Field<PlinkoPathfinder>(controller, "_pathfinder").gameObject);
-            SerializedFields.Set(controller, "_pathfinder", pathfinder);
-            SerializedFields.Set(controller, "_cups", _cups);
-            var ball = Field<PlinkoBall>(controller, "_ballWebPrefab");
-            var move = new BallAnimationOptions { Duration = 0.1f, MidpointYMin = 2f, MidpointYMax = 3f, MidpointX_NormalizedMin = 0.4f, MidpointX_NormalizedMax = 0.6f };
-            SerializedFields.Set(ball, "_ballShineScaleStages", new[] { Vector3.one, Vector3.one * 1.2f, Vector3.one * 1.4f });
-            SerializedFields.Set(ball, "_downAnimationOptions", new[] { move });
-            SerializedFields.Set(ball, "_sideAnimationOptions", new[] { move });
-            SerializedFields.Set(ball, "_bounceAnimationOptions", move);
-            SerializedFields.Set(ball, "_startAnimationOptions", move);
-            go.SetActive(true);
-        }
-
-        private static Array Probabilities(ulong value)
-        {
-            var type = typeof(LocalWebServerPlinko).GetNestedType("PlinkoKfProbability", BindingFlags.NonPublic);
-            var item = Activator.CreateInstance(type);
-            type.GetField("Value").SetValue(item, value);
-            type.GetField("Probability").SetValue(item, 1f);
-            var array = Array.CreateInstance(type, 1);
-            array.SetValue(item, 0);
-            return array;
-        }
-
-        private static T Field<T>(object target, string name) => (T)SerializedFields.Find(target.GetType(), name).GetValue(target);
     }
 }

@@ -7,6 +7,7 @@ namespace UnityEngine.InputSystem
         None = 0,
         Space = 1,
         Enter = 2,
+        Comma = 8,
         A = 15,
         B,
         C,

@@ -2,13 +2,14 @@ using System;
 using org.ElvoMex.Core;
 using org.ElvoMex.Core.FiniteStateMachine;
 using org.ElvoMex.Core.Model;
+using org.ElvoMex.Tools;
 using SolreTec.Common.Internal.Middleware;
 using UniRx;
 
 namespace SolreTec.Common.SingleGames
 {
-    // The first state of a game: asks for the game info until it is applied, then goes to "Ready"
-    // as soon as the game is ready. A subclass sets InfoRequested back to false to ask again.
+    // The first state of a game: asks for the game info until it is applied, then, as soon as the
+    // game is ready, takes device input, closes the loading window and goes to "Ready". A subclass sets InfoRequested back to false to ask again.
     public abstract class SInit : FSMState
     {
         private readonly DynamicModel _model;
@@ -72,6 +73,8 @@ namespace SolreTec.Common.SingleGames
         {
             if (InfoApplied && CheckGameReady())
             {
+                GlobalModelFields.DeviceInputAvailable = true;
+                GlobalModelFields.Windows.LoadingWindow = false;
                 Parent.Change("Ready");
                 return;
             }

@@ -6,13 +6,18 @@ namespace SolreTec.Common.Device
 {
 	public class KeyboardDeviceManager : ADeviceManager
 	{
-		// Keyboard device n: digit n is its first button, the letter under it its second.
+		// Keyboard device n: digit n is its first button, the letter under it its second, the keys
+		// of the two rows below scroll down and up.
 		private static readonly Key[] FirstKeys =
 		{
 			Key.Digit1, Key.Digit2, Key.Digit3, Key.Digit4, Key.Digit5, Key.Digit6, Key.Digit7, Key.Digit8
 		};
 
 		private static readonly Key[] SecondKeys = { Key.Q, Key.W, Key.E, Key.R, Key.T, Key.Y, Key.U, Key.I };
+
+		private static readonly Key[] ScrollDownKeys = { Key.A, Key.S, Key.D, Key.F, Key.G, Key.H, Key.J, Key.K };
+
+		private static readonly Key[] ScrollUpKeys = { Key.Z, Key.X, Key.C, Key.V, Key.B, Key.N, Key.M, Key.Comma };
 
 		protected virtual string DeviceName => "Keyboard";
 
@@ -38,7 +43,9 @@ namespace SolreTec.Common.Device
 				player.DeviceKeyboardData.Keys = new Dictionary<ECustomInputCode, Key>
 				{
 					{ ECustomInputCode.FirstButton, FirstKeys[i] },
-					{ ECustomInputCode.SecondButton, SecondKeys[i] }
+					{ ECustomInputCode.SecondButton, SecondKeys[i] },
+					{ ECustomInputCode.ScrollMoveDown, ScrollDownKeys[i] },
+					{ ECustomInputCode.ScrollMoveUp, ScrollUpKeys[i] }
 				};
 				DeviceUtils.PlayerColors[player.PlayerIndex] = player.DeviceKeyboardData.ColorType;
 			}
