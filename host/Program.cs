@@ -1,7 +1,8 @@
 // The Unity player's part for the scripts of src/: it registers the scenes the code loads
 // (Scenes.cs), hands the command-line flags to CommandLineArgs, loads the first scene
 // and runs the frame loop until Application.Quit; each line typed on stdin becomes key presses
-// (its characters pressed together: "1" or "q"; or a key name such as "enter" or "space").
+// (its characters pressed together: "1" or "q"; or a key name such as "enter" or "space"), and
+// "click <name>" clicks the button of that name.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -9,6 +10,8 @@ using org.ElvoMex.Tools;
 using UnityEngine;
 using UnityEngine.InputSystem;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Object = UnityEngine.Object;
 
 namespace Host
 {
@@ -42,12 +45,31 @@ namespace Host
             { "right", Key.RightArrow },
         };
 
+        // A pointer click on the first active button of that name.
+        private static void Click(string name)
+        {
+            foreach (var button in Object.FindObjectsOfType<Button>())
+            {
+                if (button.name == name && button.isActiveAndEnabled)
+                {
+                    button.OnPointerClick(null);
+                    return;
+                }
+            }
+        }
+
         private static void ReadKeys()
         {
             string line;
             while ((line = Console.ReadLine()) != null)
             {
                 line = line.Trim();
+                if (line.StartsWith("click "))
+                {
+                    var name = line.Substring("click ".Length);
+                    EngineLoop.Post(() => Click(name));
+                    continue;
+                }
                 if (_namedKeys.TryGetValue(line, out var named))
                 {
                     Keyboard.Press(named);

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using GameServer;
+using Host;
 using Google.Protobuf;
 using org.ElvoMex.Core;
 using org.ElvoMex.Core.FiniteStateMachine;
@@ -18,6 +20,8 @@ using SolreTec.Common.RocketGameWL._SRC;
 using SolreTec.RocketGame.AutoSettings;
 using SolreTec.RocketGame.RocketInternal;
 using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -56,7 +60,7 @@ namespace Tests
         [Fact]
         public void BetInTheBetPhaseIsAcceptedAndTheBalanceFalls()
         {
-            StartGame<RocketPlayerMain>(web: false);
+            StartGame(web: false);
 
             PressInNextBetPhase();
 
@@ -68,7 +72,7 @@ namespace Tests
         [Fact]
         public void BetCancelledBeforeTheRoundGivesTheBetBack()
         {
-            StartGame<RocketPlayerMain>(web: false);
+            StartGame(web: false);
             PressInNextBetPhase();
             Assert.True(Until(() => PlayerState == "Bet"));
 
@@ -83,7 +87,7 @@ namespace Tests
         [Fact]
         public void TakeDuringTheRoundWinsTheBetTimesTheMultiplier()
         {
-            StartGame<RocketPlayerMain>(web: false);
+            StartGame(web: false);
             PressInNextBetPhase();
             Assert.True(Until(() => PlayerState == "Play" && _rocket.State.Kf >= 103));
 
@@ -98,7 +102,7 @@ namespace Tests
         [Fact]
         public void BetKeptThroughTheCrashIsLost()
         {
-            StartGame<RocketPlayerMain>(web: false);
+            StartGame(web: false);
             PressInNextBetPhase();
 
             Assert.True(Until(() => PlayerState == "Lose"));
@@ -110,7 +114,7 @@ namespace Tests
         [Fact]
         public void BetAfterTheBetPhaseIsRefused()
         {
-            StartGame<RocketPlayerMain>(web: false);
+            StartGame(web: false);
             Assert.True(Until(() => _rocket.State.Phase == RocketPhase.Play && PlayerState == "Wait", seconds: 15));
 
             Exception error = null;
@@ -126,7 +130,7 @@ namespace Tests
         [Fact]
         public void AutoTakeTakesAtTheSetMultiplierWithoutAKey()
         {
-            StartGame<RocketPlayerMain>(web: false);
+            StartGame(web: false);
             Assert.True(Until(() => _rocket.State.Phase == RocketPhase.Play, seconds: 15));
 
             Settings.Model.Set("P1AutoPlayData", new AutoPlayData { DurationRounds = 1, AutoGrabRate = 108 });
@@ -140,16 +144,16 @@ namespace Tests
         [Fact]
         public void WebPlayerBetsAndTakesWithTheMainButton()
         {
-            StartGame<RocketPlayerMainWeb>(web: true);
+            StartGame(web: true);
             Assert.True(Until(() => InBetPhase() && PlayerState == "Ready", seconds: 15));
 
-            Player.Invoke("OnBtn", "MainButton");
+            ClickMainButton();
 
             Assert.True(Until(() => PlayerState == "Bet"));
             Assert.Equal(StartCredits - Bet, _devices.Credits(_token, 1));
             Assert.True(Until(() => PlayerState == "Play" && _rocket.State.Kf >= 103, seconds: 15));
 
-            Player.Invoke("OnBtn", "MainButton");
+            ClickMainButton();
 
             Assert.True(Until(() => PlayerState == "Take"));
             Assert.True(PilotBet.Kf > 100);
@@ -157,8 +161,9 @@ namespace Tests
             Assert.Equal(StartCredits - Bet + PilotBet.Win, _devices.Credits(_token, 1));
         }
 
-        // The client as the host has it in the game scene: the main, the state updater and one player.
-        private void StartGame<T>(bool web) where T : RocketPlayerMain
+        // The game scene as the host builds it: the main, the state updater and the player list of
+        // the TCP build (a player per device) or of the web build (one player to start).
+        private void StartGame(bool web)
         {
             var port = LoopbackServers.FreePort();
             if (web)
@@ -186,11 +191,11 @@ namespace Tests
             GlobalModelFields.Services.GameClientService = Add<GameClientService>("--GameClientService");
             Cfg.PathInfoFolder = System.IO.Directory.CreateTempSubdirectory("tests-").FullName;
             Startup.IsInitializedAll = true;
-            Add<RocketGameMain>("RocketGameMain");
-            var player = Add<T>("Player1");
-            Assert.True(Until(() => Settings.Fsm != null));
-            Add<RocketStateUpdater>("RocketStateUpdater");
-            player.UpdateDeviceData(1);
+            Scenes.Register();
+            SceneManager.LoadScene("GAME_Rocket");
+            EngineLoop.Step(0.02f);
+            if (!web)
+                Add<KeyboardDeviceManager>("Devices");
             Assert.True(Until(() => PlayerState == "Ready" || PlayerState == "Wait", seconds: 15));
             // A key that comes sooner after the panel's first state is taken for a bounce (SPRocketReady).
             Until(() => false, seconds: 0.5);
@@ -202,6 +207,9 @@ namespace Tests
             _objects.Add(obj);
             return obj.AddComponent<T>();
         }
+
+        // The web player's panel button, as a pointer clicks it.
+        private static void ClickMainButton() => Object.FindObjectsOfType<Button>().Single(b => b.name == "MainButton").OnPointerClick(null);
 
         private bool InBetPhase()
         {

@@ -124,6 +124,7 @@ namespace SolreTec.RocketGameWL._SRC.DebugData
         {
             Cfg.TestMode = true;
             KeyUtils.SetDeviceKey(token);
+            GlobalModelFields.Internal.CurrentInternalData = new SolreTec.Common.Internal.Client.GameInternalData("crash", "default");
             SceneLogger.ChangeScene("GAME_Rocket");
         }
 

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.Application: the data folders lie under one temporary folder of this
-// run (or under UNITY_DATA_PATH), absoluteURL is set by the host, and Quit ends the frame loop.
+// run (or under UNITY_DATA_PATH), the StreamingAssets beside the program, as the build ships
+// them; absoluteURL is set by the host, and Quit ends the frame loop.
 using System;
 using System.IO;
 
@@ -14,7 +15,7 @@ namespace UnityEngine
         /// "dataPath/../.." (screen settings file, updates folder) stays inside the root.</summary>
         public static string dataPath => Folder("Player", "Player_Data");
 
-        public static string streamingAssetsPath => Folder("Player", "Player_Data", "StreamingAssets");
+        public static string streamingAssetsPath => Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
 
         public static string persistentDataPath => Folder("Persistent");
 
