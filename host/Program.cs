@@ -1,8 +1,8 @@
 // The Unity player's part for the scripts of src/: it registers the scenes the code loads
 // (Scenes.cs), hands the command-line flags to CommandLineArgs, loads the first scene
 // and runs the frame loop until Application.Quit; each line typed on stdin becomes key presses
-// (its characters pressed together: "1" or "q"; or a key name such as "enter" or "space"), and
-// "click <name>" clicks the button of that name.
+// (its characters pressed together: "1" or "q"; or a key name such as "enter" or "space"),
+// "hold <keys> <seconds>" holds them down, and "click <name>" clicks the button of that name.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -70,20 +70,34 @@ namespace Host
                     EngineLoop.Post(() => Click(name));
                     continue;
                 }
-                if (_namedKeys.TryGetValue(line, out var named))
+                // "hold <keys> <seconds>" keeps the keys down that long.
+                var frames = 1;
+                var parts = line.Split(' ');
+                if (parts.Length == 3 && parts[0] == "hold" && float.TryParse(parts[2], out var seconds))
                 {
-                    Keyboard.Press(named);
-                    continue;
+                    line = parts[1];
+                    frames = Math.Max(1, (int)(seconds / FrameSeconds));
                 }
-                foreach (var c in line)
-                {
-                    if (char.IsDigit(c))
-                        Keyboard.Press(c == '0' ? Key.Digit0 : Key.Digit1 + (c - '1'));
-                    else if (char.IsLetter(c) && c < 128)
-                        Keyboard.Press(Key.A + (char.ToUpperInvariant(c) - 'A'));
-                    else if (c == ',')
-                        Keyboard.Press(Key.Comma);
-                }
+                foreach (var key in Keys(line))
+                    Keyboard.Hold(key, frames);
+            }
+        }
+
+        private static IEnumerable<Key> Keys(string line)
+        {
+            if (_namedKeys.TryGetValue(line, out var named))
+            {
+                yield return named;
+                yield break;
+            }
+            foreach (var c in line)
+            {
+                if (char.IsDigit(c))
+                    yield return c == '0' ? Key.Digit0 : Key.Digit1 + (c - '1');
+                else if (char.IsLetter(c) && c < 128)
+                    yield return Key.A + (char.ToUpperInvariant(c) - 'A');
+                else if (c == ',')
+                    yield return Key.Comma;
             }
         }
     }

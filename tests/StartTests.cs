@@ -13,8 +13,35 @@ namespace Tests
     // The start as the host runs it, against the game-server stand-in on 127.0.0.1.
     public class StartTests
     {
+        // One start, as a process has it: the launcher, the lobby, a game and back.
         [Fact]
-        public void LauncherShowsAPinUntilTheDeviceIsPairedThenOpensTheLobby()
+        public void LauncherShowsAPinUntilTheDeviceIsPairedThenTheLobbyOpensGamesAndTakesThemBack()
+        {
+            StartToLobby();
+
+            // The carousel holds the games GamesService offers; the first button turns it back to
+            // the last game, both buttons together open the game in its middle.
+            var carousel = Object.FindObjectOfType<CarouselLobby>();
+            var games = GlobalModelFields.Services.GamesService.Games;
+            Assert.Equal(games.Count, carousel.ElementCount);
+            Keyboard.Press(Key.Digit1);
+            Until(() => false, seconds: 0.5);
+            var middle = games[((CarouselItemLobby)carousel.Items[carousel.Count]).ElementIndex];
+            Assert.Equal("GAME_Plinko", middle.GameInfo.SceneName);
+            Keyboard.Press(Key.Digit1);
+            Keyboard.Press(Key.Q);
+            Assert.True(Until(() => SceneManager.GetActiveScene().name == "GAME_Plinko"));
+            Assert.Same(middle.InternalData, GlobalModelFields.Internal.CurrentInternalData);
+
+            // Both buttons held for the player's back-to-lobby time.
+            Assert.True(Until(() => GlobalModelFields.DeviceInputAvailable));
+            Keyboard.Hold(Key.Digit1, 100);
+            Keyboard.Hold(Key.Q, 100);
+            Assert.True(Until(() => SceneManager.GetActiveScene().name == "Lobby"));
+        }
+
+        // The start as the host runs it, to the lobby; the launcher shows the PIN until it is paired.
+        private static void StartToLobby()
         {
             World.Reset();
             var port = LoopbackServers.FreePort();
@@ -25,25 +52,16 @@ namespace Tests
             Scenes.Register();
 
             SceneManager.LoadScene("ScreenSelector");
-            Assert.True(LoopbackServers.Until(() => SceneManager.GetActiveScene().name == "LauncherPin", seconds: 30, frame: 0.1f));
-            Assert.True(LoopbackServers.Until(() => !string.IsNullOrEmpty(Settings.Model.GetString("PinCode")), seconds: 30, frame: 0.1f));
-            var pin = Settings.Model.GetString("PinCode");
-            Assert.NotNull(devices.PairByPin(pin));
+            Assert.True(Until(() => SceneManager.GetActiveScene().name == "LauncherPin"));
+            Assert.True(Until(() => !string.IsNullOrEmpty(Settings.Model.GetString("PinCode"))));
+            Assert.NotNull(devices.PairByPin(Settings.Model.GetString("PinCode")));
 
-            Assert.True(LoopbackServers.Until(() => SceneManager.GetActiveScene().name == "Lobby", seconds: 30, frame: 0.1f));
-            Assert.True(LoopbackServers.Until(() => Settings.Model.GetLong("P1BalanceReal") == 100000, seconds: 30, frame: 0.1f));
-
-            // The carousel holds the games GamesService offers; both buttons together pick the middle one.
-            var carousel = Object.FindObjectOfType<CarouselLobby>();
-            var games = GlobalModelFields.Services.GamesService.Games;
-            Assert.Equal(games.Count, carousel.ElementCount);
-            Assert.True(LoopbackServers.Until(() => GlobalModelFields.DeviceInputAvailable, seconds: 10, frame: 0.1f));
-            var middle = games[((CarouselItemLobby)carousel.Items[carousel.Count]).ElementIndex];
-            Keyboard.Press(Key.Digit1);
-            Keyboard.Press(Key.Q);
-            Assert.True(LoopbackServers.Until(() => SceneManager.GetActiveScene().name == middle.GameInfo.SceneName, seconds: 10, frame: 0.1f));
-            Assert.Same(middle.InternalData, GlobalModelFields.Internal.CurrentInternalData);
+            Assert.True(Until(() => SceneManager.GetActiveScene().name == "Lobby"));
+            Assert.True(Until(() => Settings.Model.GetLong("P1BalanceReal") == 100000));
+            Assert.True(Until(() => GlobalModelFields.DeviceInputAvailable));
         }
+
+        private static bool Until(System.Func<bool> condition, double seconds = 30) => LoopbackServers.Until(condition, seconds: seconds, frame: 0.1f);
 
         [Fact]
         public void WrongLauncherQuitsTheProgram()

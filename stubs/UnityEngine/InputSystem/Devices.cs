@@ -28,6 +28,9 @@ namespace UnityEngine.InputSystem
         /// <summary>Stand-in only, not Unity's API: the key is pressed during the next frame
         /// (wasPressedThisFrame) and released the frame after (wasReleasedThisFrame).</summary>
         public static void Press(Key key) => current[key].Press();
+
+        /// <summary>Stand-in only: the key pressed in the next frame and released that many frames later.</summary>
+        public static void Hold(Key key, int frames) => current[key].Press(frames);
     }
 
     public class Pointer : InputControl
