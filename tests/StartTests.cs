@@ -13,9 +13,10 @@ namespace Tests
     // The start as the host runs it, against the game-server stand-in on 127.0.0.1.
     public class StartTests
     {
-        // One start, as a process has it: the launcher, the lobby, a game and back.
+        // One start, as a process has it: the launcher, the lobby, a game and back, the lobby's
+        // demo mode.
         [Fact]
-        public void LauncherShowsAPinUntilTheDeviceIsPairedThenTheLobbyOpensGamesAndTakesThemBack()
+        public void LauncherShowsAPinUntilTheDeviceIsPairedThenTheLobbyOpensGamesTakesThemBackAndPlaysADemo()
         {
             StartToLobby();
 
@@ -38,6 +39,13 @@ namespace Tests
             Keyboard.Hold(Key.Digit1, 100);
             Keyboard.Hold(Key.Q, 100);
             Assert.True(Until(() => SceneManager.GetActiveScene().name == "Lobby"));
+
+            // Left idle (here a second), the lobby shows its games one by one, then opens Rocket.
+            Scenes.Set(Object.FindObjectOfType<InactiveScrollLobbyChecker>(), "_firstWaitTime", 1d);
+            var scroller = Object.FindObjectOfType<LobbyDemoModeAutoScroller>();
+            Scenes.Set(scroller, "_showGameTime", 0.2f);
+            Scenes.Set(scroller, "_fullScrollTimes", 1);
+            Assert.True(Until(() => SceneManager.GetActiveScene().name == "GAME_Rocket"));
         }
 
         // The start as the host runs it, to the lobby; the launcher shows the PIN until it is paired.

@@ -24,6 +24,14 @@ namespace SolreTec.Lobby {
 
         protected virtual bool NeedCheck => true;
 
+        protected AInactiveLobbyChecker() => AddLoop(CheckInactive, 1f);
+
+        protected override void BindOnStart() {
+            base.BindOnStart();
+            AutoBind<MwGameEvent>("OnGameEvent", OnGameEvent);
+            AutoBind(Constants.OnChanged("LastPlayerInput"), OnPlayerInputChanged);
+        }
+
         protected void OnGameEvent(MwGameEvent ev) {
             switch (ev.Type) {
                 case EGameEventType.Action:
