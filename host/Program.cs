@@ -23,6 +23,8 @@ namespace Host
         {
             log4net.Config.BasicConfigurator.Configure();
             CommandLineArgs.SetArgs(args);
+            // A web build's page comes from its server: -base_url stands for the page's address.
+            Application.SetAbsoluteUrl(CommandLineArgs.GetFlagString("base_url"));
 
             Scenes.Register();
 
