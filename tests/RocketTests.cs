@@ -17,6 +17,7 @@ using SolreTec.Common.Device;
 using SolreTec.Common.Internal.Client;
 using SolreTec.Common.Internal.Middleware;
 using SolreTec.Common.RocketGameWL._SRC;
+using SolreTec.Lobby;
 using SolreTec.RocketGame.AutoSettings;
 using SolreTec.RocketGame.RocketInternal;
 using UnityEngine;
@@ -183,6 +184,11 @@ namespace Tests
             GlobalModelFields.Internal.CurrentInternalData = new GameInternalData("crash", "default", !web);
             GlobalModelFields.Services.TokenService = new TokenService(ByteString.CopyFrom(Key));
             GlobalModelFields.Services.MacAddressChecker = new MacAddressChecker();
+            if (GlobalModelFields.Services.GamesService == null)
+            {
+                GlobalModelFields.Services.GamesService = new GamesService(new List<GameInfo>(), null);
+                GlobalModelFields.Services.GamesService.Init();
+            }
             if (GlobalModelFields.Services.GameClientService != null)
             {
                 Object.DestroyImmediate(GlobalModelFields.Services.GameClientService.gameObject);
