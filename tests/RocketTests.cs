@@ -8,8 +8,6 @@ using org.ElvoMex.Core;
 using org.ElvoMex.Core.FiniteStateMachine;
 using org.ElvoMex.Tools;
 using org.ElvoMex.Tools.Internal;
-using RocketGame.FsmMain;
-using RocketGame.FsmPlayer;
 using SolreTec;
 using SolreTec.Common;
 using SolreTec.Common.CustomPlatform;

@@ -1,5 +1,6 @@
 // Stand-ins for UnityEngine.InputSystem.Controls: ButtonControl (pressed in one frame, released
-// the frame after or as many frames later as it is held, as fed by Keyboard.Press), Vector2Control (a position) and TouchControl.
+// the frame after or as many frames later as it is held, as fed by Keyboard.Press and Hold),
+// Vector2Control (a position) and TouchControl.
 namespace UnityEngine.InputSystem.Controls
 {
     public class ButtonControl : InputControl<float>
@@ -11,9 +12,7 @@ namespace UnityEngine.InputSystem.Controls
 
         public bool wasReleasedThisFrame => Time.frameCount == _releaseFrame;
 
-        public bool isPressed => Time.frameCount >= _pressFrame && Time.frameCount < _releaseFrame;
-
-        public override float ReadValue() => isPressed ? 1f : 0f;
+        public override float ReadValue() => wasPressedThisFrame ? 1f : 0f;
 
         internal void Press(int frames = 1)
         {

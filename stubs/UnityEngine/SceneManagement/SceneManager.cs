@@ -1,7 +1,7 @@
 // Stand-in for Unity's UnityEngine.SceneManagement. There are no scene files: a host registers
-// the root components of each scene name, or the code that builds its content (RegisterScene). LoadScene takes effect at the end of
-// the frame: the objects not kept by DontDestroyOnLoad are destroyed, the new roots created, and
-// sceneLoaded and activeSceneChanged raised.
+// the root components of each scene name, or the code that builds its content (RegisterScene).
+// LoadScene takes effect at the end of the frame: the objects not kept by DontDestroyOnLoad are
+// destroyed, the new roots created, and sceneLoaded and activeSceneChanged raised.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -9,7 +9,8 @@ using UniRx;
 namespace SolreTec.Common.SingleGames
 {
     // The first state of a game: asks for the game info until it is applied, then, as soon as the
-    // game is ready, takes device input, closes the loading window and goes to "Ready". A subclass sets InfoRequested back to false to ask again.
+    // game is ready, takes device input, closes the loading window and goes to "Ready". A subclass
+    // sets InfoRequested back to false to ask again.
     public abstract class SInit : FSMState
     {
         private readonly DynamicModel _model;
