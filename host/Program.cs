@@ -8,9 +8,9 @@ using System.Collections.Generic;
 using System.Threading;
 using org.ElvoMex.Tools;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.InputSystem;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 using Object = UnityEngine.Object;
 
 namespace Host
@@ -47,14 +47,15 @@ namespace Host
             { "right", Key.RightArrow },
         };
 
-        // A pointer click on the first active button of that name.
-        private static void Click(string name)
+        // A pointer click on the first active object of that name that takes clicks: a button, or a
+        // click area such as the screen settings' ClickEventInvoker.
+        public static void Click(string name)
         {
-            foreach (var button in Object.FindObjectsOfType<Button>())
+            foreach (var behaviour in Object.FindObjectsOfType<MonoBehaviour>())
             {
-                if (button.name == name && button.isActiveAndEnabled)
+                if (behaviour.name == name && behaviour.isActiveAndEnabled && behaviour is IPointerClickHandler handler)
                 {
-                    button.OnPointerClick(null);
+                    handler.OnPointerClick(null);
                     return;
                 }
             }

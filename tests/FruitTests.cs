@@ -61,7 +61,7 @@ namespace Tests
         {
             Cfg.PathInfoFolder ??= Path.Combine(Path.GetTempPath(), "tests-" + Guid.NewGuid().ToString("N"));
             GlobalModelFields.LocalServerEnable = false;
-            Startup.IsInitializedAll = true;
+            Startup.IsLightInitialized = Startup.IsInitializedAll = true;
             GlobalModelFields.Internal.CurrentInternalData = new GameInternalData("fruitslot", "default", true);
             GlobalModelFields.Services.TokenService ??= new TokenService(ByteString.CopyFrom(Guid.NewGuid().ToByteArray()));
             GlobalModelFields.Services.MacAddressChecker ??= new MacAddressChecker();

@@ -26,7 +26,7 @@ namespace Tests
             World.Reset();
             Cfg.PathInfoFolder ??= Path.Combine(Path.GetTempPath(), "tests-" + Guid.NewGuid().ToString("N"));
             GlobalModelFields.LocalServerEnable = true;
-            Startup.IsInitializedAll = true;
+            Startup.IsLightInitialized = Startup.IsInitializedAll = true;
             GlobalModelFields.Internal.CurrentInternalData = new GameInternalData(module, slug, false);
             GlobalModelFields.Services.TokenService ??= new TokenService(ByteString.CopyFrom(Guid.NewGuid().ToByteArray()));
             if (GlobalModelFields.Services.GameClientService == null)

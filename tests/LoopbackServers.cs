@@ -176,6 +176,8 @@ namespace Tests
             org.ElvoMex.Core.Settings.Model = null;
             org.ElvoMex.Core.Settings.Fsm = null;
             org.ElvoMex.Core.Settings.GlobalModel = new org.ElvoMex.Core.Model.SimpleModel();
+            SolreTec.Startup.IsLightInitialized = false;
+            SolreTec.Startup.IsInitializedAll = false;
         }
     }
 }

@@ -194,7 +194,7 @@ namespace Tests
 
             GlobalModelFields.Services.GameClientService = Add<GameClientService>("--GameClientService");
             Cfg.PathInfoFolder = System.IO.Directory.CreateTempSubdirectory("tests-").FullName;
-            Startup.IsInitializedAll = true;
+            Startup.IsLightInitialized = Startup.IsInitializedAll = true;
             Scenes.Register();
             SceneManager.LoadScene("GAME_Rocket");
             EngineLoop.Step(0.02f);

@@ -1,7 +1,12 @@
+using System.Net;
+using System.Net.Sockets;
 using GameServer;
 using org.ElvoMex.Core;
 using org.ElvoMex.Tools;
 using Host;
+using SolreTec;
+using SolreTec.Common.Internal.Client;
+using SolreTec.Common.SystemSrc.CommonScenes.ScreenSettings;
 using SolreTec.Lobby;
 using UnityEngine;
 using UnityEngine.InputSystem;
@@ -16,7 +21,7 @@ namespace Tests
         // One start, as a process has it: the launcher, the lobby, a game and back, the lobby's
         // demo mode.
         [Fact]
-        public void LauncherShowsAPinUntilTheDeviceIsPairedThenTheLobbyOpensGamesTakesThemBackAndPlaysADemo()
+        public void LauncherShowsAPinUntilTheDeviceIsPairedThenTheLobbyOpensGamesTakesThemBackAndPlaysADemoThatAKeyPostpones()
         {
             StartToLobby();
 
@@ -40,12 +45,54 @@ namespace Tests
             Keyboard.Hold(Key.Q, 100);
             Assert.True(Until(() => SceneManager.GetActiveScene().name == "Lobby"));
 
-            // Left idle (here a second), the lobby shows its games one by one, then opens Rocket.
-            Scenes.Set(Object.FindObjectOfType<InactiveScrollLobbyChecker>(), "_firstWaitTime", 1d);
+            // Left idle (here two seconds), the lobby shows its games one by one, then opens Rocket;
+            // a key in the lobby postpones it.
+            Scenes.Set(Object.FindObjectOfType<InactiveScrollLobbyChecker>(), "_firstWaitTime", 2d);
             var scroller = Object.FindObjectOfType<LobbyDemoModeAutoScroller>();
             Scenes.Set(scroller, "_showGameTime", 0.2f);
             Scenes.Set(scroller, "_fullScrollTimes", 1);
+            for (var i = 0; i < 6; i++)
+            {
+                Keyboard.Press(Key.A);
+                Until(() => false, seconds: 0.5);
+            }
+            Assert.Equal("Lobby", SceneManager.GetActiveScene().name);
+            Assert.False(Settings.GlobalModel.GetBool("IsDemoMode"));
             Assert.True(Until(() => SceneManager.GetActiveScene().name == "GAME_Rocket"));
+            Assert.True(Settings.GlobalModel.GetBool("IsDemoMode"));
+        }
+
+        // The screen settings' buttons, as the pointer clicks them: the display settings open, a
+        // change is applied, Play goes on to the launcher; the -ip/-port flags are the TCP client's
+        // server.
+        [Fact]
+        public void ScreenSettingsButtonsApplyADisplayChangeAndPlayAndTheTcpFlagsReachTheTcpClient()
+        {
+            World.Reset();
+            var tcp = new TcpListener(IPAddress.Loopback, 0);
+            tcp.Start();
+            var port = ((IPEndPoint)tcp.LocalEndpoint).Port;
+            CommandLineArgs.SetArgs(new[] { "-ip", "127.0.0.1", "-port", port.ToString() });
+            // A first start: no settings saved, so the screen shows.
+            System.IO.File.Delete(ScreenSelectorSettings.PathToScreenFile);
+            Scenes.Register();
+            SceneManager.LoadScene("ScreenSelector");
+            Assert.True(Until(() => Settings.Fsm?.CurrentStateName == "Init"));
+
+            Host.Program.Click("DisplaySettings");
+            Assert.Equal("DisplaySettings", Settings.Fsm.CurrentStateName);
+            var secondDisplay = GlobalModelFields.Display.AppliedSecondDisplayEnabled;
+            Host.Program.Click("SecondDisplay");
+            Host.Program.Click("Apply");
+            Assert.Equal("Ready", Settings.Fsm.CurrentStateName);
+            Assert.Equal(!secondDisplay, GlobalModelFields.Display.AppliedSecondDisplayEnabled);
+            Host.Program.Click("Play");
+
+            Assert.True(Until(() => SceneManager.GetActiveScene().name == "LauncherPin", seconds: 5));
+            Assert.True(Until(() => Startup.IsInitializedAll));
+            GlobalModelFields.Services.GameClientService.CreateGameClient(false, Settings.Model, new ResponseHandler(Settings.Model), new MiddlewareConverter());
+            Assert.True(Until(tcp.Pending, seconds: 5));
+            tcp.Stop();
         }
 
         // The start as the host runs it, to the lobby; the launcher shows the PIN until it is paired.

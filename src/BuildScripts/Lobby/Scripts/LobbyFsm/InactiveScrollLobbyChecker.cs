@@ -1,3 +1,4 @@
+using org.ElvoMex.Core;
 using static org.ElvoMex.Core.Settings;
 using org.ElvoMex.Tools;
 
@@ -18,16 +19,16 @@ namespace SolreTec.Lobby {
         }
 
         private void StartThis() {
-            Model.EventManager.Bind(Constants.OnChanged("CarouselLobbyVisible"), OnCarouselLobbyVisibleChanged);
+            Settings.Model.EventManager.Bind(Constants.OnChanged("CarouselLobbyVisible"), OnCarouselLobbyVisibleChanged);
         }
 
         private void DestroyThis() {
-            Model.EventManager.UnBind(Constants.OnChanged("CarouselLobbyVisible"), OnCarouselLobbyVisibleChanged);
+            Settings.Model.EventManager.UnBind(Constants.OnChanged("CarouselLobbyVisible"), OnCarouselLobbyVisibleChanged);
         }
 
         protected override void OnInactiveCallback() {
             _wasCheckComplited = true;
-            Model.EventManager.Invoke("OnLobbyCarouselStartAutoScroll");
+            Settings.Model.EventManager.Invoke("OnLobbyCarouselStartAutoScroll");
         }
 
         protected override void OnPlayerInputChanged() {

@@ -133,6 +133,7 @@ namespace SolreTec
             Cfg.AvailableConnectionsWeb[Cfg.CurrentUrlType][0].Address = string.IsNullOrEmpty(baseUrl) ? "http://localhost:8076/" : baseUrl;
 
             SetGameClientConfig();
+            SetDebugInternalSettings();
 
             if (GlobalModelFields.Services.InitTextService == null)
             {
@@ -216,6 +217,8 @@ namespace SolreTec
         
         private void SetDebugInternalSettings()
         {
+            if (_setDebugInternalData)
+                GlobalModelFields.Internal.CurrentInternalData = _internalDataDebug;
         }
         
         private void CheckAndEnableTestMode()
