@@ -6,6 +6,7 @@ using Host;
 using Google.Protobuf;
 using org.ElvoMex.Core;
 using org.ElvoMex.Core.FiniteStateMachine;
+using org.ElvoMex.Core.Games.Common;
 using org.ElvoMex.Tools;
 using org.ElvoMex.Tools.Internal;
 using SolreTec;
@@ -138,6 +139,20 @@ namespace Tests
             Assert.Equal(108, PilotBet.Kf);
             Assert.Equal(Bet * 108 / 100, PilotBet.Win);
             Assert.Equal(StartCredits - Bet + PilotBet.Win, _devices.Credits(_token, 1));
+        }
+
+        [Fact]
+        public void OtherDevicesBetsReachTheBotsWithTheirDeviceNames()
+        {
+            const string other = "0THER0DEVICE";
+            _devices.Pair(other);
+            StartGame(web: false);
+            Assert.True(Until(() => InBetPhase(), seconds: 15));
+
+            Assert.Equal(RocketError.None, _rocket.PlaceBet(other, 2, 500, 0, out _));
+
+            var name = $"Device 0THER0-{_devices.IdOf(other)}#2";
+            Assert.True(Until(() => Settings.Model.Get<List<RoundBetInfo>>("Bots")?.Any(b => b.Name == name && b.Bet == 500) == true));
         }
 
         [Fact]

@@ -15,6 +15,7 @@ namespace GameServer
         private readonly Dictionary<string, string> _pins = new Dictionary<string, string>();
         private readonly HashSet<string> _paired = new HashSet<string>();
         private readonly Dictionary<(string, uint), long> _credits = new Dictionary<(string, uint), long>();
+        private readonly Dictionary<ulong, string> _ids = new Dictionary<ulong, string>();
 
         public void Pair(string token)
         {
@@ -90,8 +91,40 @@ namespace GameServer
             }
         }
 
+        // The device id that other devices know this one by (in the Rocket round's bets), from the token.
+        public ulong IdOf(string token)
+        {
+            lock (_lock)
+            {
+                var id = (ulong)Hash(token);
+                _ids[id] = token;
+                return id;
+            }
+        }
+
+        // The name of a device known by its id, from its token; null for an id no device has.
+        public string NameOf(ulong id)
+        {
+            lock (_lock)
+            {
+                return _ids.TryGetValue(id, out var token) ? $"Device {token.Substring(0, Math.Min(6, token.Length))}" : null;
+            }
+        }
+
         // Six digits from the token, so a device keeps its PIN across restarts; the next free one on a clash.
         private string NewPin(string token)
+        {
+            var pin = Hash(token) % 900000 + 100000;
+            while (_pins.ContainsValue(pin.ToString()))
+            {
+                pin = pin == 999999 ? 100000 : pin + 1;
+            }
+
+            return pin.ToString();
+        }
+
+        // FNV-1a of the token.
+        private static uint Hash(string token)
         {
             uint hash = 2166136261;
             foreach (var b in Encoding.UTF8.GetBytes(token))
@@ -99,13 +132,7 @@ namespace GameServer
                 hash = (hash ^ b) * 16777619;
             }
 
-            var pin = hash % 900000 + 100000;
-            while (_pins.ContainsValue(pin.ToString()))
-            {
-                pin = pin == 999999 ? 100000 : pin + 1;
-            }
-
-            return pin.ToString();
+            return hash;
         }
     }
 }

@@ -47,6 +47,9 @@ namespace GameServer
         public long Kf { get; set; }
         public long Win { get; set; }
         public RocketBetStatus Status { get; set; }
+        // Unix milliseconds of the bet and of its win, 0 until then.
+        public long CreatedAt { get; set; }
+        public long WinAt { get; set; }
 
         public RocketBet Copy() => (RocketBet)MemberwiseClone();
     }
@@ -150,6 +153,15 @@ namespace GameServer
             }
         }
 
+        // The bets of the current round whose device is not this one.
+        public List<RocketBet> BetsOfOthers(string token)
+        {
+            lock (_lock)
+            {
+                return _bets.Where(b => b.Token != token).Select(b => b.Copy()).ToList();
+            }
+        }
+
         public RocketError PlaceBet(string token, uint place, long amount, long autoKf, out RocketBet bet)
         {
             bet = null;
@@ -183,7 +195,8 @@ namespace GameServer
                     Round = _round,
                     Amount = amount,
                     AutoKf = autoKf > 100 ? autoKf : 0,
-                    Status = RocketBetStatus.Accept
+                    Status = RocketBetStatus.Accept,
+                    CreatedAt = Now()
                 };
                 _bets.Add(placed);
                 bet = placed.Copy();
@@ -338,6 +351,7 @@ namespace GameServer
             bet.Kf = kf;
             bet.Win = bet.Amount * kf / 100;
             bet.Status = RocketBetStatus.Win;
+            bet.WinAt = Now();
             _devices.AddCredits(bet.Token, bet.Place, bet.Win);
         }
     }

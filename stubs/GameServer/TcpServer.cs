@@ -147,6 +147,11 @@ namespace GameServer
                 response.Ping = new PPing { Time = request.Ping.Time };
             }
 
+            if (request.DeviceNames != null)
+            {
+                response.DeviceNames = AnswerDeviceNames(request.DeviceNames);
+            }
+
             if (pin == null && response.Balances.Count == 0)
             {
                 var placeCount = request.PlayersCount?.PlayerCount > 0 ? request.PlayersCount.PlayerCount : DefaultPlaceCount;
@@ -200,6 +205,7 @@ namespace GameServer
 
             response.State = ToPilotState(_rocket.State);
             response.CurrentBets = ToPilotBets(token);
+            response.Bots.AddRange(ToPilotBots(token));
             if (request.HistoryInfo)
             {
                 response.History.AddRange(_rocket.History);
@@ -245,7 +251,7 @@ namespace GameServer
                     connection.Send(new PClientResponse
                     {
                         Status = PStatus.Ok,
-                        Pilot = new PPilotGameResponse { Status = PPilotStatus.Ok, State = state, CurrentBets = ToPilotBets(connection.Token) }
+                        Pilot = new PPilotGameResponse { Status = PPilotStatus.Ok, State = state, CurrentBets = ToPilotBets(connection.Token), Bots = { ToPilotBots(connection.Token) } }
                     });
                 }
                 catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is InvalidOperationException)
@@ -260,6 +266,41 @@ namespace GameServer
             var bets = new PPilotCurrentBets();
             bets.Bets.AddRange(_rocket.BetsOf(token).Select(ToPilotBet));
             return bets;
+        }
+
+        // The round's bets of the other devices, each by its device id; their names come by AnswerDeviceNames.
+        private IEnumerable<PPilotBot> ToPilotBots(string token)
+        {
+            return _rocket.BetsOfOthers(token).Select(bet => new PPilotBot
+            {
+                Id = _devices.IdOf(bet.Token),
+                Place = bet.Place,
+                Bet = (ulong)bet.Amount,
+                Win = (ulong)bet.Win,
+                Kf = (ulong)bet.Kf,
+                Round = bet.Round,
+                CreatedAt = bet.CreatedAt,
+                WinAt = bet.WinAt,
+                IsPlayer = true,
+                ClientId = PClient.Pilot
+            }).ToList();
+        }
+
+        // A name per asked device id that the server knows; an unknown id gets none.
+        private PDeviceNames AnswerDeviceNames(PDeviceNames request)
+        {
+            var names = new PDeviceNames();
+            foreach (var device in request.DeviceIds)
+            {
+                var name = _devices.NameOf(device.DeviceId);
+                Console.WriteLine($"device names: {device.ClientId} {device.DeviceId} -> {name ?? "(unknown)"}");
+                if (name != null)
+                {
+                    names.DeviceIds.Add(new PDeviceId { ClientId = device.ClientId, DeviceId = device.DeviceId, Name = name });
+                }
+            }
+
+            return names;
         }
 
         private static PPilotState ToPilotState(RocketState state)

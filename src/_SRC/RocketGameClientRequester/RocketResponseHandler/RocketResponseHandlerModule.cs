@@ -5,6 +5,7 @@ using org.ElvoMex.Core.Model;
 using org.ElvoMex.Tools;
 using SolreTec.Common.Internal.Client;
 using SolreTec.Common.Internal.Middleware;
+using SolreTec.Common.Tools.CacheDeviceNames;
 using SolreTec.RocketGame.RocketInternal;
 using ZalmeNo.Internal.Proto.Stellar;
 
@@ -30,6 +31,10 @@ namespace SolreTec.RocketGame._SRC.RocketInternal
                 HandleState(res.ResponseRocket.GameState, res.Trx == null || res.Trx.IsEmpty);
                 HandleCurrentBets(res.ResponseRocket.CurrentBets, res.ResponseRocket.GameState, res.IsExpired);
                 HandleHistory(res.ResponseRocket.History);
+                if (res.ResponseRocket.RoundBets != null)
+                {
+                    Model.Set("Bots", res.ResponseRocket.RoundBets.Select(b => b.BotToRocketBetInfo(Model.Get<DeviceNamesCache>("DeviceNamesCache").GetName(b.ClientId, b.DeviceId))).ToList());
+                }
             }
         }
 
