@@ -58,9 +58,9 @@ namespace SolreTec.SingleGameCommon.Players
                 _players.Add(process);
             }
 
+            Settings.Model.Set("PlayersCount", _players.Count);
             if (GlobalModelFields.PlayersCount != _players.Count)
             {
-                Settings.Model.Set("PlayersCount", _players.Count);
                 GlobalModelFields.PlayersCount = _players.Count;
             }
 
