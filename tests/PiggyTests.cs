@@ -22,6 +22,7 @@ using SolreTec.Piggy.Players;
 using SolreTec.Piggy.Test;
 using UnityEngine;
 using UnityEngine.InputSystem;
+using UnityEngine.SceneManagement;
 using Xunit;
 using ZalmeNo.Internal.Proto.Stellar;
 using Object = UnityEngine.Object;
@@ -67,33 +68,48 @@ namespace Tests
         {
         }
 
+        // In the game scene as the host builds it, players 1 and 2 hitting together: a lost hit
+        // hammers for nothing and costs its bet; each won hit hammers for its win and is taken, the
+        // place's balance rising by the win less the bet, the second win too.
         [Fact]
         public void HitWinsOrLosesAsTheServerAnswersAndTheBalanceFollows()
         {
-            StartGame(1, 10);
-            var hammer = new List<long>();
-            Settings.Model.EventManager.Bind<long>("OnP1HammerHit", hammer.Add);
+            Scenes.Register();
+            SceneManager.LoadScene("GAME_Piggy");
+            EngineLoop.Step(0.02f);
+            var server = Object.FindObjectOfType<LocalWebServerPiggy>();
+            var accounts = Scenes.Get<LocalBalances>(server, "Balances");
+            Root("Devices").AddComponent<KeyboardDeviceManager>();
+            GlobalModelFields.DeviceInputAvailable = true;
+            var players = new[] { 1, 2 };
+            Assert.True(LoopbackServers.Until(() => players.All(i => PlayerFsm(i)?.CurrentStateName == "Play"), frame: 0.05f));
+            var hammers = players.ToDictionary(i => i, i => new List<long>());
+            foreach (var i in players)
+                Settings.Model.EventManager.Bind<long>($"OnP{i}HammerHit", hammers[i].Add);
             var bet = Settings.Model.GetInt("P1Bet");
-            var start = ServerBalance(1);
+            var balances = players.ToDictionary(i => i, i => (long)accounts.Balances.LoadData((uint)i).Value);
 
-            SetChance(0);
-            var lose = Hit(1);
-            Assert.Null(lose.PiggyResponse.Place);
-            Assert.Equal(start - (ulong)bet, ServerBalance(1));
-            Assert.True(LoopbackServers.Until(() => Settings.Model.GetLong("P1BalanceReal") == (long)start - bet));
-            Assert.Empty(hammer);
-
-            SetChance(100);
-            var win = Hit(1);
-            var place = win.PiggyResponse.Place;
-            Assert.Equal(bet, place.Bet);
-            Assert.Contains(place.Win, new long[] { bet, bet * 2, bet * 4 });
-            Assert.Equal(new[] { place.Win }, hammer);
-            Assert.Equal(place.Win, Settings.Model.Get<MwPiggyBetPlace>("P1PiggyBet").Win);
-            // The local server keeps a win open until the bank is taken: the balance stays as the server has it.
-            Assert.Equal(start - (ulong)bet, ServerBalance(1));
-            Assert.Equal((long)ServerBalance(1), Settings.Model.GetLong("P1BalanceReal"));
-            Assert.Equal("Play", PlayerFsm(1).CurrentStateName);
+            for (var hit = 1; hit <= 3; hit++)
+            {
+                var won = hit > 1;
+                Scenes.Set(server, "_betChanse", won ? 100 : 0);
+                Thread.Sleep(200);
+                Keyboard.Press(HitKeys[0]);
+                Keyboard.Press(HitKeys[1]);
+                Assert.True(LoopbackServers.Until(() => players.All(i => hammers[i].Count == hit && PlayerFsm(i).CurrentStateName == "Play")));
+                foreach (var i in players)
+                {
+                    var place = Settings.Model.Get<MwPiggyBetPlace>($"P{i}PiggyBet");
+                    Assert.Equal((i, (long)bet, place.Win), (place.Place, place.Bet, place.TotalWin));
+                    Assert.Contains(place.Win, won ? new long[] { bet, bet * 2, bet * 4 } : new long[] { 0 });
+                    Assert.Equal(place.Win, hammers[i].Last());
+                    balances[i] += place.Win - bet;
+                    Assert.Equal(balances[i], (long)accounts.Balances.LoadData((uint)i).Value);
+                    Assert.True(LoopbackServers.Until(() => Settings.Model.GetLong($"P{i}BalanceReal") == balances[i]));
+                }
+                // The server holds no hit open.
+                Assert.Empty(Scenes.Get<Dictionary<uint, PPiggyPlaceResponse>>(server, "_activeBets"));
+            }
         }
 
         [Fact]

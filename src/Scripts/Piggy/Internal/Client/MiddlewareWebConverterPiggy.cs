@@ -7,8 +7,9 @@ using ZalmeNo.Internal.Proto.Stellar;
 
 namespace SolreTec.Piggy.Internal
 {
-    // Piggy over web: a hit is "hit", the take of the bank share "take_bank_break", anything else
-    // "init"; the answer's place goes to the bet, the module state's phase to the game state.
+    // Piggy over web: a hit is "hit", the take of a won hit "take", the take of the bank share
+    // "take_bank_break", anything else "init"; the answer's place goes to the bet (a hit answered
+    // with no place is lost), the module state's phase to the game state.
     public class MiddlewareWebConverterPiggy : MiddlewareWebConverter
     {
         public override PWebModuleRequest ToRequest(MwRequest request)
@@ -22,6 +23,11 @@ namespace SolreTec.Piggy.Internal
                     res.Place = (uint)request.RequestPiggy.HitBet.Place;
                     res.Bet = (ulong)request.RequestPiggy.HitBet.Bet;
                     res.Method = "hit";
+                }
+                else if (request.RequestPiggy.TakeBet != null)
+                {
+                    res.Place = (uint)request.RequestPiggy.TakeBet.Place;
+                    res.Method = "take";
                 }
                 else if (request.RequestPiggy.TakeBankBreak != null)
                 {
@@ -42,13 +48,27 @@ namespace SolreTec.Piggy.Internal
             MwResponse res = base.ToResponse(response);
 
             res.Status = ConvertResponseStatus((int)response.Code, response.Error);
+            bool hit = request?.Method == "hit" && res.Status == MwResponseGameStatus.Ok;
+            PPiggyPlaceResponse place = response.PiggyResponse?.Place;
             res.ResponsePiggy = new MwPiggyResponse
             {
                 GameState = ConvertState(response.PiggyModuleState, response.ServerTime),
                 GameSettings = ConvertSettings(response.PiggyResponse?.Init),
-                Places = response.PiggyResponse?.Init?.Places.Select(ConvertPlace).ToArray(),
-                Bet = ConvertPlace(response.PiggyResponse?.Place)
+                // A hit answered with no place is lost: the server took the bet of the request's place.
+                Bet = ConvertPlace(place ?? (hit
+                    ? new PPiggyPlaceResponse { Place = request.Place, Bet = (long)request.Bet }
+                    : null))
             };
+
+            // A hit answered with a place is won; the server keeps the win open until the place takes it.
+            if (hit && place != null)
+            {
+                res.ResponsePiggy.Bet.Status = MwPiggyBetStatus.NeedTake;
+            }
+
+            // The places are those of init, else the one answered for (an open hit while it is open).
+            res.ResponsePiggy.Places = response.PiggyResponse?.Init?.Places.Select(ConvertPlace).ToArray()
+                ?? (res.ResponsePiggy.Bet != null ? new[] { res.ResponsePiggy.Bet } : null);
 
             // The share of the broken bank that the place took is the game's reward.
             if (request?.Method == "take_bank_break" && res.ResponsePiggy.Bet != null)
@@ -151,7 +171,8 @@ namespace SolreTec.Piggy.Internal
                 Win = place.Win,
                 BonusWin = place.BonusWin,
                 BonusMultiplier = place.BonusMultiplier,
-                TotalWin = place.TotalWin,
+                // A place with no total (the local server gives none) wins its win and bonus.
+                TotalWin = place.TotalWin > 0 ? place.TotalWin : place.Win + place.BonusWin,
                 Event = place.Event,
                 EnergyPercent = (int)place.EnergyPercent,
                 StarsCountPerBet = place.StarsCountPerBet.ToDictionary(s => (int)s.Key, s => (int)s.Value)

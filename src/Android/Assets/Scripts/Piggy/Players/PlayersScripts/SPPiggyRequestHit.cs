@@ -61,6 +61,7 @@ namespace SolreTec.Piggy.Players
                         Bet = bet
                     }
                 }, GetBalanceRequest())
+                .SelectMany(res => TryFindPlayerBet(out var won) ? TakeBet(won) : Observable.Return(res))
                 .Subscribe(
                     (res) =>
                     {
@@ -119,6 +120,15 @@ namespace SolreTec.Piggy.Players
                         }
                     }
                 );
+        }
+
+        // A won hit stays open on the server until it is taken; the take's answer is the paid hit.
+        private IObservable<MwResponse> TakeBet(MwPiggyBetPlace bet)
+        {
+            DateTime timeStart = DateTime.Now;
+            return Client
+                .Request(new MwPiggyRequest { TakeBet = bet }, GetBalanceRequest())
+                .Do(_ => Model.Get<PingHandler>("TakeBetPingHandler").AddPing(DateTime.Now - timeStart));
         }
 
         private void ApplyBet(MwPiggyBetPlace bet, ByteString trx)

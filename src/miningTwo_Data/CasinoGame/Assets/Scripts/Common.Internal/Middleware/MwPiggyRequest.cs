@@ -13,6 +13,9 @@ namespace SolreTec.Common.Internal.Middleware
 
         public MwPiggyBetPlace HitBet { get; set; }
 
+        // The place whose won hit, still open on the server, is taken (SPPiggyRequestHit).
+        public MwPiggyBetPlace TakeBet { get; set; }
+
         // The place whose share of the broken bank is taken (SPPiggyRequestTakeBankBreak).
         public MwPiggyBetPlace TakeBankBreak { get; set; }
 
