@@ -173,7 +173,7 @@ namespace Tests
                 if (root != null && root.parent == null)
                     UnityEngine.Object.DestroyImmediate(root.gameObject);
             }
-            org.ElvoMex.Core.Settings.Model = null;
+            org.ElvoMex.Core.Settings.Model = new org.ElvoMex.Core.Model.SimpleModel();
             org.ElvoMex.Core.Settings.Fsm = null;
             org.ElvoMex.Core.Settings.GlobalModel = new org.ElvoMex.Core.Model.SimpleModel();
             SolreTec.Startup.IsLightInitialized = false;
