@@ -16,10 +16,13 @@ using Object = UnityEngine.Object;
 namespace Tests
 {
     // The load-test scene's main with one bot device playing Rocket on the web protocol against the
-    // game-server stand-in; its result files count the rounds played.
+    // game-server stand-in, and one whose token isn't paired; its result files count the rounds
+    // played and name the device that isn't registered.
     public class BotTests : IDisposable
     {
         private static readonly byte[] Key = { 0x42, 0x4f, 0x54, 0x01, 0x02, 0x03, 0x04, 0x05 };
+
+        private const string Unpaired = "0BB0BB0BB0BB0BB0";
 
         private readonly string _token = Convert.ToHexString(Key);
         private readonly Devices _devices = new Devices();
@@ -40,15 +43,15 @@ namespace Tests
         }
 
         [Fact]
-        public void BotPlaysRocketRoundsOnTheWebAndItsStatsCountThem()
+        public void BotPlaysRocketRoundsOnTheWebAndItsStatsCountThemAndAnUnpairedOneIsReported()
         {
             TestCfg.Path = Directory.CreateTempSubdirectory("bots-").FullName;
             Directory.CreateDirectory(Path.Combine(TestCfg.Path, "devices"));
-            File.WriteAllLines(Path.Combine(TestCfg.Path, "devices", "tokens.txt"), new[] { _token });
+            File.WriteAllLines(Path.Combine(TestCfg.Path, "devices", "tokens.txt"), new[] { _token, Unpaired });
             TestCfg.Settings = new TestSettings
             {
                 RandomToken = false,
-                MaxDevices = 1,
+                MaxDevices = 2,
                 TimeDelayInitBots = 0.1f,
                 BetRate = 100,
                 MaxWaitBet = 0.5f,
@@ -67,6 +70,8 @@ namespace Tests
             Assert.True(LoopbackServers.Until(() => Stat("PlaceBetSuccess") >= 2 && Stat("TakeBetSuccess") >= 1, seconds: 40, frame: 0.02f));
             // The stand-in settled the bot's bets and wins on its account.
             Assert.NotEqual(100000, _devices.Credits(_token, 1));
+            // The server answered the unpaired one with a PIN.
+            Assert.Contains(Unpaired, File.ReadAllText(Path.Combine(TestCfg.PathResult, "not_register.txt")));
         }
 
         // A counter in the newest report of the run (written every 3 s).

@@ -27,7 +27,7 @@ namespace SolreTec.TestBots
         public override IObservable<MwResponse> Request(MwRequest req, ByteString trx = null, bool ignoreErrors = false)
         {
             req.InternalData ??= new GameInternalData(Settings.GlobalModel.GetString("GameModule"), "default");
-            return System.Reactive.Linq.Observable.Do(base.Request(req, trx, ignoreErrors), _ => { }, CheckNotRegister);
+            return System.Reactive.Linq.Observable.Do(base.Request(req, trx, ignoreErrors), res => IsNotRegister |= !string.IsNullOrEmpty(res.Pin), CheckNotRegister);
         }
 
         private void CheckNotRegister(Exception e)
