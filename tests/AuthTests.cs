@@ -1,58 +1,63 @@
 using System;
 using System.Collections.Generic;
 using GameServer;
+using Host;
+using org.ElvoMex.Tools;
 using SolreTec.Common.Auth;
 using SolreTec.Common.SystemSrc;
+using SolreTec.Common.Tests;
+using TMPro;
 using UniRx;
+using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
+using Object = UnityEngine.Object;
 
 namespace Tests
 {
     // The auth service (phone OTP) against the game-server stand-in's sign-in on 127.0.0.1.
-    public class AuthTests
+    public class AuthTests : IDisposable
     {
-        private const string Phone = "+254 712 345 678";
+        private readonly int _port = LoopbackServers.FreePort();
+        private readonly WebServer _server;
 
-        [Fact]
-        public void SendOtpGivesTheOtpOfThePhone()
+        public AuthTests()
         {
-            WithAuth(auth =>
-            {
-                var sent = Await(auth.SendOTP(Phone));
-
-                Assert.True(sent.success);
-                Assert.Matches("^[0-9]{5}$", sent.debug);
-            });
+            _server = new WebServer(new Devices(), _port);
+            _server.StartAsync().Wait();
         }
 
+        // The auth service's test screen, as the host starts it, its buttons pressed: the sent OTP
+        // fills its field, a wrong one is refused, the sent one logs in, a new one registers.
         [Fact]
-        public void LoginWithTheSentOtpReturnsAToken()
+        public void TestScreenSendsTheOtpLogsInWithItOnlyAndRegisters()
         {
-            WithAuth(auth =>
-            {
-                var otp = Await(auth.SendOTP(Phone)).debug;
-                var wrong = otp == "00000" ? "11111" : "00000";
-                Assert.Throws<Exception>(() => Await(auth.LoginWithOTP(Phone, wrong)));
+            World.Reset();
+            // As the host does with -base_url: the page's address, from which the screen takes its server.
+            CommandLineArgs.SetArgs(new[] { "-base_url", $"http://127.0.0.1:{_port}/" });
+            Application.SetAbsoluteUrl($"http://127.0.0.1:{_port}/");
+            Scenes.Register();
+            SceneManager.LoadScene("AuthServiceTest");
+            EngineLoop.Step(0.02f);
+            var screen = Object.FindObjectOfType<AuthServiceTest>();
+            var otp = Scenes.Get<TMP_InputField>(screen, "otpInput");
+            var status = Scenes.Get<TMP_Text>(screen, "statusText");
+            Assert.True(Until(() => status.text == "Status: Services configured"));
 
-                var login = Await(auth.LoginWithOTP(Phone, otp));
+            Host.Program.Click("sendOtpButton");
+            Assert.True(Until(() => status.text == "Status: OTP sent successfully"));
+            var sent = otp.text;
+            otp.text = sent == "00000" ? "11111" : "00000";
+            Host.Program.Click("loginButton");
+            Assert.True(Until(() => status.text.StartsWith("Status: Login failed")));
+            otp.text = sent;
+            Host.Program.Click("loginButton");
+            Assert.True(Until(() => status.text == "Status: Login successful"));
 
-                Assert.True(login.success);
-                Assert.False(string.IsNullOrEmpty(login.token));
-            });
-        }
-
-        [Fact]
-        public void RegisterWithTheSentOtpReturnsAToken()
-        {
-            WithAuth(auth =>
-            {
-                var otp = Await(auth.SendOTP(Phone)).debug;
-
-                var registered = Await(auth.RegisterWithOTP(Phone, otp));
-
-                Assert.True(registered.success);
-                Assert.False(string.IsNullOrEmpty(registered.token));
-            });
+            Host.Program.Click("sendOtpButton");
+            Assert.True(Until(() => status.text == "Status: OTP sent successfully"));
+            Host.Program.Click("registerButton");
+            Assert.True(Until(() => status.text == "Status: Registration successful"));
         }
 
         [Fact]
@@ -68,39 +73,11 @@ namespace Tests
             Assert.IsType<ArgumentException>(error);
         }
 
-        private static void WithAuth(Action<AuthService> test)
-        {
-            World.Reset();
-            var port = LoopbackServers.FreePort();
-            var server = new WebServer(new Devices(), port);
-            server.StartAsync().Wait();
-            try
-            {
-                var auth = new AuthService();
-                var headers = new Dictionary<string, string> { { "Content-Type", "application/json" } };
-                auth.Configure(new RestApiService($"http://127.0.0.1:{port}", headers), 10f, true);
-                test(auth);
-            }
-            finally
-            {
-                server.StopAsync().Wait();
-            }
-        }
+        private static bool Until(Func<bool> condition) => LoopbackServers.Until(condition, seconds: 15);
 
-        // Steps the frame loop until the answer (returned) or the error (thrown).
-        private static T Await<T>(IObservable<T> source)
+        public void Dispose()
         {
-            var done = false;
-            var value = default(T);
-            Exception error = null;
-            source.Subscribe(v => { value = v; done = true; }, e => { error = e; done = true; });
-            Assert.True(LoopbackServers.Until(() => done, seconds: 15));
-            if (error != null)
-            {
-                throw error;
-            }
-
-            return value;
+            _server.StopAsync().Wait();
         }
     }
 }

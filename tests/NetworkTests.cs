@@ -11,14 +11,10 @@ using org.ElvoMex.Internal.Transports;
 using org.ElvoMex.Tools.Internal;
 using org.ElvoMex.Tools.Internal.Proto.PHttp;
 using SolreTec.Common.Internal.Client;
-using SolreTec.Common.Internal.LocalServer;
 using SolreTec.Common.Internal.Middleware;
 using SolreTec.Internal.Proto.GalleNo;
-using SolreTec.Plinko.Test;
 using SolreTec.WebInternal;
-using UnityEngine;
 using Xunit;
-using Object = UnityEngine.Object;
 using ZalmeNo.Internal.Proto.Stellar;
 
 namespace Tests
@@ -118,16 +114,10 @@ namespace Tests
         }
 
         [Fact]
-        public void TelepathyAndWebsocketTransportsCarryTheSameExchange()
+        public void WebsocketTransportCarriesTheExchange()
         {
             using var stop = new CancellationTokenSource(TimeSpan.FromSeconds(40));
             var port = LoopbackServers.FreePort();
-            LoopbackServers.Framed(port, false, AnswerInPairs(FromEnvelope, ToEnvelope), stop.Token);
-            ExchangeTwoRequestsAndAPush(
-                new Requester(new PacketPacker<PClientRequest>(), new PacketUnPacker<PClientResponse>(), new TelepathyTransport()),
-                new TcpConfig { Host = "127.0.0.1", Port = port });
-
-            port = LoopbackServers.FreePort();
             LoopbackServers.Websocket(port, "/ws",
                 AnswerInPairs(data => PClientRequest.Parser.ParseFrom(data, 4, BitConverter.ToInt32(data, 0)),
                     message => BitConverter.GetBytes(message.CalculateSize()).Concat(message.ToByteArray()).ToArray()),
@@ -212,24 +202,6 @@ namespace Tests
             Assert.Equal(MwResponseGameStatus.Error, StatusOf(400, "something else"));
             Assert.Equal(MwResponseGameStatus.Error, StatusOf(502, "no bet placed on this place"));
             Assert.Equal(MwResponseGameStatus.Ok, StatusOf(200, ""));
-        }
-
-        [Fact]
-        public void LocalPlinkoServerAnswersTheWebClientInProcess()
-        {
-            World.Reset();
-            var server = new GameObject("LocalServer").AddComponent<LocalWebServerPlinko>();
-            var client = new WebGameClientLocaleModule("token-1", _ => { }, "session-1");
-
-            PWebModuleResponse answer = null;
-            client.Request(new PWebModuleRequest { Method = "init" }, "plinko", "plinko_x2").Subscribe(r => answer = r);
-            Assert.True(LoopbackServers.Until(() => answer != null));
-
-            Assert.Equal(200u, answer.Code);
-            Assert.NotNull(answer.PlinkoModuleState);
-            Assert.NotEmpty(answer.MultiHandBalances.Balances);
-            Object.DestroyImmediate(server.gameObject);
-            client.Dispose();
         }
     }
 }

@@ -19,6 +19,7 @@ using SolreTec.Common.RocketGameWL._SRC;
 using SolreTec.Lobby;
 using SolreTec.RocketGame.AutoSettings;
 using SolreTec.RocketGame.RocketInternal;
+using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -28,15 +29,18 @@ using Object = UnityEngine.Object;
 namespace Tests
 {
     // Rocket rounds played by RocketGameMain's FSM and a player's FSM against the game-server
-    // stand-in, over TCP (as from the lobby) and web (as a direct start).
+    // stand-in, over TCP (as from the lobby) and web (as the web build starts: the debug scene and
+    // its Apply button).
     public class RocketTests : IDisposable
     {
         private const long StartCredits = 100000;
         // Every round crashes at 1.30 (some 3.5 s into the flight).
         private const long CrashKf = 130;
         private static readonly byte[] Key = { 0x52, 0x4f, 0x43, 0x4b, 0x45, 0x54, 0x01, 0x02 };
+        // The token of the debug billing that ships (StreamingAssets/DebugBillings/demobill.txt).
+        private const string DebugToken = "00112233445566778899AABBCCDDEEFF";
 
-        private readonly string _token = Convert.ToHexString(Key);
+        private string _token = Convert.ToHexString(Key);
         private readonly Devices _devices = new Devices();
         private readonly GameServer.RocketGame _rocket;
         private readonly List<GameObject> _objects = new List<GameObject>();
@@ -49,7 +53,7 @@ namespace Tests
             _rocket = new GameServer.RocketGame(_devices, betMs: 2500, crashMs: 300, nextCrash: () => CrashKf);
         }
 
-        private FSM Player => Settings.Model.Get<FSM>("P1PlayerFsm");
+        private FSM Player => Settings.Model?.Get<FSM>("P1PlayerFsm");
 
         private string PlayerState => Player?.CurrentStateName;
 
@@ -58,23 +62,13 @@ namespace Tests
         private MwBet PilotBet => Settings.Model.Get<MwBet>("P1PilotBet");
 
         [Fact]
-        public void BetInTheBetPhaseIsAcceptedAndTheBalanceFalls()
-        {
-            StartGame(web: false);
-
-            PressInNextBetPhase();
-
-            Assert.True(Until(() => PlayerState == "Bet"));
-            Assert.Equal(StartCredits - Bet, _devices.Credits(_token, 1));
-            Assert.True(Until(() => Settings.Model.GetLong("P1BalanceReal") == StartCredits - Bet));
-        }
-
-        [Fact]
         public void BetCancelledBeforeTheRoundGivesTheBetBack()
         {
             StartGame(web: false);
             PressInNextBetPhase();
             Assert.True(Until(() => PlayerState == "Bet"));
+            Assert.Equal(StartCredits - Bet, _devices.Credits(_token, 1));
+            Assert.True(Until(() => Settings.Model.GetLong("P1BalanceReal") == StartCredits - Bet));
 
             Press();
 
@@ -176,45 +170,45 @@ namespace Tests
         }
 
         // The game scene as the host builds it: the main, the state updater and the player list of
-        // the TCP build (a player per device) or of the web build (one player to start).
+        // the TCP build (a player per device) or of the web build (one player to start), which the
+        // debug scene's Apply opens with the debug billing's token, paired here.
         private void StartGame(bool web)
         {
+            World.Reset();
             var port = LoopbackServers.FreePort();
             if (web)
             {
                 _web = new WebServer(_devices, port, _rocket);
                 _web.StartAsync().Wait();
-                var url = $"http://127.0.0.1:{port}/";
-                Cfg.AvailableConnectionsWeb[Cfg.CurrentUrlType] = new List<ServerDataConnection> { new ServerDataConnection(url, url, 0) };
+                _token = DebugToken;
+                _devices.Pair(_token);
+                CommandLineArgs.SetArgs(new[] { "-base_url", $"http://127.0.0.1:{port}/" });
+                Scenes.Register();
+                SceneManager.LoadScene("DebugData");
+                EngineLoop.Step(0.02f);
+                // Apply once the billing's rows fill the tokens' list.
+                Assert.True(Until(() => Object.FindObjectsOfType<TMP_Dropdown>().Any(d => d.name == "_tokensDropdown" && d.options.Any(o => o.text.StartsWith(DebugToken)))));
+                Host.Program.Click("_applyButton");
             }
             else
             {
                 _tcp = new TcpServer(_devices, _rocket, port);
                 _tcp.Start();
                 Cfg.AvailableConnectionsOld[Cfg.CurrentUrlType] = new List<ServerDataConnection> { new ServerDataConnection("127.0.0.1", "127.0.0.1", port) };
-            }
-
-            GlobalModelFields.Internal.CurrentInternalData = new GameInternalData("crash", "default", !web);
-            GlobalModelFields.Services.TokenService = new TokenService(ByteString.CopyFrom(Key));
-            GlobalModelFields.Services.MacAddressChecker = new MacAddressChecker();
-            if (GlobalModelFields.Services.GamesService == null)
-            {
+                GlobalModelFields.Internal.CurrentInternalData = new GameInternalData("crash", "default", true);
+                GlobalModelFields.Services.TokenService = new TokenService(ByteString.CopyFrom(Key));
+                GlobalModelFields.Services.MacAddressChecker = new MacAddressChecker();
                 GlobalModelFields.Services.GamesService = new GamesService(new List<GameInfo>(), null);
                 GlobalModelFields.Services.GamesService.Init();
-            }
-            if (GlobalModelFields.Services.GameClientService != null)
-            {
-                Object.DestroyImmediate(GlobalModelFields.Services.GameClientService.gameObject);
+                GlobalModelFields.Services.GameClientService = Add<GameClientService>("--GameClientService");
+                Cfg.PathInfoFolder = System.IO.Directory.CreateTempSubdirectory("tests-").FullName;
+                Startup.IsLightInitialized = Startup.IsInitializedAll = true;
+                Scenes.Register();
+                SceneManager.LoadScene("GAME_Rocket");
+                EngineLoop.Step(0.02f);
+                Add<KeyboardDeviceManager>("Devices");
             }
 
-            GlobalModelFields.Services.GameClientService = Add<GameClientService>("--GameClientService");
-            Cfg.PathInfoFolder = System.IO.Directory.CreateTempSubdirectory("tests-").FullName;
-            Startup.IsLightInitialized = Startup.IsInitializedAll = true;
-            Scenes.Register();
-            SceneManager.LoadScene("GAME_Rocket");
-            EngineLoop.Step(0.02f);
-            if (!web)
-                Add<KeyboardDeviceManager>("Devices");
             Assert.True(Until(() => PlayerState == "Ready" || PlayerState == "Wait", seconds: 15));
             // A key that comes sooner after the panel's first state is taken for a bounce (SPRocketReady).
             Until(() => false, seconds: 0.5);
