@@ -199,7 +199,8 @@ namespace Tests
             GlobalModelFields.Services.MacAddressChecker = new MacAddressChecker();
             if (GlobalModelFields.Services.GamesService == null)
             {
-                GlobalModelFields.Services.GamesService = new GamesService(new List<GameInfo>(), null);
+                GlobalModelFields.Services.GamesService = new GamesService();
+                Scenes.Set(GlobalModelFields.Services.GamesService, "games", new List<GameInfo>());
                 GlobalModelFields.Services.GamesService.Init();
             }
             if (GlobalModelFields.Services.GameClientService != null)

@@ -1,3 +1,5 @@
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using GameServer;
@@ -60,6 +62,38 @@ namespace Tests
             Assert.False(Settings.GlobalModel.GetBool("IsDemoMode"));
             Assert.True(Until(() => SceneManager.GetActiveScene().name == "GAME_Rocket"));
             Assert.True(Settings.GlobalModel.GetBool("IsDemoMode"));
+        }
+
+        // An external app put in the client's data folder: the lobby offers it after the games, both
+        // buttons start it with the client's arguments, and its end brings the lobby back.
+        [Fact]
+        public void AnExternalAppInTheDataFolderIsOfferedRunsWithTheClientsArgumentsAndItsEndReturnsToTheLobby()
+        {
+            var app = Path.Combine(Application.persistentDataPath, "external_app");
+            var argsFile = Path.Combine(Application.persistentDataPath, "external_app_args");
+            File.Delete(argsFile);
+            File.WriteAllText(app, $"#!/bin/sh\nprintf '%s\\n' \"$@\" > '{argsFile}'\nsleep 1\n");
+            File.SetUnixFileMode(app, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
+            try
+            {
+                StartToLobby();
+
+                var carousel = Object.FindObjectOfType<CarouselLobby>();
+                var games = GlobalModelFields.Services.GamesService.Games;
+                Assert.Equal(5, carousel.ElementCount);
+                Keyboard.Press(Key.Digit1);
+                Until(() => false, seconds: 0.5);
+                Assert.True(games[((CarouselItemLobby)carousel.Items[carousel.Count]).ElementIndex].GameInfo.IsExternalApp);
+                Keyboard.Press(Key.Digit1);
+                Keyboard.Press(Key.Q);
+                Assert.True(Until(() => SceneManager.GetActiveScene().name == "ExternalApp"));
+                Assert.True(Until(() => SceneManager.GetActiveScene().name == "Lobby"));
+                Assert.Equal(System.Environment.GetCommandLineArgs().Skip(1), File.ReadAllLines(argsFile));
+            }
+            finally
+            {
+                File.Delete(app);
+            }
         }
 
         // The screen settings' buttons, as the pointer clicks them: the display settings open, a

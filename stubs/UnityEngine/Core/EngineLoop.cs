@@ -1,6 +1,8 @@
 // The frame loop of the headless engine stand-in (the Unity player's part): each Step advances
 // Time, runs Start, Update, coroutines, Invoke calls, LateUpdate, work posted from other threads,
-// deferred Destroy calls and a pending scene load. A host drives it with Step or Run.
+// deferred Destroy calls and a pending scene load. A host drives it with Step or Run. While a frame
+// runs, its thread has a SynchronizationContext whose posts run at the next frame, as Unity's
+// UnitySynchronizationContext on the main thread.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -16,6 +18,7 @@ namespace UnityEngine
         private static readonly List<(Object target, float at)> _destroys = new List<(Object, float)>();
         private static readonly List<(MonoBehaviour target, string method, float at)> _invokes = new List<(MonoBehaviour, string, float)>();
         private static readonly ConcurrentQueue<Action> _posted = new ConcurrentQueue<Action>();
+        private static readonly SynchronizationContext _mainThreadContext = new MainThreadContext();
 
         /// <summary>Raised once a frame, after LateUpdate (UniRx's main-thread scheduler runs here).</summary>
         public static event Action Frame;
@@ -34,6 +37,20 @@ namespace UnityEngine
         internal static IEnumerable<GameObject> Roots() => LiveObjects().Where(go => go.transform.parent == null);
 
         public static void Step(float deltaTime)
+        {
+            var previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(_mainThreadContext);
+            try
+            {
+                RunFrame(deltaTime);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(previous);
+            }
+        }
+
+        private static void RunFrame(float deltaTime)
         {
             MainThread = Thread.CurrentThread;
             Time.Advance(deltaTime);
@@ -169,6 +186,11 @@ namespace UnityEngine
                 else
                     Lifecycle.Send(behaviour, message, argument);
             }
+        }
+
+        private class MainThreadContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback callback, object state) => EngineLoop.Post(() => callback(state));
         }
     }
 }

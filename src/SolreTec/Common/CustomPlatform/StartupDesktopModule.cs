@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using Google.Protobuf;
 using org.ElvoMex.Core;
 using org.ElvoMex.Tools;
@@ -7,7 +6,6 @@ using org.ElvoMex.Tools.CustomPlatform;
 using org.ElvoMex.Tools.Internal;
 using org.ElvoMex.Tools.TextLang;
 using SolreTec.Common.Device;
-using SolreTec.Common.Internal.Client;
 using SolreTec.Common.RenriVio;
 using SolreTec.Lobby;
 using UnityEngine;
@@ -22,6 +20,8 @@ namespace SolreTec.Common.CustomPlatform
         [SerializeField] private GamePrefabsHolder _gamePrefabsHolder = new GamePrefabsHolder();
 
         [SerializeField] private DevicePlatformSelector _devicePlatformSelector = new DevicePlatformSelector();
+
+        [SerializeField] private GamesService _gamesService = new GamesService();
 
         public InitTextService CreateInitTextService()
         {
@@ -43,17 +43,8 @@ namespace SolreTec.Common.CustomPlatform
             GlobalModelFields.Services.MacAddressChecker = new MacAddressChecker();
             _devicePlatformSelector.Init(new GameObject("--Devices"), Scope.Global);
 
-            // The games that GamesService.UpdateGames enables, as their assets would describe them.
-            var rocket = GameInfo.Create(EGameType.Rocket, "GAME_Rocket", new GameInternalData("crash", "default", true), 8);
-            var games = new List<GameInfo>
-            {
-                rocket,
-                GameInfo.Create(EGameType.FruitsSlot, "GAME_FruitSlot", new GameInternalData("fruitslot", "default", true), 5),
-                GameInfo.Create(EGameType.Pig, "GAME_Piggy", new GameInternalData("piggy", "piggy_1"), 8),
-                GameInfo.Create(EGameType.MiniApps, "GAME_Plinko", new GameInternalData("plinko", "plinko_x2"), 8),
-            };
-            GlobalModelFields.Services.GamesService = new GamesService(games, rocket);
-            GlobalModelFields.Services.GamesService.Init();
+            GlobalModelFields.Services.GamesService = _gamesService;
+            _gamesService.Init();
         }
 
         public void InitGameSettings()

@@ -24,16 +24,6 @@ namespace SolreTec.Lobby {
         public bool IsExternalAppAvailable => File.Exists(_externalPathApp);
         public GameLobbyData LobbyData => _lobbyData;
 
-        // A game as its asset describes it, for a build that has no assets.
-        public static GameInfo Create(EGameType gameType, string sceneName, GameInternalData internalData, int maxPlayers) {
-            var info = CreateInstance<GameInfo>();
-            info._gameType = gameType;
-            info._sceneName = sceneName;
-            info._internalData = internalData;
-            info._maxPlayers = maxPlayers;
-            return info;
-        }
-
         [Serializable]
         public class GameLobbyData {
             [SerializeField] private Sprite _icon;

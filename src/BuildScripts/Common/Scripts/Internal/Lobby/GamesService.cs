@@ -35,11 +35,6 @@ namespace SolreTec.Lobby {
 
         private PModuleLobbyState _lastLobbyState;
 
-        public GamesService(List<GameInfo> games, GameInfo fallbackGame) {
-            this.games = games;
-            _fallbackGame = fallbackGame;
-        }
-
         public void Init() {
             _gamesAllCache = games.Select(g => new GameServiceData(g)).ToDictionary(g => g.Key, g => g);
             AvailableGames = new List<GameServiceData>();
