@@ -10,6 +10,8 @@ using SolreTec;
 using SolreTec.Common.Internal.Client;
 using SolreTec.Common.SystemSrc.CommonScenes.ScreenSettings;
 using SolreTec.Lobby;
+using SolreTec.RocketGameWL._SRC.DebugData;
+using TMPro;
 using UnityEngine;
 using UnityEngine.InputSystem;
 using UnityEngine.SceneManagement;
@@ -93,6 +95,41 @@ namespace Tests
             finally
             {
                 File.Delete(app);
+            }
+        }
+
+        // The server's restart event reloads the game scene that runs: the crash game over the web
+        // protocol, started from the debug scene with the debug billing's token paired.
+        [Fact]
+        public void TheServersRestartEventReloadsTheGameScene()
+        {
+            World.Reset();
+            var port = LoopbackServers.FreePort();
+            var devices = new Devices();
+            devices.Pair("00112233445566778899AABBCCDDEEFF");
+            using var rocket = new GameServer.RocketGame(devices);
+            var server = new WebServer(devices, port, rocket);
+            server.StartAsync().Wait();
+            CommandLineArgs.SetArgs(new[] { "-base_url", $"http://127.0.0.1:{port}/" });
+            Scenes.Register();
+            try
+            {
+                // Apply once the scene shows the billing's token.
+                SceneManager.LoadScene("DebugData");
+                Assert.True(Until(() => Object.FindObjectOfType<DebugDataWeb2>() is var debugData && debugData != null
+                    && Scenes.Get<TMP_Text>(debugData, "_infoText").text.Contains("00112233445566778899AABBCCDDEEFF")));
+                Host.Program.Click("_applyButton");
+                Assert.True(Until(() => SceneManager.GetActiveScene().name == "GAME_Rocket" && Settings.Fsm?.CurrentStateName is "Ready" or "Play" or "Lose"));
+
+                var fsm = Settings.Fsm;
+                server.PushRestart();
+                Assert.True(Until(() => Settings.Fsm != fsm && Settings.Fsm?.CurrentStateName is "Ready" or "Play" or "Lose"));
+                Assert.Equal("GAME_Rocket", SceneManager.GetActiveScene().name);
+                Assert.Equal("GAME_Rocket", Settings.GlobalModel.GetString("ReturnGameScene"));
+            }
+            finally
+            {
+                server.StopAsync().Wait();
             }
         }
 

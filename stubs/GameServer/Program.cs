@@ -11,7 +11,8 @@ namespace GameServer
             + "  --port      the web port on 127.0.0.1 (default 8076, the client's base_url http://localhost:8076/)\n"
             + "  --tcp-port  the TCP game port on 127.0.0.1 (default 8077, the client's TCP server)\n"
             + "  --paired    a device token that is paired from the start\n"
-            + "A device that is not paired is shown a PIN; type \"pair <PIN>\" here to pair it.";
+            + "A device that is not paired is shown a PIN; type \"pair <PIN>\" here to pair it.\n"
+            + "Type \"restart\" to send the connected clients the restart game event.";
 
         public static async Task<int> Main(string[] args)
         {
@@ -46,7 +47,7 @@ namespace GameServer
             var tcp = new TcpServer(devices, rocket, tcpPort);
             tcp.Start();
             Console.WriteLine($"Game-server stand-in: web on http://127.0.0.1:{port}/, TCP on 127.0.0.1:{tcpPort}");
-            new Thread(() => ReadCommands(devices)) { IsBackground = true }.Start();
+            new Thread(() => ReadCommands(devices, web, tcp)) { IsBackground = true }.Start();
             await web.WaitForShutdownAsync();
             tcp.Dispose();
             rocket.Dispose();
@@ -54,7 +55,7 @@ namespace GameServer
         }
 
         // Lines typed on stdin; at its end the server goes on until Ctrl+C or SIGTERM.
-        private static void ReadCommands(Devices devices)
+        private static void ReadCommands(Devices devices, WebServer web, TcpServer tcp)
         {
             string line;
             while ((line = Console.ReadLine()) != null)
@@ -65,9 +66,15 @@ namespace GameServer
                     var token = devices.PairByPin(words[1]);
                     Console.WriteLine(token != null ? $"paired {token}" : $"no unpaired device has PIN {words[1]}");
                 }
+                else if (words.Length == 1 && words[0] == "restart")
+                {
+                    web.PushRestart();
+                    tcp.PushRestart();
+                    Console.WriteLine("restart sent");
+                }
                 else if (words.Length > 0)
                 {
-                    Console.WriteLine("commands: pair <PIN>");
+                    Console.WriteLine("commands: pair <PIN>, restart");
                 }
             }
         }

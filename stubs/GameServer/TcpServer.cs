@@ -1,7 +1,8 @@
 // The game-server stand-in, TCP side: PClientRequest/PClientResponse in the client's
 // NativeTcpTransport frames (a 4-byte little-endian length, then a PHTTPPacket whose payload is
 // the message). Answers carry the request's trx; pushes (the Rocket state on every tick, to the
-// connections subscribed to the Rocket module) carry none.
+// connections subscribed to the Rocket module; the restart game event, to every device's connection)
+// carry none.
 using System;
 using System.Buffers.Binary;
 using System.Collections.Generic;
@@ -230,29 +231,39 @@ namespace GameServer
             return response;
         }
 
+        // The restart game event, to every connection of a device.
+        public void PushRestart()
+        {
+            Push(c => c.Token != null, c => new PClientResponse
+            {
+                Status = PStatus.Ok,
+                Event = new PGameEvent { Restart = new PGameEventRestart { Ok = true } }
+            });
+        }
+
         private void PushRocketState()
         {
-            List<Connection> subscribed;
+            var state = ToPilotState(_rocket.State);
+            Push(c => c.IsSubscribed(PModule.PGamesPilot), c => new PClientResponse
+            {
+                Status = PStatus.Ok,
+                Pilot = new PPilotGameResponse { Status = PPilotStatus.Ok, State = state, CurrentBets = ToPilotBets(c.Token), Bots = { ToPilotBots(c.Token) } }
+            });
+        }
+
+        private void Push(Func<Connection, bool> to, Func<Connection, PClientResponse> response)
+        {
+            List<Connection> connections;
             lock (_connections)
             {
-                subscribed = _connections.Where(c => c.IsSubscribed(PModule.PGamesPilot)).ToList();
+                connections = _connections.Where(to).ToList();
             }
 
-            if (subscribed.Count == 0)
-            {
-                return;
-            }
-
-            var state = ToPilotState(_rocket.State);
-            foreach (var connection in subscribed)
+            foreach (var connection in connections)
             {
                 try
                 {
-                    connection.Send(new PClientResponse
-                    {
-                        Status = PStatus.Ok,
-                        Pilot = new PPilotGameResponse { Status = PPilotStatus.Ok, State = state, CurrentBets = ToPilotBets(connection.Token), Bots = { ToPilotBots(connection.Token) } }
-                    });
+                    connection.Send(response(connection));
                 }
                 catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is InvalidOperationException)
                 {

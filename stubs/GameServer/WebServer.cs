@@ -1,5 +1,6 @@
 // The game-server stand-in, web side: PWebModuleRequest/Response over HTTP POST and the events websocket;
-// the module "crash" plays the Rocket rounds, whose state goes to every events socket on each tick.
+// the module "crash" plays the Rocket rounds, whose state goes to every events socket on each tick;
+// the restart event goes to every events socket when the server's operator asks.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -253,7 +254,18 @@ namespace GameServer
             return generatorState;
         }
 
+        // The restart event, to every events socket.
+        public void PushRestart()
+        {
+            Push(new PWebModuleEvent { ServerTime = RocketGame.Now(), RestartEvent = new PRestartEvent { Reason = "restart" } });
+        }
+
         private void PushRocketState()
+        {
+            Push(new PWebModuleEvent { Module = "crash", ServerTime = RocketGame.Now(), RocketGeneratorState = ToGeneratorState(_rocket.State) });
+        }
+
+        private void Push(PWebModuleEvent message)
         {
             List<EventSocket> sockets;
             lock (_eventSockets)
@@ -261,15 +273,10 @@ namespace GameServer
                 sockets = _eventSockets.ToList();
             }
 
-            if (sockets.Count == 0)
-            {
-                return;
-            }
-
-            var message = new PWebModuleEvent { Module = "crash", ServerTime = RocketGame.Now(), RocketGeneratorState = ToGeneratorState(_rocket.State) }.ToByteArray();
+            var bytes = message.ToByteArray();
             foreach (var socket in sockets)
             {
-                _ = socket.SendAsync(message);
+                _ = socket.SendAsync(bytes);
             }
         }
 

@@ -88,6 +88,11 @@ namespace SolreTec.Common.Internal.Client
             InsertJackpotEventFromWeb(clientResponse, response.JackpotEvent, response.Place);
             InsertCjpEventFromWeb(clientResponse, response.CommunityEvent, response.Place);
 
+            if (response.RestartEvent != null)
+            {
+                (clientResponse.GameEvents ?? (clientResponse.GameEvents = new List<MwGameEvent>())).Add(new MwGameEvent { Type = EGameEventType.Restart });
+            }
+
             return clientResponse;
         }
 
