@@ -198,7 +198,8 @@ namespace Tests
                 GlobalModelFields.Internal.CurrentInternalData = new GameInternalData("crash", "default", true);
                 GlobalModelFields.Services.TokenService = new TokenService(ByteString.CopyFrom(Key));
                 GlobalModelFields.Services.MacAddressChecker = new MacAddressChecker();
-                GlobalModelFields.Services.GamesService = new GamesService(new List<GameInfo>(), null);
+                GlobalModelFields.Services.GamesService = new GamesService();
+                Scenes.Set(GlobalModelFields.Services.GamesService, "games", new List<GameInfo>());
                 GlobalModelFields.Services.GamesService.Init();
                 GlobalModelFields.Services.GameClientService = Add<GameClientService>("--GameClientService");
                 Cfg.PathInfoFolder = System.IO.Directory.CreateTempSubdirectory("tests-").FullName;

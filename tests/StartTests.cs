@@ -1,3 +1,5 @@
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using GameServer;
@@ -8,6 +10,8 @@ using SolreTec;
 using SolreTec.Common.Internal.Client;
 using SolreTec.Common.SystemSrc.CommonScenes.ScreenSettings;
 using SolreTec.Lobby;
+using SolreTec.RocketGameWL._SRC.DebugData;
+using TMPro;
 using UnityEngine;
 using UnityEngine.InputSystem;
 using UnityEngine.SceneManagement;
@@ -60,6 +64,73 @@ namespace Tests
             Assert.False(Settings.GlobalModel.GetBool("IsDemoMode"));
             Assert.True(Until(() => SceneManager.GetActiveScene().name == "GAME_Rocket"));
             Assert.True(Settings.GlobalModel.GetBool("IsDemoMode"));
+        }
+
+        // An external app put in the client's data folder: the lobby offers it after the games, both
+        // buttons start it with the client's arguments, and its end brings the lobby back.
+        [Fact]
+        public void AnExternalAppInTheDataFolderIsOfferedRunsWithTheClientsArgumentsAndItsEndReturnsToTheLobby()
+        {
+            var app = Path.Combine(Application.persistentDataPath, "external_app");
+            var argsFile = Path.Combine(Application.persistentDataPath, "external_app_args");
+            File.Delete(argsFile);
+            File.WriteAllText(app, $"#!/bin/sh\nprintf '%s\\n' \"$@\" > '{argsFile}'\nsleep 1\n");
+            File.SetUnixFileMode(app, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
+            try
+            {
+                StartToLobby();
+
+                var carousel = Object.FindObjectOfType<CarouselLobby>();
+                var games = GlobalModelFields.Services.GamesService.Games;
+                Assert.Equal(5, carousel.ElementCount);
+                Keyboard.Press(Key.Digit1);
+                Until(() => false, seconds: 0.5);
+                Assert.True(games[((CarouselItemLobby)carousel.Items[carousel.Count]).ElementIndex].GameInfo.IsExternalApp);
+                Keyboard.Press(Key.Digit1);
+                Keyboard.Press(Key.Q);
+                Assert.True(Until(() => SceneManager.GetActiveScene().name == "ExternalApp"));
+                Assert.True(Until(() => SceneManager.GetActiveScene().name == "Lobby"));
+                Assert.Equal(System.Environment.GetCommandLineArgs().Skip(1), File.ReadAllLines(argsFile));
+            }
+            finally
+            {
+                File.Delete(app);
+            }
+        }
+
+        // The server's restart event reloads the game scene that runs: the crash game over the web
+        // protocol, started from the debug scene with the debug billing's token paired.
+        [Fact]
+        public void TheServersRestartEventReloadsTheGameScene()
+        {
+            World.Reset();
+            var port = LoopbackServers.FreePort();
+            var devices = new Devices();
+            devices.Pair("00112233445566778899AABBCCDDEEFF");
+            using var rocket = new GameServer.RocketGame(devices);
+            var server = new WebServer(devices, port, rocket);
+            server.StartAsync().Wait();
+            CommandLineArgs.SetArgs(new[] { "-base_url", $"http://127.0.0.1:{port}/" });
+            Scenes.Register();
+            try
+            {
+                // Apply once the scene shows the billing's token.
+                SceneManager.LoadScene("DebugData");
+                Assert.True(Until(() => Object.FindObjectOfType<DebugDataWeb2>() is var debugData && debugData != null
+                    && Scenes.Get<TMP_Text>(debugData, "_infoText").text.Contains("00112233445566778899AABBCCDDEEFF")));
+                Host.Program.Click("_applyButton");
+                Assert.True(Until(() => SceneManager.GetActiveScene().name == "GAME_Rocket" && Settings.Fsm?.CurrentStateName is "Ready" or "Play" or "Lose"));
+
+                var fsm = Settings.Fsm;
+                server.PushRestart();
+                Assert.True(Until(() => Settings.Fsm != fsm && Settings.Fsm?.CurrentStateName is "Ready" or "Play" or "Lose"));
+                Assert.Equal("GAME_Rocket", SceneManager.GetActiveScene().name);
+                Assert.Equal("GAME_Rocket", Settings.GlobalModel.GetString("ReturnGameScene"));
+            }
+            finally
+            {
+                server.StopAsync().Wait();
+            }
         }
 
         // The screen settings' buttons, as the pointer clicks them: the display settings open, a
