@@ -141,14 +141,17 @@ namespace UnityEngine
                 case GameObject go:
                     if (go.activeInHierarchy)
                         Lifecycle.HierarchyActivated(go, false);
-                    foreach (var each in go.SelfAndDescendants().ToList())
+                    var objects = go.SelfAndDescendants().ToList();
+                    foreach (var behaviour in objects.SelectMany(each => each.Components.OfType<MonoBehaviour>()).ToList())
                     {
-                        foreach (var component in each.Components.ToList())
-                        {
-                            if (component is MonoBehaviour behaviour && behaviour.Awoken)
-                                Lifecycle.Send(behaviour, "OnDestroy");
+                        if (behaviour.Awoken && !behaviour.Destroyed)
+                            Lifecycle.Send(behaviour, "OnDestroy");
+                    }
+                    // As in Unity, the components stay until every OnDestroy of the tree has run.
+                    foreach (var each in objects)
+                    {
+                        foreach (var component in each.Components)
                             component.Destroyed = true;
-                        }
                         each.Destroyed = true;
                         _objects.Remove(each);
                     }
