@@ -33,7 +33,8 @@ namespace SolreTec.RocketGame._SRC.RocketInternal
                 HandleHistory(res.ResponseRocket.History);
                 if (res.ResponseRocket.RoundBets != null)
                 {
-                    Model.Set("Bots", res.ResponseRocket.RoundBets.Select(b => b.BotToRocketBetInfo(Model.Get<DeviceNamesCache>("DeviceNamesCache").GetName(b.ClientId, b.DeviceId))).ToList());
+                    var names = Model.Get<DeviceNamesCache>("DeviceNamesCache");
+                    Model.Set("Bots", res.ResponseRocket.RoundBets.Select(b => b.BotToRocketBetInfo(names.GetName(b.ClientId, b.DeviceId))).ToList());
                 }
             }
         }
