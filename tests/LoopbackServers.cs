@@ -180,4 +180,22 @@ namespace Tests
             SolreTec.Startup.IsInitializedAll = false;
         }
     }
+
+    // The crash game over the web protocol as the web build opens it: the debug scene, then its
+    // Apply with the debug billing's token (which the test's server has paired).
+    internal static class DebugDataStart
+    {
+        public const string Token = "00112233445566778899AABBCCDDEEFF";
+
+        public static void Apply(int port)
+        {
+            org.ElvoMex.Tools.CommandLineArgs.SetArgs(new[] { "-base_url", $"http://127.0.0.1:{port}/" });
+            Host.Scenes.Register();
+            UnityEngine.SceneManagement.SceneManager.LoadScene("DebugData");
+            // Apply once the billing's rows fill the tokens' list.
+            Xunit.Assert.True(LoopbackServers.Until(() => UnityEngine.Object.FindObjectsOfType<TMPro.TMP_Dropdown>()
+                .Any(d => d.name == "_tokensDropdown" && d.options.Any(o => o.text.StartsWith(Token))), seconds: 30, frame: 0.02f));
+            Host.Program.Click("_applyButton");
+        }
+    }
 }

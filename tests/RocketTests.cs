@@ -19,7 +19,6 @@ using SolreTec.Common.RocketGameWL._SRC;
 using SolreTec.Lobby;
 using SolreTec.RocketGame.AutoSettings;
 using SolreTec.RocketGame.RocketInternal;
-using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -38,7 +37,6 @@ namespace Tests
         private const long CrashKf = 130;
         private static readonly byte[] Key = { 0x52, 0x4f, 0x43, 0x4b, 0x45, 0x54, 0x01, 0x02 };
         // The token of the debug billing that ships (StreamingAssets/DebugBillings/demobill.txt).
-        private const string DebugToken = "00112233445566778899AABBCCDDEEFF";
 
         private string _token = Convert.ToHexString(Key);
         private readonly Devices _devices = new Devices();
@@ -180,15 +178,9 @@ namespace Tests
             {
                 _web = new WebServer(_devices, port, _rocket);
                 _web.StartAsync().Wait();
-                _token = DebugToken;
+                _token = DebugDataStart.Token;
                 _devices.Pair(_token);
-                CommandLineArgs.SetArgs(new[] { "-base_url", $"http://127.0.0.1:{port}/" });
-                Scenes.Register();
-                SceneManager.LoadScene("DebugData");
-                EngineLoop.Step(0.02f);
-                // Apply once the billing's rows fill the tokens' list.
-                Assert.True(Until(() => Object.FindObjectsOfType<TMP_Dropdown>().Any(d => d.name == "_tokensDropdown" && d.options.Any(o => o.text.StartsWith(DebugToken)))));
-                Host.Program.Click("_applyButton");
+                DebugDataStart.Apply(port);
             }
             else
             {

@@ -10,8 +10,6 @@ using SolreTec;
 using SolreTec.Common.Internal.Client;
 using SolreTec.Common.SystemSrc.CommonScenes.ScreenSettings;
 using SolreTec.Lobby;
-using SolreTec.RocketGameWL._SRC.DebugData;
-using TMPro;
 using UnityEngine;
 using UnityEngine.InputSystem;
 using UnityEngine.SceneManagement;
@@ -106,19 +104,13 @@ namespace Tests
             World.Reset();
             var port = LoopbackServers.FreePort();
             var devices = new Devices();
-            devices.Pair("00112233445566778899AABBCCDDEEFF");
+            devices.Pair(DebugDataStart.Token);
             using var rocket = new GameServer.RocketGame(devices);
             var server = new WebServer(devices, port, rocket);
             server.StartAsync().Wait();
-            CommandLineArgs.SetArgs(new[] { "-base_url", $"http://127.0.0.1:{port}/" });
-            Scenes.Register();
             try
             {
-                // Apply once the scene shows the billing's token.
-                SceneManager.LoadScene("DebugData");
-                Assert.True(Until(() => Object.FindObjectOfType<DebugDataWeb2>() is var debugData && debugData != null
-                    && Scenes.Get<TMP_Text>(debugData, "_infoText").text.Contains("00112233445566778899AABBCCDDEEFF")));
-                Host.Program.Click("_applyButton");
+                DebugDataStart.Apply(port);
                 Assert.True(Until(() => SceneManager.GetActiveScene().name == "GAME_Rocket" && Settings.Fsm?.CurrentStateName is "Ready" or "Play" or "Lose"));
 
                 var fsm = Settings.Fsm;
