@@ -40,7 +40,7 @@ namespace Tests
 
         private string _token = Convert.ToHexString(Key);
         private readonly Devices _devices = new Devices();
-        private readonly GameServer.RocketGame _rocket;
+        private GameServer.RocketGame _rocket;
         private readonly List<GameObject> _objects = new List<GameObject>();
         private TcpServer _tcp;
         private WebServer _web;
@@ -58,6 +58,22 @@ namespace Tests
         private long Bet => Settings.Model.GetInt("P1Bet");
 
         private MwBet PilotBet => Settings.Model.Get<MwBet>("P1PilotBet");
+
+        [Fact]
+        public void GameEnteredInTheWinPhaseBetsInTheFirstBetPhase()
+        {
+            _rocket.Dispose();
+            _rocket = new GameServer.RocketGame(_devices, betMs: 2500, nextCrash: () => CrashKf);
+            Assert.True(Until(() => _rocket.State.Phase == RocketPhase.Crash, seconds: 15));
+            var round = _rocket.State.Round;
+            StartGame(web: false);
+            Assert.Equal("Wait", PlayerState);
+
+            PressInNextBetPhase();
+
+            Assert.True(Until(() => PlayerState == "Bet"));
+            Assert.Equal(round + 1, Assert.Single(_rocket.BetsOf(_token)).Round);
+        }
 
         [Fact]
         public void BetCancelledBeforeTheRoundGivesTheBetBack()

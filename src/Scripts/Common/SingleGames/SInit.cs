@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using org.ElvoMex.Core;
 using org.ElvoMex.Core.FiniteStateMachine;
 using org.ElvoMex.Core.Model;
@@ -77,6 +78,12 @@ namespace SolreTec.Common.SingleGames
                 GlobalModelFields.DeviceInputAvailable = true;
                 GlobalModelFields.Windows.LoadingWindow = false;
                 Parent.Change("Ready");
+                // The game state that came while in Init reached no player: they hear it now.
+                foreach (var fsm in Model.GetList("playerfsms", new List<FSM>()).ToArray())
+                {
+                    fsm.Invoke("OnStateChanged");
+                }
+
                 return;
             }
 
