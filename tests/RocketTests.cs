@@ -62,6 +62,7 @@ namespace Tests
         [Fact]
         public void GameEnteredInTheWinPhaseBetsInTheFirstBetPhase()
         {
+            // The server's own 3 s crash phase, so the game enters while the round has crashed.
             _rocket.Dispose();
             _rocket = new GameServer.RocketGame(_devices, betMs: 2500, nextCrash: () => CrashKf);
             Assert.True(Until(() => _rocket.State.Phase == RocketPhase.Crash, seconds: 15));
