@@ -174,7 +174,7 @@ namespace SolreTec.Common.Utils
             for (var i = 0; i < weightsListCount; i++)
             {
                 randomWeightValue -= weightsList[i];
-                if (randomWeightValue <= 0)
+                if (randomWeightValue < 0)
                 {
                     return i;
                 }
