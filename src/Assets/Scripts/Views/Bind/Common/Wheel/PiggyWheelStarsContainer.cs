@@ -53,7 +53,7 @@ namespace SolreTec.Piggy.Views.Wheel
             for (var starIndex = 0; starIndex < _stars.Length; starIndex++)
             {
                 PiggyWheelStarView pStar = _stars[starIndex];
-                if (starIndex >= activePlayerIndexes.Count)
+                if (currContainerIndex >= activePlayerIndexes.Count)
                 {
                     pStar.gameObject.SetActive(false);
                     continue;
