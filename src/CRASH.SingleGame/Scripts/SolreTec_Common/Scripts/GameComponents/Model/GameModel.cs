@@ -31,6 +31,10 @@ namespace SolreTec.Common.GameComponents
                 {
                     Set($"P{i}BetIndex", betArray.Length - 1);
                 }
+                else if (ContainsKey($"P{i}BetIndex"))
+                {
+                    OnBetIndexChanged(i);
+                }
             }
         }
 
