@@ -141,13 +141,14 @@ namespace org.ElvoMex.Tools.Carousel
         protected virtual void HardSet()
         {
             _deltaIndex += _isNextMove ? 1 : -1;
+            var spriteCount = Items[Count].ElementCount;
             if (_deltaIndex < 0)
             {
-                _deltaIndex += ElementCount;
+                _deltaIndex += spriteCount;
             }
-            else if (_deltaIndex >= ElementCount)
+            else if (_deltaIndex >= spriteCount)
             {
-                _deltaIndex -= ElementCount;
+                _deltaIndex -= spriteCount;
             }
 
             UpdateIndexes();
