@@ -109,7 +109,7 @@ namespace SolreTec.Common.Internal.Client
                         }
                         else if (bestServer != null
                                  && bestServer.Data.Address != mainServer.Data.Address
-                                 && bestServer.Ping - mainServer.Ping > _config.PingDifferentBetweenMainServer)
+                                 && mainServer.Ping - bestServer.Ping > _config.PingDifferentBetweenMainServer)
                         {
                             _log.Info($"BestServer = {bestServer.Ip}: {bestServer.Ping}>{mainServer.Ping} on {_config.PingDifferentBetweenMainServer}");
                             result = bestServer;
