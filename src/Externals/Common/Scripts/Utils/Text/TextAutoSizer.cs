@@ -75,7 +75,7 @@ namespace SolreTec.Common.Tools
         public void SetMaxSize(float maxSize)
         {
             _maxSize = maxSize;
-            SetSize(Text.fontSize);
+            SetSize(StringUtils.RemoveTags(Text.text).Length * SymbolSize);
         }
 
         public void SetSizeForText(string str)
