@@ -440,7 +440,8 @@ namespace org.ElvoMex.Internal.Transports
 
                     if (_readerThread != null && _readerThread.IsAlive)
                     {
-                        _readerThread.Join(THREAD_JOIN_TIMEOUT_MS);
+                        if (_readerThread != Thread.CurrentThread)
+                            _readerThread.Join(THREAD_JOIN_TIMEOUT_MS);
                         _readerThread = null;
                     }
                 }
