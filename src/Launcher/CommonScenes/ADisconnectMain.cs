@@ -57,6 +57,7 @@ namespace SolreTec.Common.SystemSrc.CommonScenes
                 {
                     _isRequesting = false;
                     _duplicateCount = err is ConnectionException e && e.ResultConnection == PResult.DuplicateConnection ? _duplicateCount + 1 : 0;
+                    SetDisconnectMessage();
                 });
         }
     }
