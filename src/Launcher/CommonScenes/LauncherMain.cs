@@ -82,7 +82,7 @@ namespace SolreTec.Common.SystemSrc.CommonScenes
         
         private void OnGetPinData()
         {
-            if (!_client.IsConnected)
+            if (_client == null || !_client.IsConnected)
             {
                 return;
             }
