@@ -170,6 +170,15 @@ namespace Tests
             StartGame(web: true);
             Assert.True(Until(() => InBetPhase() && PlayerState == "Ready", seconds: 15));
 
+            // A bet above the balance comes back as the server's refusal.
+            Exception error = null;
+            Settings.Model.Get<RocketGameClientRequester>("RocketGameClient")
+                .Request(new MwRocketRequest { PlaceBet = new MwBet { Place = 1, Bet = StartCredits + 1 } })
+                .Subscribe(_ => { }, e => error = e);
+            Assert.True(Until(() => error != null));
+            Assert.Equal(MwResponseGameStatus.Error, Assert.IsType<GameTcpException<MwResponseGameStatus>>(error).Status);
+            Assert.Equal(StartCredits, _devices.Credits(_token, 1));
+
             ClickMainButton();
 
             Assert.True(Until(() => PlayerState == "Bet"));

@@ -61,8 +61,8 @@ namespace SolreTec.Common.Internal.Client {
                 {
                     switch (request.Method)
                     {
-                    case "bet": result.ResponseRocket.Bet = ConvertBet(response.RocketModuleState.Places.FirstOrDefault(p => p.Place == request.Place && p.Round == response.RocketGeneratorState.Round)); break;
-                    case "take": result.ResponseRocket.Bet = ConvertBet(response.RocketModuleState.Places.FirstOrDefault(p => p.Place == request.Place && p.Round == response.RocketGeneratorState.Round)); break;
+                    case "bet": result.ResponseRocket.Bet = ConvertBet(response.RocketModuleState.Places.FirstOrDefault(p => p.Place == request.Place && p.Round == response.RocketGeneratorState?.Round)); break;
+                    case "take": result.ResponseRocket.Bet = ConvertBet(response.RocketModuleState.Places.FirstOrDefault(p => p.Place == request.Place && p.Round == response.RocketGeneratorState?.Round)); break;
                     }
                 }
             }
@@ -87,6 +87,7 @@ namespace SolreTec.Common.Internal.Client {
         }
         MwBet ConvertBet(PModuleRocketPlaceState placeBet)
         {
+            if (placeBet == null) return null;
             return new MwBet
             {
                 Place = (int)placeBet.Place,
