@@ -8,8 +8,14 @@ namespace org.ElvoMex.Tools
     {
         public static byte[] GenerateKey() => Guid.NewGuid().ToByteArray();
 
-        public static string ToKeyString(this ByteString key) => Convert.ToHexString(key.ToByteArray());
+        public static string ToKeyString(this ByteString key) => BitConverter.ToString(key.ToByteArray()).Replace("-", "");
 
-        public static byte[] StringToByteArray(string hex) => Convert.FromHexString(hex);
+        public static byte[] StringToByteArray(string hex)
+        {
+            var bytes = new byte[hex.Length / 2];
+            for (int i = 0; i < bytes.Length; i++)
+                bytes[i] = Convert.ToByte(hex.Substring(i * 2, 2), 16);
+            return bytes;
+        }
     }
 }
