@@ -78,7 +78,7 @@ namespace RocketGame.Bg
         protected override void SetBetStatus()
         {
             _isRun = false;
-            SetAnim(0f);
+            SetAnim(_rate);
             MoveToStartPos();
             foreach (var bgObject in _startedBgObjects)
             {
