@@ -69,7 +69,8 @@ namespace SolreTec.Common.Tools.Sprites
                 return;
 
             /*----- выходим, если ничего не изменилось -----*/
-            if (Screen.width == lastW &&
+            if (!followCameraPosition &&
+                Screen.width == lastW &&
                 Screen.height == lastH &&
                 Mathf.Approximately(targetCamera.orthographicSize, lastOrtho) &&
                 Mathf.Approximately(targetCamera.aspect, lastAspect) &&
