@@ -111,6 +111,7 @@ namespace SolreTec.Common.Tools
             _currentValue = 0;
             SetText("");
             Path.StopPath();
+            AnimDone = true;
         }
 
         public void SetFormat(string currency)
@@ -121,6 +122,7 @@ namespace SolreTec.Common.Tools
         public void SetHardText(long to)
         {
             Path.StopPath();
+            AnimDone = true;
             _currentValue = to;
             _goalValue = to;
 
