@@ -76,6 +76,7 @@ namespace RocketGame.FsmPlayer
         public void DisposeRequest()
         {
             _request?.Dispose();
+            _requestProcess = false;
         }
 
         private void TakeBetRequest()
