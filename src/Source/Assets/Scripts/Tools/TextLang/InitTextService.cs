@@ -20,7 +20,7 @@ namespace org.ElvoMex.Tools.TextLang
         
         public void Init()
         {
-            _initTextModule = CreateInitTextModule();
+            if (_initTextModule == null) _initTextModule = CreateInitTextModule();
             _initTextModule.Init();
         }
 
