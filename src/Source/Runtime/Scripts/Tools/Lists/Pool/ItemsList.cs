@@ -9,7 +9,7 @@ namespace org.ElvoMex.Tools.Lists
 {
     public abstract class ItemsList<T, TK> : Binder where T : IPoolableItem<TK>
     {
-        private bool disableWithoutData;
+        private bool disableWithoutData = true;
 
         private T[] _itemsView = Array.Empty<T>();
 
