@@ -73,7 +73,7 @@ namespace org.ElvoMex.Tools.Lists
             _itemsUI.ForEach(item =>
             {
                 item.GameObject.SetActive(false);
-                item.GameObject.transform.SetParent(parent);
+                item.GameObject.transform.SetParent(parent ? parent : transform);
             });
         }
 
