@@ -162,6 +162,8 @@ namespace Tests
                 Assert.True(LoopbackServers.Until(() => Settings.Model.GetLong($"P{player}BalanceReal") == balance));
             }
             Assert.Equal(start, ServerBalance(3));
+            // The two lost hits' bets make the bank, which the shares add up to.
+            Assert.Equal(2L * bet, takes[1].Win + takes[2].Win);
 
             // The next piggy.
             Assert.True(LoopbackServers.Until(() => Enumerable.Range(1, 3).All(i => PlayerFsm(i).CurrentStateName == "Play"), seconds: 20));

@@ -291,9 +291,10 @@ namespace SolreTec.Piggy.Test
                     return;
 				}
 
-                ulong distributedWin = (ulong)((float)bank * UnityEngine.Random.Range(0.8f, 1.2f));
+                ulong distributedWin = (ulong)((float)bank / (_bettedPlaces.Count - i) * UnityEngine.Random.Range(0.8f, 1.2f));
+                distributedWin = Math.Min(distributedWin, bank);
                 _winBankDistribution[_bettedPlaces[i]] = distributedWin;
-                bank = bank > distributedWin ? Math.Max(bank - distributedWin, 100UL) : 100UL;
+                bank -= distributedWin;
 			}
 		}
 
