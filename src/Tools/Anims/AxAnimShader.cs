@@ -49,7 +49,7 @@ namespace org.ElvoMex.Tools.Anims {
         private void SetMaterial() {
             Material = _isUI ? GetComponent<Image>()?.material : GetComponent<Renderer>()?.material;
 
-            if (Material == null) {
+            if (_material == null) {
                 Log.Error("Material not found in object " + gameObject.name);
             }
         }
