@@ -29,7 +29,7 @@ namespace org.ElvoMex.Tools.Anims {
         }
 
         public override void ResetThis() {
-            base.Stop();
+            base.ResetThis();
             _playing = false;
         }
     }
