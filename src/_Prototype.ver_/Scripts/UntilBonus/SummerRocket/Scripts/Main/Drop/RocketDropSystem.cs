@@ -151,6 +151,7 @@ namespace RocketGame.Drop
         protected override void SetBetStatus()
         {
             Path.StopPath();
+            _delay = false;
             _queue = new Queue<DropData>();
         }
 
