@@ -57,7 +57,7 @@ namespace SolreTec.RocketGame.Skin
 
             for (int i = 0; i < _rocketElementsMap.Count; i++)
             {
-                SetSkin(i, skinParams[i]);
+                SetSkin(i, i < skinParams.Count ? skinParams[i] : -1);
             }
         }
 
