@@ -75,7 +75,7 @@ namespace SolreTec.Common.Tools
         public void SetMaxSize(float maxSize)
         {
             _maxSize = maxSize;
-            SetSize(StringUtils.RemoveTags(Text.text).Length * SymbolSize);
+            SetSizeForText(Text.text);
         }
 
         public void SetSizeForText(string str)
