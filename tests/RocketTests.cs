@@ -126,13 +126,7 @@ namespace Tests
             StartGame(web: false);
             Assert.True(Until(() => _rocket.State.Phase == RocketPhase.Play && PlayerState == "Wait", seconds: 15));
 
-            Exception error = null;
-            Settings.Model.Get<RocketGameClientRequester>("RocketGameClient")
-                .Request(new MwRocketRequest { PlaceBet = new MwBet { Place = 1, Bet = 100 } })
-                .Subscribe(_ => { }, e => error = e);
-
-            Assert.True(Until(() => error != null));
-            Assert.Equal(MwResponseGameStatus.ErrorWrongState, Assert.IsType<GameTcpException<MwResponseGameStatus>>(error).Status);
+            Assert.Equal(MwResponseGameStatus.ErrorWrongState, Assert.IsType<GameTcpException<MwResponseGameStatus>>(BetRequestError(100)).Status);
             Assert.Equal(StartCredits, _devices.Credits(_token, 1));
         }
 
@@ -171,12 +165,7 @@ namespace Tests
             Assert.True(Until(() => InBetPhase() && PlayerState == "Ready", seconds: 15));
 
             // A bet above the balance comes back as the server's refusal.
-            Exception error = null;
-            Settings.Model.Get<RocketGameClientRequester>("RocketGameClient")
-                .Request(new MwRocketRequest { PlaceBet = new MwBet { Place = 1, Bet = StartCredits + 1 } })
-                .Subscribe(_ => { }, e => error = e);
-            Assert.True(Until(() => error != null));
-            Assert.Equal(MwResponseGameStatus.Error, Assert.IsType<GameTcpException<MwResponseGameStatus>>(error).Status);
+            Assert.Equal(MwResponseGameStatus.Error, Assert.IsType<GameTcpException<MwResponseGameStatus>>(BetRequestError(StartCredits + 1)).Status);
             Assert.Equal(StartCredits, _devices.Credits(_token, 1));
 
             ClickMainButton();
@@ -231,6 +220,17 @@ namespace Tests
             Assert.True(Until(() => PlayerState == "Ready" || PlayerState == "Wait", seconds: 15));
             // A key that comes sooner after the panel's first state is taken for a bounce (SPRocketReady).
             Until(() => false, seconds: 0.5);
+        }
+
+        // A bet request sent past the player's FSM, and the error that it comes back with.
+        private static Exception BetRequestError(long bet)
+        {
+            Exception error = null;
+            Settings.Model.Get<RocketGameClientRequester>("RocketGameClient")
+                .Request(new MwRocketRequest { PlaceBet = new MwBet { Place = 1, Bet = bet } })
+                .Subscribe(_ => { }, e => error = e);
+            Assert.True(Until(() => error != null));
+            return error;
         }
 
         private T Add<T>(string name) where T : Component
