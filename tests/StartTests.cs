@@ -9,6 +9,7 @@ using Host;
 using SolreTec;
 using SolreTec.Common.Internal.Client;
 using SolreTec.Common.SystemSrc.CommonScenes.ScreenSettings;
+using SolreTec.Internal.Proto.GalleNo;
 using SolreTec.Lobby;
 using UnityEngine;
 using UnityEngine.InputSystem;
@@ -62,6 +63,10 @@ namespace Tests
             Assert.False(Settings.GlobalModel.GetBool("IsDemoMode"));
             Assert.True(Until(() => SceneManager.GetActiveScene().name == "GAME_Rocket"));
             Assert.True(Settings.GlobalModel.GetBool("IsDemoMode"));
+
+            // The games offered are those that the server's lobby state enables.
+            GlobalModelFields.Services.GamesService.UpdateGames(new PModuleLobbyState { EnableGames = { new PModuleLobbyGame { Module = "plinko", Game = "plinko_x2" } } });
+            Assert.Equal("GAME_Plinko", GlobalModelFields.Services.GamesService.Games.Single().GameInfo.SceneName);
         }
 
         // An external app put in the client's data folder: the lobby offers it after the games, both

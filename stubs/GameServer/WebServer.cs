@@ -145,7 +145,7 @@ namespace GameServer
 
             if (request.Method == "init" && !crash)
             {
-                // The games GamesService.UpdateGames enables.
+                // The games the lobby offers.
                 response.LobbyModuleState = new PModuleLobbyState
                 {
                     EnableGames =

@@ -102,30 +102,6 @@ namespace SolreTec.Lobby {
         }
 
         public void UpdateGames(PModuleLobbyState lobbyState) {
-            lobbyState = new();
-            lobbyState.EnableGames.AddRange(new List<PModuleLobbyGame>()
-            {
-                new() {
-                    Module = "crash",
-                    Game = "default",
-                    Old = true
-                },
-                new() {
-                    Module = "fruitslot",
-                    Game = "default",
-                    Old = true
-                },
-                new() {
-                    Module = "piggy",
-                    Game = "piggy_1",
-                    Old = false
-                },
-                new() {
-                    Module = "plinko",
-                    Game = "plinko_x2",
-                    Old= false
-                }
-            });
             _lastLobbyState = lobbyState;
             UpdateGames_Internal();
         }
