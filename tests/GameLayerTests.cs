@@ -186,5 +186,27 @@ namespace Tests
             cash.BalanceOffsetStorage.SetBalanceOffset(1, 0, 2);
             Assert.Equal(1000, Settings.Model.GetLong("P2Balance"));
         }
+
+        // A timer that its end callback plays again (the finished time shown before the next) runs
+        // that time to its end as well.
+        [Fact]
+        public void TimerPlayedAgainFromItsEndCallbackRunsAgain()
+        {
+            World.Reset();
+            var timer = new GameObject("Timer").AddComponent<SimpleTimer>();
+            var ends = 0;
+            timer.EndCallback = () =>
+            {
+                if (++ends == 1)
+                    timer.Play(0.5);
+            };
+            timer.Play(0.5);
+            EngineLoop.Step(0.3f);
+            EngineLoop.Step(0.3f);
+            Assert.Equal(1, ends);
+            EngineLoop.Step(0.3f);
+            EngineLoop.Step(0.3f);
+            Assert.Equal(2, ends);
+        }
     }
 }

@@ -73,8 +73,8 @@ namespace SolreTec.Common.GameComponents
             if (_currentTime <= 0)
             {
                 _currentTime = 0;
-                EndCallback?.Invoke();
                 _play = false;
+                EndCallback?.Invoke();
 
                 if (_clearTextAfterEnd)
                 {
