@@ -18,6 +18,7 @@ using SolreTec.Common.Internal.LocalServer;
 using SolreTec.Common.Internal.Middleware;
 using SolreTec.Internal.Proto.GalleNo;
 using SolreTec.Plinko._SRC.Internal;
+using SolreTec.Plinko.Base;
 using SolreTec.Plinko.Data;
 using SolreTec.Plinko.FsmMain;
 using SolreTec.Plinko.Gameplay;
@@ -26,6 +27,7 @@ using SolreTec.Plinko.Test;
 using SolreTec.Plinko.Views.Balls;
 using SolreTec.Plinko.Views.GridObjects.Cups;
 using SolreTec.Plinko.Views.GridObjects.Nails;
+using SolreTec.Plinko.Views.PlayerPanel;
 using UniRx;
 using UnityEngine;
 using UnityEngine.InputSystem;
@@ -118,6 +120,22 @@ namespace Tests
             Assert.True(LoopbackServers.Until(() => refused != null));
             Assert.Equal("PPlinkoStatusInsufficientBalance", refused.Message);
             Assert.Equal(50ul, ServerBalance());
+        }
+
+        // The web win panel fades in for a win; disabled meanwhile, it is hidden and would fade in
+        // from nothing again.
+        [Fact]
+        public void WebWinPanelDisabledWhileItFadesInIsHidden()
+        {
+            var panel = Root("WinPanel").AddComponent<PlinkoPlayerWebWinPanel>();
+            Scenes.Set(panel, "_timeAnim", 1f);
+            var group = Scenes.Get<CanvasGroup>(panel, "_canvasGroup");
+            panel.SetState(EPlinkoPlayerStateType.WinInfo, false);
+            EngineLoop.Step(0.5f);
+            Assert.True(group.alpha > 0);
+
+            panel.gameObject.SetActive(false);
+            Assert.Equal(0, group.alpha);
         }
 
         private sealed class Drop
