@@ -187,8 +187,7 @@ namespace Tests
             Assert.Equal(1000, Settings.Model.GetLong("P2Balance"));
         }
 
-        // A timer that its end callback plays again (the finished time shown before the next) runs
-        // that time to its end as well.
+        // A timer that its end callback plays again runs the new time to its end too.
         [Fact]
         public void TimerPlayedAgainFromItsEndCallbackRunsAgain()
         {
